@@ -1,0 +1,10 @@
+namespace Draderel.Marketplace.Rakuten
+{
+    public enum RakutenSuccess
+    {
+        Error = -1,
+        Empty = 0,
+        Success = 1,
+        Unspecified = 2,
+    }
+}

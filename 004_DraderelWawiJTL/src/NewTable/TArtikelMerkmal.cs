@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using Draderel.Common.Database;
+using Draderel.Interface;
+using Draderel.Utils;
+
+namespace Draderel.Wawi.JTL.NewTable
+{
+    /// <summary>
+    /// Wawitabelle für Merkmale
+    /// 
+    /// </summary>
+    public sealed class TArtikelMerkmal : WawiTable
+    {
+        public override string TableName { get; } = Table.ArtikelMerkmal;
+
+        public override bool HasId { get; } = true;
+
+        public int Merkmal { get; set; }
+        public int MerkmalWert { get; set; }
+        public int Artikel { get; set; }
+
+        protected override void RegisterColumns()
+        {
+            AddColumn(new TableColumn(this, nameof(Merkmal), Column.Key));
+            AddColumn(new TableColumn(this, nameof(MerkmalWert), Column.Key));
+            AddColumn(new TableColumn(this, nameof(Artikel), Column.Key));
+        }
+
+
+        /// <summary>
+        /// Starts from every attribute in the wawi database and removes those this article already
+        /// carries with a non-empty value for the shop. Rows are then written only for the
+        /// attributes that remain.
+        /// </summary>
+        public static void AddMerkmale(DatabaseConnector wawi, DatabaseConnector unicorn, Draderel.Common.Database.Unicorn.UShop shop, Artikel artikel)
+        {
+            var attributeList = GetWawiAttribute(wawi);
+
+            var unicornAttri = artikel.Attributes.Where(attribut => attribut.IsUnicornAttribute(shop));
+            foreach (var kvpAttri in unicornAttri)
+            {
+                // An attribute with an empty value for this shop counts as absent, so it stays in
+                // the list and can still be written.
+                if (string.IsNullOrEmpty(kvpAttri.GetWert(shop))) continue;
+                if (attributeList.ContainsKey(kvpAttri.WawiId))
+                    attributeList.Remove(kvpAttri.WawiId);
+            }
+
+            foreach (var tempKvpMerkmal in attributeList)
+            {
+                var merk = new TArtikelMerkmal { Merkmal = tempKvpMerkmal.Key };
+                // AttributSprache is set to -1 before the lookup, so a failed lookup never leaves
+                // a real id in this object.
+                var wert = new TAttributSprache { AttributSprache = -1 };
+                foreach (string value in tempKvpMerkmal.Value)
+                {
+                    // The language lookup uses the shop language in upper case. The insert happens
+                    // once per value in the list for as long as both calls succeed.
+                    if (wert.ExistsCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
+                        wert.GetCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
+                    {
+                        merk.MerkmalWert = wert.Attribut;
+                        merk.Artikel = artikel.ArtikelId;
+                        merk.Insert(wawi);
+                    }
+                }
+            }
+        }
+    }
+}

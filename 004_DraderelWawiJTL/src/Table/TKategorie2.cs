@@ -1,0 +1,402 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Draderel.Common.Database;
+using Draderel.Common.Database.Unicorn;
+using Draderel.Common.Exchange;
+using Draderel.Interface;
+using Draderel.Utils;
+using Draderel.Wawi.JTL.Connection;
+
+namespace Draderel.Wawi.JTL.Table
+{
+    public sealed partial class TKategorie2 : WawiTable
+    {
+        public override string TableName => "tkategorie";
+
+        public string Name { get; set; }
+        public string Beschreibung { get; set; }
+        public long OberKategorie { get; set; }
+        public string Inet { get; set; }
+        public string Aktiv { get; set; }
+        public string DelInet { get; set; }
+        public int Sort { get; set; }
+        public string Seo { get; set; }
+
+        protected override void RegisterColumns()
+        {
+            Column("cName", val => Name = val);
+            Column("cBeschreibung", val => Beschreibung = val);
+            Column("kOberKategorie", val => OberKategorie = val);
+            Column("cInet", val => Inet = val);
+            Column("cAktiv", val => Aktiv = val);
+            Column("cDelInet", val => DelInet = val);
+            Column("nSort", val => Sort = val);
+            Column("cSeo", val => Seo = val);
+        }
+
+        /// <summary>
+        /// Builds a node for the category, but the child nodes made here are never attached to it,
+        /// so the returned node holds only the root value.
+        /// </summary>
+        public static Node<Kategorie> GetChildrenTree(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Kategorie kategorie)
+        {
+            Node<Kategorie> node = new Node<Kategorie>(kategorie);
+            List<Kategorie> categories = GetChildren(wawi, unicorn, shop, kategorie);
+            if (categories != null)
+                categories.ForEach(c => AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c)));
+            return node;
+        }
+
+        public static Node<Kategorie> AddChildren(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Node<Kategorie> node)
+        {
+            List<Kategorie> categories = GetChildren(wawi, unicorn, shop, node.Value);
+            // Items are loaded only for leaf categories; a category with children gets no Artikel
+            // list of its own.
+            if (categories.Count > 0)
+            {
+                categories.ForEach(c => AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c)));
+            }
+            else
+            {
+                if (node.Value is ArtikelKategorie artikelKategorie)
+                {
+                    List<Artikel> artikel = GetArtikel(wawi, unicorn, shop, artikelKategorie);
+                    artikelKategorie.Artikel = artikel;
+                    artikelKategorie.ArtikelCount = artikel.Count;
+                }
+            }
+            return node;
+        }
+
+        /// <summary>
+        /// Only UKategorie instances have unicorn children; any other Kategorie yields an empty
+        /// list, never null.
+        /// </summary>
+        public static List<Kategorie> GetChildren(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Kategorie kategorie)
+        {
+            if (!(kategorie is UKategorie uKategorie))
+                return new List<Kategorie>();
+            List<Kategorie> kategories = new List<Kategorie>();
+            // Children are the unicorn categories under this parent that are also linked to the
+            // given shop; each id is then resolved through the Wawi side.
+            foreach (int num in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => sh.IdShop == shop.Id && k.ParentId == uKategorie.Id))
+            {
+                JTL.Table.TKategorieGet forKatID = TKategorieGet.GetForKatID(wawi, unicorn, num);
+                // Ids that fail to fetch from Wawi are skipped silently rather than reported.
+                if (forKatID.Fetch(wawi))
+                    kategories.Add(forKatID.Kategorie);
+            }
+            return kategories;
+        }
+
+        public static List<Kategorie> GetRootKategorien(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop)
+        {
+            List<Kategorie> kategories = new List<Kategorie>();
+            // Root categories are those with ParentId -1 that are linked to the shop.
+            foreach (int num in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => k.ParentId == -1 && sh.IdShop == shop.Id))
+            {
+                TKategorieGet forKatID = TKategorieGet.GetForKatID(wawi, unicorn, num);
+                if (forKatID.Fetch(wawi))
+                    kategories.Add(forKatID.Kategorie);
+            }
+            return kategories;
+        }
+
+        /// <summary>
+        /// Collects the items linked to the category in Wawi, restricted to those the unicorn side
+        /// places in a category of this shop. Throws InvalidCastException if kategorie is not an
+        /// ArtikelKategorie.
+        /// </summary>
+        public static List<Artikel> GetArtikel(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Kategorie kategorie)
+        {
+            List<Artikel> artikels = new List<Artikel>();
+            ArtikelKategorie artikelKategorie = (ArtikelKategorie)kategorie;
+            foreach (TKategorieartikel tkategorieartikel in wawi.Query<TKategorieartikel>(q => q[nameof(Kategorie)] == artikelKategorie.Id))
+            {
+                // Looks for a non-main unicorn article with this Wawi id that is linked to any
+                // category of the shop.
+                UArtikel uArtikel = (UArtikel)unicorn.JoinQuery<UArtikel, UKategorieArtikel, UShopKategorie>((a, ka, sh) => a.Id == ka.IdArtikel && ka.IdKategorie == sh.IdKategorie, (a, ka, sh) => a.WawiId == tkategorieartikel.Artikel && !a.IsMainArticle && sh.IdShop == shop.Id).FirstOrDefault();
+                if (uArtikel != null)
+                {
+                    UArtikelWawiArticle Mapping1 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel.Id).FirstOrDefault();
+                    TArtikel tArtikel = Mapping1 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping1.WawiId).FirstOrDefault();
+                    Artikel artikel = tArtikel?.Convert(unicorn, wawi, false);
+                    // An unconvertible article skips the rest of this link, including the variant
+                    // pass below.
+                    if (artikel == null)
+                        continue;
+                    // With a null parent the overload returns at once, so this artikel gets no
+                    // categories assigned here.
+                    AddKategorien(wawi, unicorn, artikel, shop, null);
+                    artikels.Add(artikel);
+                }
+                // Second pass over the same Wawi id: the first matching unicorn article is treated
+                // as a possible variant, so an item can be added twice.
+                List<UArtikel> uArtikelList = unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == tkategorieartikel.Artikel);
+                if (uArtikelList.Count > 0)
+                {
+                    UArtikel uVariante = uArtikelList[0];
+                    UArtikelWawiArticle Mapping2 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uVariante.Id).FirstOrDefault();
+                    TArtikel tVariante = Mapping2 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping2.WawiId).FirstOrDefault();
+                    Artikel variante = tVariante?.Convert(unicorn, wawi, false);
+                    if (variante != null)
+                    {
+                        // A positive MasterArtikelId marks a variant; it is added only when its
+                        // parent is a non-main article in this shop and converts.
+                        if (variante.MasterArtikelId > 0L)
+                        {
+                            UArtikel uMaster = (UArtikel)unicorn.JoinQuery<UArtikel, UKategorieArtikel, UShopKategorie>((a, ka, sh) => a.Id == ka.IdArtikel && ka.IdKategorie == sh.IdKategorie, (a, ka, sh) => a.Id == uVariante.ParentId && !a.IsMainArticle && sh.IdShop == shop.Id).FirstOrDefault();
+                            if (uMaster != null)
+                            {
+                                UArtikelWawiArticle Mapping3 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uMaster.Id).FirstOrDefault();
+                                TArtikel tMaster = Mapping3 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping3.WawiId).FirstOrDefault();
+                                Artikel master = tMaster?.Convert(unicorn, wawi, false);
+                                if (master != null)
+                                {
+                                    // The variant receives categories taken from its parent
+                                    // article, passed as the parent argument.
+                                    AddKategorien(wawi, unicorn, master, shop, variante);
+                                    artikels.Add(variante);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            AddKategorien(wawi, unicorn, variante, shop);
+                            artikels.Add(variante);
+                        }
+                    }
+                }
+                else
+                {
+                    LogHelper.Instance().Info("Artikeltable no artikels", "Get Artikels");
+                }
+            }
+            return artikels;
+        }
+
+        /// <summary>
+        /// Sets the artikel's categories from the parent's unicorn category links; returns without
+        /// change when parent is null or cannot be found by WawiId or Id.
+        /// </summary>
+        public static void AddKategorien(DatabaseConnector wawi, DatabaseConnector unicorn, Artikel artikel, UShop shop, Artikel parent)
+        {
+            UArtikel uParent = parent == null
+                ? null
+                : unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == parent.WawiId).FirstOrDefault() ?? unicorn.Query<UArtikel>(q => q[nameof(UArtikel.Id)] == parent.Id).FirstOrDefault();
+            if (uParent == null)
+                return;
+            List<UKategorieArtikel> uKategorieArtikelList = unicorn.Query<UKategorieArtikel>(q => q[nameof(UKategorieArtikel.IdArtikel)] == uParent.Id);
+            List<Node<Kategorie>> nodeList = new List<Node<Kategorie>>();
+            foreach (UKategorieArtikel unicornCA in uKategorieArtikelList)
+            {
+                Kategorie Unicorn = unicorn.Query<UKategorie>(q => q[nameof(UKategorie.Id)] == unicornCA.IdKategorie).FirstOrDefault();
+                if (Unicorn != null)
+                {
+                    UArtikelWawiArticle Mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uParent.Id).FirstOrDefault();
+                    if (Mapping != null)
+                    {
+                        TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping.WawiId).FirstOrDefault();
+                        if (tArtikel != null)
+                        {
+                            foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
+                                nodeList.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
+                            continue;
+                        }
+                    }
+                    // Without a Wawi mapping, only the shop's special offer, topseller and
+                    // new-product roots are kept.
+                    if (unicornCA.IdKategorie == shop.SpecialOfferRootId || unicornCA.IdKategorie == shop.TopsellerRootId || unicornCA.IdKategorie == shop.NewProductRootId)
+                        nodeList.Add(new Node<Kategorie>(Unicorn));
+                }
+            }
+            artikel.Categories = nodeList;
+        }
+
+        /// <summary>
+        /// Assigns Wawi categories first, then replaces them with the shop-filtered list built
+        /// below if a unicorn article is found.
+        /// </summary>
+        public static void AddKategorien(DatabaseConnector wawi, DatabaseConnector unicorn, Artikel artikel, UShop shop)
+        {
+            TKategorieArtikel.AddCategories(wawi, unicorn, artikel);
+            UArtikel uArtikel1 = unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == artikel.WawiId).FirstOrDefault() ?? unicorn.Query<UArtikel>(q => q[nameof(UArtikel.Id)] == artikel.Id).FirstOrDefault();
+            if (uArtikel1 == null)
+                return;
+            List<UKategorieArtikel> unicornCAs = unicorn.Query<UKategorieArtikel>(q => q[nameof(UKategorieArtikel.IdArtikel)] == uArtikel1.Id);
+            List<UShopKategorie> us = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdShop)] == shop.Id);
+            List<Node<Kategorie>> node1 = new List<Node<Kategorie>>();
+            foreach (UKategorieArtikel unicornCA in unicornCAs)
+            {
+                bool inShop = us.Any(q => q.IdKategorie == unicornCA.IdKategorie);
+                // The three special roots count as in the shop even without a shop link.
+                if (unicornCA.IdKategorie == shop.SpecialOfferRootId || unicornCA.IdKategorie == shop.TopsellerRootId || unicornCA.IdKategorie == shop.NewProductRootId)
+                    inShop = true;
+                if (inShop)
+                {
+                    // Filters the shop-category table by the category id column name of
+                    // UKategorie.
+                    UShopKategorie Unicorn = unicorn.Query<UShopKategorie>(q => q[nameof(UKategorie.Id)] == unicornCA.IdKategorie).FirstOrDefault();
+                    if (Unicorn != null)
+                    {
+                        UArtikelWawiArticle Mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel1.Id).FirstOrDefault();
+                        if (Mapping != null)
+                        {
+                            TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping.WawiId).FirstOrDefault();
+                            if (tArtikel != null)
+                            {
+                                foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
+                                    node1.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
+                                continue;
+                            }
+                        }
+                        // Fallback when no Wawi article mapping exists: convert the single Wawi
+                        // category directly.
+                        TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == Unicorn.IdKategorie).FirstOrDefault();
+                        if (tKategorie != null)
+                        {
+                            Kategorie convert = tKategorie.ConvertUnicorn(unicorn);
+                            node1.Add(new Node<Kategorie>(convert));
+                        }
+                    }
+                }
+            }
+            artikel.Categories = node1;
+        }
+
+        /// <summary>
+        /// Returns the category only if its unicorn entry is linked to the shop and a Wawi row
+        /// exists; otherwise null.
+        /// </summary>
+        public static Kategorie LoadOberkat(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, long wawiId)
+        {
+            UKategorie uKategorie = unicorn.Query<UKategorie>(q => q[nameof(UKategorie.WawiId)] == wawiId).FirstOrDefault();
+            if (uKategorie == null)
+                return null;
+            List<UShopKategorie> uKategorieList2 = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == uKategorie.Id);
+            if (uKategorieList2.Any(q => q.IdShop == shop.Id && q.IdKategorie == uKategorie.Id))
+            {
+                // The Wawi row is looked up by the unicorn Id, not by wawiId.
+                TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == uKategorie.Id).FirstOrDefault();
+                if (tKategorie != null)
+                    return tKategorie.ConvertUnicorn(unicorn);
+            }
+            return null;
+        }
+
+        private Kategorie LoadOberkat(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop)
+        {
+            return TKategorie2.LoadOberkat(wawi, unicorn, shop, OberKategorie);
+        }
+
+        public Kategorie CreateKategorie(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop)
+        {
+            Kategorie parent = LoadOberkat(wawi, unicorn, shop);
+            // A parent outside this shop yields an empty Kategorie rather than null.
+            if (parent == null)
+                return new Kategorie();
+            return ConvertToKategorieWithoutImage(wawi, unicorn, parent);
+        }
+
+        public static void LoadSubcategories(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Kategorie kategorie)
+        {
+            // An item category with more than 20 items is treated as a leaf: it is activated at
+            // level 0 and its subcategories are not loaded.
+            if (kategorie is ArtikelKategorie && CountArtikelInKategorie(wawi, kategorie.WawiId) > 20L)
+            {
+                kategorie.Level = 0;
+                kategorie.IsActive = true;
+                kategorie.ShopIds = new List<int> {shop.Id};
+            }
+            else
+            {
+                foreach (var data in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
+                {
+                    // The count uses the parent's WawiId, not the child's, so every child of one
+                    // parent takes the same branch.
+                    if (data is ArtikelKategorie && CountArtikelInKategorie(wawi, kategorie.WawiId) > 20L)
+                    {
+                        Kategorie child = data.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
+                        if (child != null)
+                        {
+                            child.Level = 0;
+                            child.IsActive = true;
+                            child.ShopIds = new List<int> { shop.Id };
+                            kategorie.Childs.Add(new Node<Kategorie>(child));
+                        }
+                    }
+                    else
+                    {
+                        Kategorie child = data.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
+                        if (child != null)
+                        {
+                            UShopKategorie obj = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == child.Id && q[nameof(UShopKategorie.IdShop)] == shop.Id).FirstOrDefault();
+                            // Children without a shop link stay in the tree but inactive at level
+                            // 0.
+                            child.Level = obj != null ? obj.Level : 0;
+                            child.IsActive = obj != null;
+                            child.ShopIds = new List<int> {shop.Id};
+                            kategorie.Childs.Add(new Node<Kategorie>(child));
+                        }
+                    }
+                }
+                // Recurses over all children, including those added by earlier calls, so deep
+                // trees make one query per category.
+                kategorie.Childs.ForEach(node => LoadSubcategories(wawi, unicorn, shop, node.Value));
+            }
+        }
+
+        private Kategorie CreateKategorieFlat(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop)
+        {
+            // Unlike CreateKategorie, a null parent is passed on to the conversion unchanged.
+            Kategorie parent = LoadOberkat(wawi, unicorn, shop);
+            return ConvertToKategorieWithoutImage(wawi, unicorn, parent);
+        }
+
+        /// <summary>
+        /// Counts, for item categories, one plus the items of the passed kategorie; other children
+        /// are counted recursively. Null gives 0.
+        /// </summary>
+        public static long CountSubcategories(DatabaseConnector wawi, Kategorie kategorie)
+        {
+            if (kategorie == null)
+                return 0;
+            long num = 0;
+            foreach (TKategorie2 tKategorie2 in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
+            {
+                if (tKategorie2 is ArtikelKategorie)
+                {
+                    // The item count uses the parent's Id, so each item child adds the same
+                    // number.
+                    long artikelInKategorie = TKategorie2.CountArtikelInKategorie(wawi, ((int)kategorie.Id));
+                    ++num;
+                    num += artikelInKategorie;
+                }
+                else
+                    num += CountSubcategories(wawi, new Kategorie((int)tKategorie2.Id));
+            }
+            return num;
+        }
+
+        /// <summary>
+        /// Counts non-item subcategories at every depth, each counting once; item categories and
+        /// their branches are excluded. Null gives 0.
+        /// </summary>
+        public static long CountOnlySubcategories(DatabaseConnector wawi, Kategorie kategorie)
+        {
+            if (kategorie == null)
+                return 0;
+            long num1 = 0;
+            foreach (TKategorie2 tKategorie2 in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
+            {
+                if (tKategorie2 is ArtikelKategorie)
+                    continue;
+                ++num1;
+                long onlySubcategories = TKategorie2.CountOnlySubcategories(wawi, new Kategorie((int)tKategorie2.Id));
+                num1 += onlySubcategories;
+            }
+            return num1;
+        }
+    }
+}
