@@ -1,0 +1,6 @@
+namespace Draderel.Common.Database
+{
+    public class DatabaseConnector
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Draderel.Common.Database.Unicorn
+{
+    public class UShop
+    {
+    }
+}

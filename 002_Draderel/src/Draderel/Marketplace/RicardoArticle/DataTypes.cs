@@ -1,0 +1,65 @@
+using System.Runtime.Serialization;
+
+namespace Draderel.Marketplace.RicardoArticle
+{
+    [DataContract(Name = "BusinessFault", Namespace = "http://ricardo.contracts")]
+    public partial class BusinessFault { }
+    [DataContract(Name = "CheckLiveArticlesParameter", Namespace = "http://ricardo.contracts")]
+    public partial class CheckLiveArticlesParameter { }
+    [DataContract(Name = "CheckLiveArticlesResult", Namespace = "http://ricardo.contracts")]
+    public partial class CheckLiveArticlesResult { }
+    [DataContract(Name = "CheckLiveTransactionsParameter", Namespace = "http://ricardo.contracts")]
+    public partial class CheckLiveTransactionsParameter { }
+    [DataContract(Name = "CheckLiveTransactionsResult", Namespace = "http://ricardo.contracts")]
+    public partial class CheckLiveTransactionsResult { }
+    [DataContract(Name = "GetArticleContactsParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetArticleContactsParameter { }
+    [DataContract(Name = "GetArticleContactsResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetArticleContactsResult { }
+    [DataContract(Name = "GetArticleViewsParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetArticleViewsParameter { }
+    [DataContract(Name = "GetArticleViewsResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetArticleViewsResult { }
+    [DataContract(Name = "GetBidDetailParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetBidDetailParameter { }
+    [DataContract(Name = "GetBidDetailResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetBidDetailResult { }
+    [DataContract(Name = "GetDisplayArticleParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetDisplayArticleParameter { }
+    [DataContract(Name = "GetDisplayArticleResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetDisplayArticleResult { }
+    [DataContract(Name = "GetDisplayBrandingArticleParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetDisplayBrandingArticleParameter { }
+    [DataContract(Name = "GetDisplayBrandingArticleResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetDisplayBrandingArticleResult { }
+    [DataContract(Name = "GetLatestBidInformationParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetLatestBidInformationParameter { }
+    [DataContract(Name = "GetLatestBidInformationResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetLatestBidInformationResult { }
+    [DataContract(Name = "GetProductBasketInfosParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductBasketInfosParameter { }
+    [DataContract(Name = "GetProductBasketInfosResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductBasketInfosResult { }
+    [DataContract(Name = "GetProductDetailParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductDetailParameter { }
+    [DataContract(Name = "GetProductDetailResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductDetailResult { }
+    [DataContract(Name = "GetProductUpdateParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductUpdateParameter { }
+    [DataContract(Name = "GetProductUpdateResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetProductUpdateResult { }
+    [DataContract(Name = "GetSellerLogoParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetSellerLogoParameter { }
+    [DataContract(Name = "GetSellerLogoResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetSellerLogoResult { }
+    [DataContract(Name = "GetSellerOtherArticlesParameter", Namespace = "http://ricardo.contracts")]
+    public partial class GetSellerOtherArticlesParameter { }
+    [DataContract(Name = "GetSellerOtherArticlesResult", Namespace = "http://ricardo.contracts")]
+    public partial class GetSellerOtherArticlesResult { }
+    [DataContract(Name = "ReportSuspiciousArticleParameter", Namespace = "http://ricardo.contracts")]
+    public partial class ReportSuspiciousArticleParameter { }
+    [DataContract(Name = "ReportSuspiciousArticleResult", Namespace = "http://ricardo.contracts")]
+    public partial class ReportSuspiciousArticleResult { }
+    [DataContract(Name = "TechnicalFault", Namespace = "http://ricardo.contracts")]
+    public partial class TechnicalFault { }
+}

@@ -1,0 +1,25 @@
+#!/usr/bin/env bash
+# Starts MariaDB if it is not running, creates the three databases (Unicorn, licence, JTL-Wawi)
+# and the login of the service's .config, and loads the schema files that the parts ship (*/sql/*.sql).
+set -euo pipefail
+root=$(cd "$(dirname "$0")/.." && pwd)
+if ! mysqladmin ping --silent >/dev/null 2>&1; then
+  service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null 2>&1 || { mkdir -p /run/mysqld; chown mysql:mysql /run/mysqld; (mysqld_safe >/dev/null 2>&1 &); }
+  for _ in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -uroot <<'SQL'
+CREATE DATABASE IF NOT EXISTS draderel_unicorn;
+CREATE DATABASE IF NOT EXISTS draderel_licence;
+CREATE DATABASE IF NOT EXISTS draderel_wawi;
+CREATE USER IF NOT EXISTS 'draderel'@'localhost' IDENTIFIED BY 'draderel';
+CREATE USER IF NOT EXISTS 'draderel'@'127.0.0.1' IDENTIFIED BY 'draderel';
+GRANT ALL ON draderel_unicorn.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1';
+GRANT ALL ON draderel_licence.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1';
+GRANT ALL ON draderel_wawi.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1';
+SQL
+for db in unicorn licence wawi; do
+  for f in "$root"/*/sql/"$db".sql; do
+    [ -f "$f" ] && mysql -uroot "draderel_$db" < "$f"
+  done
+done
+echo "MariaDB ready: draderel_unicorn, draderel_licence, draderel_wawi"

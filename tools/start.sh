@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Starts the Windows service CoreService the way this platform starts a service:
+# mono-service --no-daemon DraderelCoreService.exe (Ctrl-C or SIGTERM stops it).
+set -euo pipefail
+root=$(cd "$(dirname "$0")/.." && pwd)
+cd "$root"
+bash tools/database.sh
+dotnet build 003_DraderelCoreService/DraderelCoreService.csproj -v q -nologo
+export MONO_IOMAP=all
+cd 003_DraderelCoreService/bin/Debug/net48
+exec mono-service --no-daemon DraderelCoreService.exe
