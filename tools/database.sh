@@ -3,6 +3,12 @@
 # and the login of the service's .config, and loads the schema files that the parts ship (*/sql/*.sql).
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
+# JTL-Wawi's SQL Server finds tables whatever the case of their names; MariaDB does so with this setting.
+conf=/etc/mysql/mariadb.conf.d/99-draderel.cnf
+if [ -d /etc/mysql/mariadb.conf.d ] && [ ! -f "$conf" ]; then
+  printf '[mysqld]\nlower_case_table_names=1\n' > "$conf"
+  mysqladmin ping --silent >/dev/null 2>&1 && { service mariadb stop >/dev/null 2>&1 || mysqladmin -uroot shutdown; }
+fi
 if ! mysqladmin ping --silent >/dev/null 2>&1; then
   service mariadb start >/dev/null 2>&1 || service mysql start >/dev/null 2>&1 || { mkdir -p /run/mysqld; chown mysql:mysql /run/mysqld; (mysqld_safe >/dev/null 2>&1 &); }
   for _ in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done

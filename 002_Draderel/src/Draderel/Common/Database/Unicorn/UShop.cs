@@ -1,6 +1,6 @@
 namespace Draderel.Common.Database.Unicorn
 {
-    public class UShop
+    public partial class UShop
     {
     }
 }

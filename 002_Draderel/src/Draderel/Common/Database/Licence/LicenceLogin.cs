@@ -1,0 +1,6 @@
+namespace Draderel.Common.Database.Licence
+{
+    public class LicenceLogin : DatabaseLogin
+    {
+    }
+}

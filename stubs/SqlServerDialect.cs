@@ -1,0 +1,33 @@
+// STAND-IN: JTL-Wawi runs on Microsoft SQL Server, which cannot be had here; MariaDB stands in for it.
+// This adapts the T-SQL that the given statements use and MariaDB lacks, just before MariaDB runs them
+// (top N, isnull(a,b), WITH(NOLOCK), dbo./JTLWawi.dbo. prefixes, [names], "delete X where").
+// It is not part of the product; the statements themselves stay as written.
+using System.Text.RegularExpressions;
+
+namespace Draderel.Common.Database
+{
+    public static class SqlServerDialect
+    {
+        private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+
+        public static string ToMariaDb(string sql)
+        {
+            if (string.IsNullOrEmpty(sql))
+            {
+                return sql;
+            }
+            sql = Regex.Replace(sql, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", Options);
+            sql = Regex.Replace(sql, @"(\[?JTLWawi\]?\.)?\[?dbo\]?\.", "", Options);
+            sql = Regex.Replace(sql, @"\[(\w+)\]", "`$1`");
+            sql = Regex.Replace(sql, @"\bisnull\s*\(", "IFNULL(", Options);
+            sql = Regex.Replace(sql, @"\bgetdate\s*\(\s*\)", "NOW()", Options);
+            sql = Regex.Replace(sql, @"^\s*delete\s+(?!from\b)", "DELETE FROM ", Options);
+            var top = Regex.Match(sql, @"^\s*select\s+top\s*\(?\s*(\d+)\s*\)?\s+", Options);
+            if (top.Success)
+            {
+                sql = "SELECT " + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[1].Value;
+            }
+            return sql;
+        }
+    }
+}
