@@ -24,7 +24,7 @@ GRANT ALL ON draderel_licence.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1
 GRANT ALL ON draderel_wawi.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1';
 SQL
 for db in unicorn licence wawi; do
-  for f in "$root"/*/sql/"$db".sql; do
+  for f in "$root"/*/sql/"$db".sql "$root"/*/sql/"$db"_*.sql; do
     [ -f "$f" ] && mysql -uroot "draderel_$db" < "$f"
   done
 done
