@@ -34,10 +34,11 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Runtime.Serialization.ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -46,10 +47,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Guid);
+				return this.AntiforgeryTokenField;
 			}
 			set
 			{
+				if (!this.AntiforgeryTokenField.Equals(value))
+				{
+					this.AntiforgeryTokenField = value;
+					this.RaisePropertyChanged("AntiforgeryToken");
+				}
 			}
 		}
 
@@ -58,10 +64,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return 0;
+				return this.ArticleIdField;
 			}
 			set
 			{
+				if (!this.ArticleIdField.Equals(value))
+				{
+					this.ArticleIdField = value;
+					this.RaisePropertyChanged("ArticleId");
+				}
 			}
 		}
 
@@ -70,10 +81,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(decimal);
+				return this.BuyNowPriceField;
 			}
 			set
 			{
+				if (!this.BuyNowPriceField.Equals(value))
+				{
+					this.BuyNowPriceField = value;
+					this.RaisePropertyChanged("BuyNowPrice");
+				}
 			}
 		}
 
@@ -81,15 +97,22 @@ namespace Marketplace.RicardoSell
 		{
 			add
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedField, value);
 			}
 			remove
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Remove(this.propertyChangedField, value);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -109,10 +132,11 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Runtime.Serialization.ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -120,15 +144,22 @@ namespace Marketplace.RicardoSell
 		{
 			add
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedField, value);
 			}
 			remove
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Remove(this.propertyChangedField, value);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -160,10 +191,11 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Runtime.Serialization.ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -172,10 +204,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Guid);
+				return this.AntiforgeryTokenField;
 			}
 			set
 			{
+				if (!this.AntiforgeryTokenField.Equals(value))
+				{
+					this.AntiforgeryTokenField = value;
+					this.RaisePropertyChanged("AntiforgeryToken");
+				}
 			}
 		}
 
@@ -184,10 +221,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return 0;
+				return this.ClassifiedIdField;
 			}
 			set
 			{
+				if (!this.ClassifiedIdField.Equals(value))
+				{
+					this.ClassifiedIdField = value;
+					this.RaisePropertyChanged("ClassifiedId");
+				}
 			}
 		}
 
@@ -196,10 +238,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return null;
+				return this.ImageIndexesToDeleteField;
 			}
 			set
 			{
+				if (!ReferenceEquals(this.ImageIndexesToDeleteField, value))
+				{
+					this.ImageIndexesToDeleteField = value;
+					this.RaisePropertyChanged("ImageIndexesToDelete");
+				}
 			}
 		}
 
@@ -208,10 +255,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return null;
+				return this.PicturesField;
 			}
 			set
 			{
+				if (!ReferenceEquals(this.PicturesField, value))
+				{
+					this.PicturesField = value;
+					this.RaisePropertyChanged("Pictures");
+				}
 			}
 		}
 
@@ -219,15 +271,22 @@ namespace Marketplace.RicardoSell
 		{
 			add
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedField, value);
 			}
 			remove
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Remove(this.propertyChangedField, value);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -247,10 +306,11 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Runtime.Serialization.ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -258,15 +318,22 @@ namespace Marketplace.RicardoSell
 		{
 			add
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedField, value);
 			}
 			remove
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Remove(this.propertyChangedField, value);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -293,10 +360,11 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(Runtime.Serialization.ExtensionDataObject);
+				return this.extensionDataField;
 			}
 			set
 			{
+				this.extensionDataField = value;
 			}
 		}
 
@@ -305,10 +373,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return default(ArticleFeeResult);
+				return this.ArticleFeeField;
 			}
 			set
 			{
+				if (!ReferenceEquals(this.ArticleFeeField, value))
+				{
+					this.ArticleFeeField = value;
+					this.RaisePropertyChanged("ArticleFee");
+				}
 			}
 		}
 
@@ -317,10 +390,15 @@ namespace Marketplace.RicardoSell
 		{
 			get
 			{
-				return 0;
+				return this.PreviewArticleIdField;
 			}
 			set
 			{
+				if (!this.PreviewArticleIdField.Equals(value))
+				{
+					this.PreviewArticleIdField = value;
+					this.RaisePropertyChanged("PreviewArticleId");
+				}
 			}
 		}
 
@@ -328,15 +406,22 @@ namespace Marketplace.RicardoSell
 		{
 			add
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Combine(this.propertyChangedField, value);
 			}
 			remove
 			{
+				this.propertyChangedField = (PropertyChangedEventHandler)Delegate.Remove(this.propertyChangedField, value);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void RaisePropertyChanged(string propertyName)
 		{
+			PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+			if (propertyChanged != null)
+			{
+				propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -365,6 +450,7 @@ namespace Marketplace.RicardoSell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CreateArticleRequest(InsertArticleParameter insertArticleParameter)
 		{
+			this.insertArticleParameter = insertArticleParameter;
 		}
 	}
 
@@ -385,6 +471,7 @@ namespace Marketplace.RicardoSell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CreateArticleResponse(InsertArticleResult InsertArticleResult)
 		{
+			this.InsertArticleResult = InsertArticleResult;
 		}
 	}
 
@@ -405,6 +492,7 @@ namespace Marketplace.RicardoSell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ModifyArticleRequest(UpdateArticleParameter updateArticleParameter)
 		{
+			this.updateArticleParameter = updateArticleParameter;
 		}
 	}
 
@@ -425,6 +513,7 @@ namespace Marketplace.RicardoSell
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ModifyArticleResponse(UpdateArticleResult UpdateArticleResult)
 		{
+			this.UpdateArticleResult = UpdateArticleResult;
 		}
 	}
 }
