@@ -7,7 +7,7 @@ using Draderel.Tools.LanguageExtensions;
 
 namespace Draderel.Wawi.JTL.NewTable
 {
-    public sealed class TArtikelBeschreibung : WawiTable
+    public sealed partial class TArtikelBeschreibung : WawiTable
     {
         public override bool HasId => true;
         public override string TableName => "tArtikelBeschreibung";

@@ -18,7 +18,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Links an image to an article, platform and shop with a position Nr; the static helpers order
     /// and load the images for the shop sync.
     /// </summary>
-    public sealed class TArtikelBildContent : WawiTable
+    public sealed partial class TArtikelBildContent : WawiTable
     {
         public override string TableName => "tArtikelBildContent";
 

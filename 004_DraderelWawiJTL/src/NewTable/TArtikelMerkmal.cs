@@ -10,7 +10,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Wawitabelle für Merkmale
     /// 
     /// </summary>
-    public sealed class TArtikelMerkmal : WawiTable
+    public sealed partial class TArtikelMerkmal : WawiTable
     {
         public override string TableName { get; } = Table.ArtikelMerkmal;
 

@@ -10,7 +10,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Wawitable für Artikel im Weshop
     /// 
     /// </summary>
-    public sealed class TArtikelShop : WawiTable
+    public sealed partial class TArtikelShop : WawiTable
     {
         public override string TableName { get; } = Table.ArtikelShop;
 

@@ -98,8 +98,8 @@ namespace Draderel.Wawi.JTL.NewTable
             tAttributLang.AttributName = name;
             tAttributLang.CustomersText = string.Empty;
             tAttributLang.Kartikelattribut = 0;
-            // The shop language is written in upper case, for example "de" becomes "DE".
-            tAttributLang.Sprache = wawiShop.Language.LanguageIso.ToUpper(); //not used by jtl
+            // The shop language is written as its id.
+            tAttributLang.Sprache = wawiShop.Language; //not used by jtl
             tAttributLang.Insert(wawi);
         }
     }

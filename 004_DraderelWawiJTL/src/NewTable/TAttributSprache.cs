@@ -7,7 +7,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Mapping of an attribute translation row, keyed by the attribute and language ids in Attribut
     /// and Sprache.
     /// </summary>
-    public sealed class TAttributSprache : WawiTable
+    public sealed partial class TAttributSprache : WawiTable
     {
         #region Overrides of WawiTable
 

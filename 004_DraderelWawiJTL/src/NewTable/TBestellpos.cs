@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Draderel.Utils.DataTables;
-using Draderel.Wawi.Artikel;
 using Draderel.Wawi.JTL.NewColumn;
 using Column = Draderel.Wawi.JTL.NewColumn.WawiColumn;
 

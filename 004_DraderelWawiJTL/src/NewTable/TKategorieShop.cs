@@ -13,7 +13,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Maps one category-to-shop link row; Inet holds the sync state, and SetFinish treats the
     /// value "OK" as already synced.
     /// </summary>
-    public sealed class TKategorieShop : WawiTable
+    public sealed partial class TKategorieShop : WawiTable
     {
         public override string TableName
         {

@@ -14,7 +14,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// Row model for tKundenGruppe. Unlike the other tables, columns are registered in a fixed
     /// order and named after the properties.
     /// </summary>
-    public sealed class TKundenGruppe : WawiTable, ITransformable<Kundengruppe>
+    public sealed partial class TKundenGruppe : WawiTable, ITransformable<Kundengruppe>
     {
         public override string TableName => "tKundenGruppe";
 

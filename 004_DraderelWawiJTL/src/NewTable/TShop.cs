@@ -11,7 +11,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// <summary>
     ///     Shopgrunddaten
     /// </summary>
-    public sealed class TShop : WawiTable, ITransformable<WawiShop>
+    public sealed partial class TShop : WawiTable, ITransformable<WawiShop>
     {
         public override string TableName => "tShop";
         /// <summary>Len=255</summary>

@@ -2,7 +2,7 @@ using Draderel.Common.Database;
 
 namespace Draderel.Wawi.JTL.NewTable
 {
-    public abstract class WawiTable : TableObject
+    public abstract partial class WawiTable : TableObject
     {
         public override bool AutoIncrement
         {
