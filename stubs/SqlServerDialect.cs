@@ -27,6 +27,10 @@ namespace Draderel.Common.Database
             {
                 sql = "SELECT " + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[1].Value;
             }
+            // NewTable: the database-qualified JTLWEBDB.table, and T-SQL's "DELETE t FROM t WHERE" (MariaDB's own form)
+            // after the rule above has put a FROM in.
+            sql = Regex.Replace(sql, @"\bJTLWEBDB\.", "", Options);
+            sql = Regex.Replace(sql, @"^\s*DELETE FROM (\S+)\s+FROM\s", "DELETE $1 FROM ", Options);
             return sql;
         }
     }

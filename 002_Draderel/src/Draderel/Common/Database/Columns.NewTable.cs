@@ -110,7 +110,7 @@ namespace Draderel.Common.Database
         /// <summary>The row with the values of a JSON object, read into a dictionary.</summary>
         public static T FromJsonData<T>(this T row, object data) where T : TableObject
         {
-            row.Row = data as IDictionary<string, object> ?? new Dictionary<string, object>();
+            row.SetValues(data as IDictionary<string, object>);
             return row;
         }
     }

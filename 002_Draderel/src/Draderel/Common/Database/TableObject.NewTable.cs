@@ -38,10 +38,7 @@ namespace Draderel.Common.Database
             get => Values;
             set
             {
-                foreach (var pair in value ?? new Dictionary<string, object>())
-                {
-                    Values[pair.Key] = pair.Value;
-                }
+                SetValues(value);
                 foreach (var column in ColumnMaps.Where(c => c.Setter != null && value != null))
                 {
                     // the column itself, else one with its name behind a prefix (cName for Name)
@@ -52,6 +49,15 @@ namespace Draderel.Common.Database
                         column.Setter(ChangeType(value[name], column.Type));
                     }
                 }
+            }
+        }
+
+        /// <summary>Takes the values into the value store only (the registered columns are not touched).</summary>
+        protected internal void SetValues(IDictionary<string, object> record)
+        {
+            foreach (var pair in record ?? new Dictionary<string, object>())
+            {
+                Values[pair.Key] = pair.Value;
             }
         }
 
@@ -95,7 +101,7 @@ namespace Draderel.Common.Database
         protected internal TableColumnMap MapStored(string column, Type type, bool isKey = false)
         {
             var name = column.Trim();
-            return MapColumn(name, type, () => this[name], v => this[name] = v, isKey);
+            return MapColumn(name.Trim('[', ']'), type, () => this[name], v => this[name] = v, isKey);
         }
 
         private TableColumnMap MapProperty(string column, PropertyInfo property, bool isKey = false)
@@ -277,6 +283,10 @@ namespace Draderel.Common.Database
             foreach (System.Data.DataRow row in rows.Rows)
             {
                 var name = row[0].ToString();
+                if (row[2].ToString().IndexOf("GENERATED", StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    continue; // computed by the database, never written
+                }
                 schema.Columns.Add(name);
                 if (row[2].ToString().IndexOf("auto_increment", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
