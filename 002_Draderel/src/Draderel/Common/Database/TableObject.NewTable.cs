@@ -25,6 +25,7 @@ namespace Draderel.Common.Database
         private int resultIndex;
         private List<Tuple<string, object, char>> conditions = new List<Tuple<string, object, char>>();
         private Dictionary<string, TableColumnMap> propertyMaps = new Dictionary<string, TableColumnMap>(StringComparer.OrdinalIgnoreCase);
+        private HashSet<TableColumnMap> storeMaps = new HashSet<TableColumnMap>();
         private ColumnCollection columnCollection;
 
         /// <summary>Length of a registered string column when none is given.</summary>
@@ -46,7 +47,8 @@ namespace Draderel.Common.Database
                                ?? value.Keys.FirstOrDefault(k => IsPrefixed(k, column.Name));
                     if (name != null)
                     {
-                        column.Setter(ChangeType(value[name], column.Type));
+                        // the value store keeps the value as read (NULL stays null); its getters convert
+                        column.Setter(storeMaps.Contains(column) ? value[name] : ChangeType(value[name], column.Type));
                     }
                 }
             }
@@ -101,7 +103,9 @@ namespace Draderel.Common.Database
         protected internal TableColumnMap MapStored(string column, Type type, bool isKey = false)
         {
             var name = column.Trim();
-            return MapColumn(name.Trim('[', ']'), type, () => this[name], v => this[name] = v, isKey);
+            var map = MapColumn(name.Trim('[', ']'), type, () => this[name], v => this[name] = v, isKey);
+            storeMaps.Add(map);
+            return map;
         }
 
         private TableColumnMap MapProperty(string column, PropertyInfo property, bool isKey = false)
@@ -142,12 +146,12 @@ namespace Draderel.Common.Database
         /// <summary>Maps a name given as a property's or a column's: to that property, to Id for the table's own key, else to the value store.</summary>
         protected internal TableColumnMap MapByName(string name, Type type = null, bool isKey = false)
         {
-            var property = PropertyFor(name);
-            if (property != null)
+            if (string.Equals(name, OwnKeyName, StringComparison.OrdinalIgnoreCase) && RowProperties.All(p => !string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)))
             {
-                return MapProperty(name, property, isKey);
+                return MapId(name);
             }
-            return string.Equals(name, OwnKeyName, StringComparison.OrdinalIgnoreCase) ? MapId(name) : MapStored(name, type ?? typeof(object), isKey);
+            var property = PropertyFor(name);
+            return property != null ? MapProperty(name, property, isKey) : MapStored(name, type ?? typeof(object), isKey);
         }
 
         /// <summary>R1: the table's id column (k + table name), mapped to Id.</summary>
@@ -592,6 +596,7 @@ namespace Draderel.Common.Database
             copy.columnMaps = null;
             copy.columnCollection = null;
             copy.propertyMaps = new Dictionary<string, TableColumnMap>(StringComparer.OrdinalIgnoreCase);
+            copy.storeMaps = new HashSet<TableColumnMap>();
             copy.conditions = new List<Tuple<string, object, char>>();
             if (boundConnector != null)
             {
