@@ -497,14 +497,14 @@ namespace Draderel.Common.Database
             }));
             if (set != "")
             {
-                Connector.Execute($"UPDATE {Quote(TableName)} SET {set} WHERE {KeyCondition(keys, parameters)}", parameters);
+                Connector.Locked(() => Connector.Execute($"UPDATE {Quote(TableName)} SET {set} WHERE {KeyCondition(keys, parameters)}", parameters));
             }
         }
 
         public void Delete()
         {
             var parameters = new Dictionary<string, object>();
-            Connector.Execute($"DELETE FROM {Quote(TableName)} WHERE {KeyCondition(KeyColumns(), parameters)}", parameters);
+            Connector.Locked(() => Connector.Execute($"DELETE FROM {Quote(TableName)} WHERE {KeyCondition(KeyColumns(), parameters)}", parameters));
         }
 
         // ReSharper disable once InconsistentNaming
