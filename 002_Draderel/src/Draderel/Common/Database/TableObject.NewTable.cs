@@ -623,15 +623,10 @@ namespace Draderel.Common.Database
         }
 
         public void RegisterIntField(string column, int minimum = 0, int length = 0) => owner.MapStored(column, typeof(int));
-        public void RegisterVarcharField(string column, int length = TableObjectLimits.String, bool notNull = false, string defaultValue = null) => owner.MapStored(column, typeof(string));
+        public void RegisterVarcharField(string column, int length = 255, bool notNull = false, string defaultValue = null) => owner.MapStored(column, typeof(string));
         public void RegisterLongTextField(string column, string type, bool notNull, string defaultValue) => owner.MapStored(column, typeof(string));
         public void RegisterBoolField(string column, int defaultValue = 0, int length = 0) => owner.MapStored(column, typeof(bool));
         public void RegisterTextField(string column, int minimum = 0, int length = 0) => owner.MapStored(column, typeof(string));
         public void RegisterDoubleField(string column) => owner.MapStored(column, typeof(double));
-    }
-
-    internal static partial class TableObjectLimits
-    {
-        public const int String = 255;
     }
 }
