@@ -99,7 +99,7 @@ namespace Draderel.Core.Service
         if (File.Exists(file))
         {
           var fileinfos = new FileInfo(file).OpenText().ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => {
-            var test = l.Split('|');
+            var test = l.Split(new[] { '|' }, 2);
             if (test.Length != 2) return null;
             return new Tuple<string,string[]>(test[0], test[1].Split('|'));
           }).Select(l =>{
@@ -605,14 +605,18 @@ namespace Draderel.Core.Service
     /// </summary>
     public void TestStart()
     {
+      OnStart(null);
     }
 
     public void TestStop()
     {
+      OnStop();
     }
 
     protected override void OnStart(string[] args)
     {
+      ReSchedule();
+      StartTimers();
     }
 
     private void ReSchedule()
@@ -722,6 +726,7 @@ namespace Draderel.Core.Service
 
     private void AddTimer(int intervall, Action action, bool executeNow = false)
     {
+      Scheduler.Scheduler.Add(new ScheduledTask { Work = action, Interval = TimeSpan.FromMinutes(intervall), Due = executeNow ? DateTime.Now : DateTime.Now.AddMinutes(intervall) });
     }
 
     private void ForEachShop(string type, Action<DatabaseConnector, UShop, ShopSettings> onShop, bool stopOnInactive = true)
@@ -965,6 +970,11 @@ namespace Draderel.Core.Service
 
     private static void ExecuteSqlFile()
     {
+      var file = Path.Combine(UnicornEnvironment.LocalPath, "sql", "unicorn.sql");
+      if (File.Exists(file))
+      {
+        DatabaseConnector.DoWith(unicorn => unicorn.Execute(File.ReadAllText(file)), new UnicornLogin());
+      }
     }
 
     private static void CreateCheckUpdatesTask()
@@ -985,6 +995,12 @@ namespace Draderel.Core.Service
 
 	  private void GenerateThreadExit()
 	  {
+	    // once the workers are stopped (OnStop), the exit is recorded
+	    new Thread(() =>
+	    {
+	      while (Executors.Concat(SyncExecutors).Any(executor => executor.IsRunning)) Thread.Sleep(200);
+	      ExitEnvironment();
+	    }) { Name = "Exit" }.Start();
 	  }
 
 	  private void GenerateThreadWatchdog()
@@ -997,6 +1013,14 @@ namespace Draderel.Core.Service
 
 	  private void GenerateThreadMonitorActivity()
 	  {
+	    new Thread(() =>
+	    {
+	      while (Executors.Concat(SyncExecutors).Any(executor => executor.IsRunning))
+	      {
+	        Log.Info($"* activity: {Executors.Count(executor => executor.IsRunning)} workers, {SyncExecutors.Count(executor => executor.IsRunning)} sync workers running");
+	        Thread.Sleep(60000);
+	      }
+	    }) { Name = "Activity", IsBackground = true }.Start();
 	  }
   }
 }

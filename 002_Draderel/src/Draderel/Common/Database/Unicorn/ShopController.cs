@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Linq;
+using Draderel.Common.Settings;
+
+namespace Draderel.Common.Database.Unicorn
+{
+    public class ShopController : UnicornController
+    {
+        public IEnumerable<UShop> Get() => Unicorn.Read<UShop>("SELECT * FROM shop ORDER BY UnicornShopId");
+
+        public IEnumerable<UShop> GetActive() => Unicorn.Read<UShop>("SELECT * FROM shop WHERE IsActive = 1 ORDER BY UnicornShopId");
+    }
+
+    public class ShopSettingsController : UnicornController
+    {
+        /// <summary>The shop's row of shopsettings (null when it has none).</summary>
+        public ShopSettings GetSettingsFor(UShop shop) =>
+            Unicorn.Read<ShopSettings>("SELECT * FROM shopsettings WHERE UnicornShopId = @id", new Dictionary<string, object> { { "id", shop.UnicornShopId } }).FirstOrDefault();
+    }
+
+    public class WawiShopController : UnicornController
+    {
+        public void Sync(UShop shop)
+        {
+            // issue #13 fills it: keeps the shop in step with the JTL-Wawi's shops
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Draderel.Interface
+{
+    public partial class ActionValue
+    {
+    }
+}
