@@ -7,7 +7,7 @@ namespace Draderel.Wawi.JTL.Table
 	/// <summary>
 	/// Links an item to a configuration group; nSort gives the group's order within the item.
 	/// </summary>
-	public sealed class TArtikelkonfiggruppe : WawiTable
+	public sealed partial class TArtikelkonfiggruppe : WawiTable
 	{
 		public override string TableName => "dbo.tartikelkonfiggruppe";
 

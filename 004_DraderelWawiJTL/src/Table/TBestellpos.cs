@@ -9,7 +9,7 @@ namespace Draderel.Wawi.JTL.Table
 	/// Maps one order line of tBestellpos, written without a schema prefix unlike the other tables
 	/// here.
 	/// </summary>
-	public sealed class TBestellpos : WawiTable
+	public sealed partial class TBestellpos : WawiTable
 	{
 		public override string TableName => "tBestellpos";
 

@@ -10,7 +10,7 @@ using Draderel.Utils;
 
 namespace Draderel.Wawi.JTL.Table
 {
-    public sealed class TBestellung : WawiTable
+    public sealed partial class TBestellung : WawiTable
     {
         /// <summary>
         /// The table name is taken from the class name, so a rename of the class changes the mapped

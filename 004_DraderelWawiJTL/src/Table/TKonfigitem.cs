@@ -9,7 +9,7 @@ namespace Draderel.Wawi.JTL.Table
     /// Row mapping for the items of a configuration group. Each row links a group to an article and
     /// carries its selection, pricing and quantity settings.
     /// </summary>
-    public sealed class TKonfigitem : WawiTable
+    public sealed partial class TKonfigitem : WawiTable
     {
         public override string TableName => TABLE.KONFIGITEM;
 

@@ -8,7 +8,7 @@ namespace Draderel.Wawi.JTL.Table
     /// Maps tLieferschein delivery notes. The flag and the supplier-order key map to columns with
     /// the d prefix, as named below.
     /// </summary>
-    public sealed class TLieferschein : WawiTable
+    public sealed partial class TLieferschein : WawiTable
 	{
 		public override string TableName { get { return "tLieferschein"; } }
 		public int Bestellung { get; set; }

@@ -438,7 +438,7 @@ left join (select sum(t.fWert) as Staffelung, t.kArtikel from tArtikelVKStaffel 
 			// {0} is the article's kArtikelURL, {1} its id and {2} the shop id, all escaped; the
 			// names @hauptShop and @vkgruppe are not replaced here, so the connector running the
 			// batch must supply them.
-			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id()));
+			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id));
 
 			wawi.Database.ExecuteNonQueryText(qry);
 		}
@@ -465,7 +465,7 @@ where kArtikel = '{1}'
 
 			string dbName = wawi.Settings.Databasename;
 			qry = qry.Replace("@dbnameWETT.dbo.", dbName + ".dbo.");
-			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id()));
+			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id));
 
 			Dictionary<int, decimal> dict = new Dictionary<int, decimal>();
 
@@ -515,7 +515,7 @@ where kArtikel = '{1}'
 
 			string dbName = wawi.Settings.Databasename;
 			qry = qry.Replace("@dbnameWETT.dbo.", dbName + ".dbo.");
-			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id()));
+			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id));
 
 			var table = wawi.WawiDb.QueryRows(qry);
 			if (table.Rows.Count <= 0) return null;

@@ -8,7 +8,7 @@ namespace Draderel.Wawi.JTL.Table
     /// TVersandklasse with its VarChar key.
     /// </summary>
     [SqlServerConstraint(new[] { "h", "H" }, type: SqlServerTypes.NVarChar)]
-    public abstract class WawiTable : TableObject
+    public abstract partial class WawiTable : TableObject
     {
         public override bool AutoIncrement => true;
         

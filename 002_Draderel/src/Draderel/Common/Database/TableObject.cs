@@ -39,6 +39,7 @@ namespace Draderel.Common.Database
                 {
                     columnMaps = new List<TableColumnMap>();
                     RegisterColumns();
+                    ColumnsRegistered();
                 }
                 return columnMaps;
             }
