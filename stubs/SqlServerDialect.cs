@@ -1,12 +1,13 @@
 // STAND-IN: JTL-Wawi runs on Microsoft SQL Server, which cannot be had here; MariaDB stands in for it.
 // This adapts the T-SQL that the given statements use and MariaDB lacks, just before MariaDB runs them
-// (top N, isnull(a,b), WITH(NOLOCK), dbo./JTLWawi.dbo. prefixes, [names], "delete X where").
+// (top N, isnull(a,b), WITH(NOLOCK), dbo./JTLWawi.dbo. prefixes, [names], "delete X where"; batches of
+// statements without ";", top N of sub-selects and -- comments: SqlServerDialect.Table.cs).
 // It is not part of the product; the statements themselves stay as written.
 using System.Text.RegularExpressions;
 
 namespace Draderel.Common.Database
 {
-    public static class SqlServerDialect
+    public static partial class SqlServerDialect
     {
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
 
@@ -16,6 +17,12 @@ namespace Draderel.Common.Database
             {
                 return sql;
             }
+            var batch = Batch(sql);
+            if (batch != null)
+            {
+                return string.Join(";\n", batch.ConvertAll(ToMariaDb));
+            }
+            sql = SubSelects(sql);
             sql = Regex.Replace(sql, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", Options);
             sql = Regex.Replace(sql, @"(\[?JTLWawi\]?\.)?\[?dbo\]?\.", "", Options);
             sql = Regex.Replace(sql, @"\[(\w+)\]", "`$1`");

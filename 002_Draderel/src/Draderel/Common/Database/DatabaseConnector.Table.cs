@@ -187,7 +187,12 @@ namespace Draderel.Common.Database
         public void Save(object row)
         {
             var table = (TableObject)row;
-            if (table.KeyValue <= 0 || table.UpdateRow(this) == 0)
+            var key = table.KeyColumn;
+            var saved = table.KeyValue > 0 && (table.ColumnMaps.Any(c => c != key && c.Getter != null)
+                ? table.UpdateRow(this) > 0
+                : Convert.ToInt64(Scalar($"SELECT COUNT(*) FROM {TableObject.Quote(table.TableName)} WHERE {TableObject.Quote(key.Name)} = @key",
+                    new Dictionary<string, object> { { "key", table.KeyValue } })) > 0);
+            if (!saved)
             {
                 table.InsertRow(this);
             }
