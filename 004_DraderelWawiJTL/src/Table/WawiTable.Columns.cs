@@ -79,7 +79,7 @@ namespace Draderel.Wawi.JTL.Table
         }
 
         /// <summary>The connector this row came through (else a new one on the Wawi login).</summary>
-        protected DatabaseConnector wawi => Connector ?? (Connector = new DatabaseConnector());
+        protected DatabaseConnector wawi => SourceConnector ?? (SourceConnector = new DatabaseConnector());
 
         /// <summary>A connector on the Unicorn login.</summary>
         protected DatabaseConnector unicorn => unicornConnector ?? (unicornConnector = new DatabaseConnector(new UnicornLogin()));
@@ -433,7 +433,7 @@ namespace Draderel.Wawi.JTL.Table
             values[property] = value;
             if (ignoredNulls.TryGetValue(property, out var getter))
             {
-                var map = ColumnMaps.FirstOrDefault(c => ColumnOf(property).Equals(c.Name, StringComparison.OrdinalIgnoreCase));
+                var map = ColumnMaps.FirstOrDefault(c => ColumnOfProperty(property).Equals(c.Name, StringComparison.OrdinalIgnoreCase));
                 if (map != null)
                 {
                     map.Getter = value == null ? null : getter;

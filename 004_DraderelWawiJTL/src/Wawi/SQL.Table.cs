@@ -51,7 +51,7 @@ namespace Draderel.Wawi.SQL
         public List<T> ToList<T>(DatabaseConnector databaseConnector)
         {
             var values = new Dictionary<string, object>();
-            return TableObject.ReadObjects<T>(databaseConnector, ToSql(values), values);
+            return TableObject.ReadSql<T>(databaseConnector, ToSql(values), values);
         }
 
         /// <summary>The statement with its values as @parameters, which go into values.</summary>

@@ -64,7 +64,7 @@ namespace Draderel.Common.Database
         /// <summary>The condition as SQL on the template's table; its value goes into values as @w{index}.</summary>
         public string ToSql(TableObject template, int index, IDictionary<string, object> values)
         {
-            var column = TableObject.Quote(template.ColumnOf(Column.ToString()));
+            var column = TableObject.Quote(template.ColumnOfProperty(Column.ToString()));
             values["w" + index] = Value;
             switch (Comparison)
             {
@@ -114,7 +114,7 @@ namespace Draderel.Common.Database
                     return false;
                 }
                 filter.Row.FillFrom(reader);
-                filter.Row.Connector = databaseConnector;
+                filter.Row.SourceConnector = databaseConnector;
                 return true;
             }
         }

@@ -28,11 +28,11 @@ namespace Draderel.Common.Database
         /// <summary>The user (kBenutzer) that works through this connector.</summary>
         public int User { get; set; }
 
-        public DatabaseCommands Database => new DatabaseCommands(this);
+        public DatabaseConnector Database => this;
 
-        public WawiDatabase WawiDb => new WawiDatabase(this);
+        public DatabaseConnector WawiDb => this;
 
-        public WawiBackend Wawi_Backend => new WawiBackend(this);
+        public DatabaseConnector Wawi_Backend => this;
 
         public DataController DataController => new DataController(this);
 
@@ -50,7 +50,7 @@ namespace Draderel.Common.Database
         /// <summary>The rows of T's table for which the filter holds; q[name] is the row's property of that name.</summary>
         public List<T> Query<T>(Func<QueryFilterRow, bool> filter)
         {
-            return TableObject.ReadObjects<T>(this, "SELECT * FROM " + TableObject.Quote(TableObject.TableOf(typeof(T))))
+            return TableObject.ReadSql<T>(this, "SELECT * FROM " + TableObject.Quote(TableObject.TableOf(typeof(T))))
                 .Where(row => filter(new QueryFilterRow(row))).ToList();
         }
 
@@ -99,7 +99,7 @@ namespace Draderel.Common.Database
                 result = (T)list;
                 return list.Count > 0;
             }
-            result = TableObject.ReadObjects<T>(this, sql).FirstOrDefault();
+            result = TableObject.ReadSql<T>(this, sql).FirstOrDefault();
             return result != null;
         }
 
@@ -114,7 +114,7 @@ namespace Draderel.Common.Database
 
         public IEnumerable<T> ReadList<T>(string sql)
         {
-            return TableObject.ReadObjects<T>(this, sql);
+            return TableObject.ReadSql<T>(this, sql);
         }
 
         /// <summary>The database server's own value of type T (for Version: the server's version).</summary>
@@ -131,20 +131,20 @@ namespace Draderel.Common.Database
         /// <summary>The rows of T's table that fit the condition (SQL text).</summary>
         public IEnumerable<T> SelectEntries<T>(string where)
         {
-            return TableObject.ReadObjects<T>(this, $"SELECT * FROM {TableObject.Quote(TableObject.TableOf(typeof(T)))} WHERE {where}");
+            return TableObject.ReadSql<T>(this, $"SELECT * FROM {TableObject.Quote(TableObject.TableOf(typeof(T)))} WHERE {where}");
         }
 
         /// <summary>The rows of T's table that fit the query's conditions, at most its limit.</summary>
         public IEnumerable<T> GetData<T>(QObject query)
         {
             var values = new Dictionary<string, object>();
-            return TableObject.ReadObjects<T>(this, $"SELECT * FROM {TableObject.Quote(TableObject.TableOf(typeof(T)))}" + query.ToSql(values), values);
+            return TableObject.ReadSql<T>(this, $"SELECT * FROM {TableObject.Quote(TableObject.TableOf(typeof(T)))}" + query.ToSql(values), values);
         }
 
         public void Insert(TableObject row)
         {
             row.InsertRow(this);
-            row.Connector = this;
+            row.SourceConnector = this;
         }
 
         /// <summary>Inserts the row with further column values (name -> value) that the action sets.</summary>
@@ -196,7 +196,35 @@ namespace Draderel.Common.Database
             {
                 table.InsertRow(this);
             }
-            table.Connector = this;
+            table.SourceConnector = this;
+        }
+
+        /// <summary>Runs a statement (a batch may hold several).</summary>
+        public int ExecuteNonQueryText(string sql)
+        {
+            return Execute(sql);
+        }
+
+        public object ExecuteScalarText(string sql)
+        {
+            return Scalar(sql);
+        }
+
+        public DataTable QueryRows(string sql)
+        {
+            return ReadTable(sql);
+        }
+
+        /// <summary>The row as the table class it is assigned to.</summary>
+        public dynamic CreateObject(DataRow row)
+        {
+            return new RowObject(row, this);
+        }
+
+        /// <summary>Every row of T's table.</summary>
+        public T[] ExecuteTable<T>() where T : TableObject, new()
+        {
+            return TableObject.ReadRows<T>(this).ToArray();
         }
 
         /// <summary>Runs the action in one transaction: committed when it ends, rolled back when it throws.</summary>
@@ -233,53 +261,6 @@ namespace Draderel.Common.Database
         public string primary { get; set; }
     }
 
-    /// <summary>Statements as text (a batch may hold several).</summary>
-    public partial class DatabaseCommands
-    {
-        private readonly DatabaseConnector connector;
-
-        public DatabaseCommands(DatabaseConnector connector)
-        {
-            this.connector = connector;
-        }
-
-        public int ExecuteNonQueryText(string sql)
-        {
-            return connector.Execute(sql);
-        }
-
-        public object ExecuteScalarText(string sql)
-        {
-            return connector.Scalar(sql);
-        }
-    }
-
-    public partial class WawiDatabase
-    {
-        private readonly DatabaseConnector connector;
-
-        public WawiDatabase(DatabaseConnector connector)
-        {
-            this.connector = connector;
-        }
-
-        public void Insert(TableObject row)
-        {
-            connector.Insert(row);
-        }
-
-        public DataTable QueryRows(string sql)
-        {
-            return connector.ReadTable(sql);
-        }
-
-        /// <summary>The row as the table class it is assigned to.</summary>
-        public dynamic CreateObject(DataRow row)
-        {
-            return new RowObject(row, connector);
-        }
-    }
-
     /// <summary>A record that becomes a table class on conversion to that class.</summary>
     public class RowObject : DynamicObject
     {
@@ -296,25 +277,9 @@ namespace Draderel.Common.Database
         {
             var table = (TableObject)Activator.CreateInstance(binder.Type);
             table.FillFrom(row);
-            table.Connector = connector;
+            table.SourceConnector = connector;
             result = table;
             return true;
-        }
-    }
-
-    public partial class WawiBackend
-    {
-        private readonly DatabaseConnector connector;
-
-        public WawiBackend(DatabaseConnector connector)
-        {
-            this.connector = connector;
-        }
-
-        /// <summary>Every row of T's table.</summary>
-        public T[] ExecuteTable<T>() where T : TableObject, new()
-        {
-            return TableObject.ReadRows<T>(connector).ToArray();
         }
     }
 

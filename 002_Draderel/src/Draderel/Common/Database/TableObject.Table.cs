@@ -16,7 +16,7 @@ namespace Draderel.Common.Database
         private Dictionary<string, string> propertyColumns;
 
         /// <summary>The connector the row was read through; null for a row built in code.</summary>
-        public DatabaseConnector Connector { get; set; }
+        public DatabaseConnector SourceConnector { get; set; }
 
         /// <summary>Runs once RegisterColumns is done; a generation's base class completes the column model here.</summary>
         protected virtual void ColumnsRegistered()
@@ -30,7 +30,7 @@ namespace Draderel.Common.Database
         }
 
         /// <summary>The column of a property: Id is the key column, else the column registered for it, else the name itself.</summary>
-        public string ColumnOf(string property)
+        public string ColumnOfProperty(string property)
         {
             var key = KeyColumn; // registers the columns
             if (property == nameof(Id) && key != null)
@@ -47,7 +47,7 @@ namespace Draderel.Common.Database
         }
 
         /// <summary>Runs the SQL (values bound as @name parameters) and builds one T per record.</summary>
-        public static List<T> ReadObjects<T>(DatabaseConnector databaseConnector, string sql, IDictionary<string, object> values = null)
+        public static List<T> ReadSql<T>(DatabaseConnector databaseConnector, string sql, IDictionary<string, object> values = null)
         {
             var rows = new List<T>();
             using (var command = databaseConnector.CreateCommand(sql, values))
@@ -71,7 +71,7 @@ namespace Draderel.Common.Database
             {
                 var row = (TableObject)Activator.CreateInstance(type);
                 row.FillFrom(record);
-                row.Connector = databaseConnector;
+                row.SourceConnector = databaseConnector;
                 return row;
             }
             if (type.FullName != null && type.FullName.StartsWith("System.Tuple`"))
