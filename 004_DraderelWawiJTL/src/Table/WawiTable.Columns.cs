@@ -218,8 +218,8 @@ namespace Draderel.Wawi.JTL.Table
             AddColumn(name, flags, getter, setter, length);
         }
 
-        /// <summary>The table's own key column (k + table name) as Id.</summary>
-        protected void AddPrimaryColumn(bool isUnsigned = false)
+        /// <summary>The table's own key column (k + table name) as Id; identity: the table generates it (as AutoIncrement says).</summary>
+        protected void AddPrimaryColumn(bool identity = false)
         {
             MapColumn(ImpliedKeyName, typeof(int), () => Id, v => Id = (int)v, true);
         }

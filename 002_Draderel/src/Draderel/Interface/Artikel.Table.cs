@@ -25,7 +25,13 @@ namespace Draderel.Interface
 
     public partial class Artikel : ArtikelBase
     {
-        public int? ID { get; set; }
+        /// <summary>The article's key (Id), null while it has none.</summary>
+        public int? ID
+        {
+            get => Id > 0 ? Id : (int?)null;
+            set => Id = value ?? 0;
+        }
+
         public long WawiId { get; set; }
         public long MasterArtikelId { get; set; }
         public string Sku { get; set; }
