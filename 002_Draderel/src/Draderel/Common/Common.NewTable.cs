@@ -10,10 +10,6 @@ using Draderel.Interface;
 namespace Draderel.Common.Exchange
 {
     /// <summary>A Wawi row that converts into the domain object T.</summary>
-    public partial interface ITransformable<T>
-    {
-        T Convert();
-    }
 
     public partial interface ILogistiker
     {

@@ -10,14 +10,12 @@ namespace Draderel.Interface
 {
     public partial class ArtikelBase
     {
-        public int ArtikelId { get; set; }
+        public int ArtikelId { get => Id; set => Id = value; }
     }
 
     /// <summary>An article as the shops see it.</summary>
     public partial class Artikel : ArtikelBase
     {
-        public int Id { get => ArtikelId; set => ArtikelId = value; }
-        public int ID { get => ArtikelId; set => ArtikelId = value; }
         public string Name { get; set; }
         public List<ArtikelAttributWert> Attributes { get; set; } = new List<ArtikelAttributWert>();
         public List<ArtikelAttribut> ArtikelAttribute { get; set; } = new List<ArtikelAttribut>();
@@ -66,7 +64,6 @@ namespace Draderel.Interface
 
     public partial class ArtikelAttribut
     {
-        public string name { get; set; }
         public string stringValue { get; set; }
         public string ValueName { get; set; }
     }
@@ -147,11 +144,6 @@ namespace Draderel.Interface
         public int KundenId { get; set; }
     }
 
-    public partial class Kategorie
-    {
-        public int Id { get; set; }
-    }
-
     /// <summary>A language: ISO codes, names and culture.</summary>
     public partial class Sprache
     {
@@ -164,24 +156,13 @@ namespace Draderel.Interface
 
         public override int GetHashCode() => ID;
 
-        public int ID { get; set; }
-        public string ISO { get; set; }
         public string ISO639 { get; set; }
-        public string Deutsch { get; set; }
-        public string Eng { get; set; }
         public CultureInfo CultureInfo { get; set; }
     }
 
     public partial class Anschrift
     {
-        public string Firma { get; set; }
         public string Anrede { get; set; }
-        public string Vorname { get; set; }
-        public string Name { get; set; }
-        public string Strasse { get; set; }
-        public string PLZ { get; set; }
-        public string Ort { get; set; }
-        public string Land { get; set; }
     }
 
     public partial class Kunde
@@ -204,11 +185,6 @@ namespace Draderel.Interface
     {
     }
 
-    public partial class WarenLager
-    {
-        public string Name { get; set; }
-    }
-
     public partial class Hersteller
     {
         public string Name { get; set; }
@@ -227,7 +203,6 @@ namespace Draderel.Interface
     public partial class Zahlungsart
     {
         public int Id { get; set; }
-        public string Name { get; set; }
     }
 
     public partial class Land
@@ -238,7 +213,6 @@ namespace Draderel.Interface
     public partial class LieferscheinVersandInfo
     {
         public string LieferscheinNr { get; set; }
-        public DateTime Date { get; set; }
         public string Versandmethode { get; set; }
         public string Info { get; set; }
         public string InfoVersand { get; set; }
@@ -275,7 +249,6 @@ namespace Draderel.Interface
             Base = eigenschaftBase;
         }
 
-        public int Id { get; set; }
         public string Wert { get; set; }
         public string Wert_A2E { get; set; }
         public decimal Aufpreis { get; set; }
@@ -289,7 +262,6 @@ namespace Draderel.Interface
     public partial class Versandart
     {
         public EVersandSchnittstelle Schnittstelle { get; set; }
-        public bool Express { get; set; }
         public decimal Preis { get; set; }
         public Regex SelfDeliveryRegex { get; set; }
         public Regex TrackingRegex { get; set; }
@@ -297,10 +269,6 @@ namespace Draderel.Interface
         public EDruckvorlage? PackFormular { get; set; }
         public bool Auswiegen { get; set; }
         public EEtikettenDruckenBeimVersand PrintWhenShipping { get; set; }
-    }
-
-    public enum Marketplaces
-    {
     }
 
     public partial class ShopModule
