@@ -981,8 +981,10 @@ namespace Draderel.Core.Service
     {
     }
 
-    private static void CheckUseShopInsteadOfTrigger()
+    private void CheckUseShopInsteadOfTrigger()
     {
+      ForEachShop(nameof(CheckUseShopInsteadOfTrigger), (unicorn, shop, shopSettings) => DatabaseConnector.DoWith(wawi =>
+        Log.Info($"* shop {shop.UnicornShopId}: changes come through its tArtikelShop markers: {Wawi.JTL.NewTable.THintergrundDienst.IsEnabled(wawi, shop)}"), new WawiLogin()));
     }
 
     private void GenerateThreadCloseDuplicateApplications()

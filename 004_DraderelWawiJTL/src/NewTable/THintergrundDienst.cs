@@ -1,3 +1,4 @@
+using System.Linq;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Extentions;
 using Draderel.Common.Database.Unicorn;
@@ -54,11 +55,11 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Always returns true; neither the connector nor the shop is consulted.
+        /// True when the Wawi's background service is switched on and the shop has its shop in the Wawi, not blocked.
         /// </summary>
         public static bool IsEnabled(DatabaseConnector wawi, UShop shop)
         {
-            return true;
+            return Load<THintergrundDienst>(wawi).Any(dienst => dienst.Aktiv) && TShop.Of(wawi, shop)?.Gesperrt == 0;
         }
     }
 }

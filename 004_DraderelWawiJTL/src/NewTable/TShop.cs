@@ -66,13 +66,14 @@ namespace Draderel.Wawi.JTL.NewTable
         public static string draderelShopPasswortWeb => "*";
         
         /// <summary>
-        /// Returns a WawiShop with no properties set from this row.
+        /// The shop as the sync sees it: its key and name.
         /// </summary>
         public WawiShop Convert()
         {
             return new WawiShop
             {
-
+                WawiShopId = Shop,
+                Shop = new Interface.Shop { ID = Shop, Name = Name }
             };
         }
         
@@ -93,27 +94,57 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Returns null as written; callers must handle a missing shop.
+        /// Creates the shop of a Unicorn shop in the Wawi: of the company, marked as created here (API key, user
+        /// "unicorn." + the Unicorn shop's id), with every customer group and, if asked, every article. The shop's
+        /// settings keep its key.
         /// </summary>
         public static WawiShop CreateShop(DatabaseConnector wawi, string name, ShopSettings shopSettings, Common.Database.Unicorn.UShop shop, bool addAllArtikelToShop = false)
         {
-            return null;
+            var tShop = new TShop
+            {
+                APIKey = draderelShopApiKey,
+                Name = name,
+                ServerWeb = draderelShopServerWeb,
+                BenutzerWeb = draderelShopBenutzerWebPrefix + shop.UnicornShopId,
+                PasswortWeb = draderelShopPasswortWeb,
+                Firma = wawi.GetCompanyId()
+            };
+            tShop.Insert(wawi);
+            TShopKundenGruppe.SetGroupsToShop(wawi, tShop);
+            if (shopSettings != null)
+            {
+                shopSettings.shop.ID = tShop.Shop;
+            }
+            var wawiShop = tShop.Convert();
+            if (addAllArtikelToShop)
+            {
+                TArtikelShop.AddAllArtikelToShop(wawi, wawiShop);
+            }
+            return wawiShop;
         }
 
         
 
+        /// <summary>
+        /// Removes the shop from the Wawi: its customer groups and categories go, its articles are marked for deletion.
+        /// </summary>
         public void DeleteShop(DatabaseConnector wawi)
         {
+            TShopKundenGruppe.DeleteAllKundengruppen(wawi, this);
+            TKategorieShop.DeleteAllKategorie(wawi, this);
+            TArtikelShop.DeleteAllArtikel(wawi, this);
+            Bind(wawi);
+            Delete();
         }
 
 
         /// <summary>
-        /// Reads the company id, but as written returns null rather than an empty list.
+        /// The shops of the company that were created for Unicorn shops (the marker API key).
         /// </summary>
         public static List<TShop> FindAllUnicornShops(DatabaseConnector wawi)
         {
             var id = wawi.GetCompanyId();
-            return null;
+            return ReadObjects<TShop>(wawi, "APIKey = @apiKey AND kFirma = @kFirma", new Dictionary<string, object> { { "apiKey", draderelShopApiKey }, { "kFirma", id } });
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Draderel.Common.Database;
@@ -133,23 +135,23 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 			/// <summary>
-			/// Always returns null as shown. Callers of the ITransformable conversion must check
-			/// for null.
+			/// The shop as the sync sees it: its key and name.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public WawiShop Convert()
 		{
-			return null;
+			return new WawiShop { WawiShopId = Id, Shop = new Shop { ID = Id, Name = Name } };
 		}
 
 			/// <summary>
-			/// Always returns 0 as shown. Code that uses 0 as the standard shop id gets that value
-			/// for every database.
+			/// The key of the company's standard shop: its first shop that was not created for a Unicorn shop; 0 when
+			/// there is none.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static long GetStandard(DatabaseConnector wawi)
 		{
-			return 0;
+			var values = new Dictionary<string, object> { { "kFirma", wawi.GetCompanyId() }, { "apiKey", NewTable.TShop.draderelShopApiKey } };
+			return ReadRows<TShop>(wawi, "kFirma = @kFirma AND cAPIKey <> @apiKey", values, "ORDER BY kShop LIMIT 1").FirstOrDefault()?.Id ?? 0;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Draderel.Common.Database;
@@ -68,44 +69,48 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 			/// <summary>
-			/// Always returns null as shown, and so does the overload that takes an existing
-			/// Sprache.
+			/// The language of the row: its key, ISO code and names.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public Sprache Convert()
 		{
-			return null;
+			return Convert(new Sprache());
 		}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public Sprache Convert(Sprache sprache)
 		{
-			return null;
+			sprache.ID = Id;
+			sprache.ISO = ISO;
+			sprache.Deutsch = NameDeu;
+			sprache.Eng = NameEng;
+			return sprache;
 		}
 
 			/// <summary>
-			/// Always returns null as shown, whatever the ISO code of the given language.
+			/// The Wawi's language with the ISO code of the given language, filled into it; the given language as it is
+			/// when the Wawi has none.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Sprache FindByIso(DatabaseConnector wawi, Sprache sprache)
 		{
-			return null;
+			var row = ReadRow<TSpracheUsed>(wawi, "cISO = @iso", new Dictionary<string, object> { { "iso", sprache.ISO } });
+			return row == null ? sprache : row.Convert(sprache);
 		}
 
 			/// <summary>
-			/// Both standard lookups always return null as shown. Callers must not assume that a
-			/// default language exists.
+			/// The standard language (nStandard) and its row; null when the Wawi has none.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Sprache GetStandard(DatabaseConnector wawi)
 		{
-			return null;
+			return GetStandardId(wawi)?.Convert();
 		}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static TSpracheUsed GetStandardId(DatabaseConnector wawi)
 		{
-			return null;
+			return ReadRow<TSpracheUsed>(wawi, "nStandard = 1");
 		}
 	}
 }

@@ -67,7 +67,7 @@ namespace Draderel.Wawi.JTL.Table {
 				else
 					throw new FormatException("Only 1 digit per version component is allowed.");
 			}
-			return new Version(builder.ToString());
+			return new Version(string.Join(".", parts.Take(4)));
 		}
 
 		protected override void RegisterColumns() {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Draderel.Common.Settings;
@@ -20,9 +21,16 @@ namespace Draderel.Common.Database.Unicorn
 
     public class WawiShopController : UnicornController
     {
+        /// <summary>How the Wawi part brings a shop in step with its shop in the JTL-Wawi (Wawi connection, Unicorn connection, shop).</summary>
+        public static Action<DatabaseConnector, DatabaseConnector, UShop> Syncing { get; set; }
+
+        /// <summary>Brings the shop in step with its shop in the JTL-Wawi, on a connection of the Wawi login.</summary>
         public void Sync(UShop shop)
         {
-            // issue #13 fills it: keeps the shop in step with the JTL-Wawi's shops
+            if (Syncing != null)
+            {
+                DatabaseConnector.DoWith(wawi => Syncing(wawi, Unicorn, shop), new WawiLogin());
+            }
         }
     }
 }
