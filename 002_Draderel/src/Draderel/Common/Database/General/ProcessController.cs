@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Draderel.Common.Database.General
 {
@@ -32,12 +34,22 @@ namespace Draderel.Common.Database.General
     {
         public DatabaseProcess AddProcess(DatabaseProcessTypes type, object data = null)
         {
-            var values = new Dictionary<string, object> { { "type", type.ToString() }, { "data", data?.ToString() } };
+            var values = new Dictionary<string, object> { { "type", type.ToString() }, { "data", Describe(data) } };
             using (var command = Unicorn.CreateCommand("INSERT INTO process (Type, Data) VALUES (@type, @data)", values))
             {
                 command.ExecuteNonQuery();
                 return new DatabaseProcess { Id = command.LastInsertedId };
             }
+        }
+
+        /// <summary>The data as text; a list among its values (e.g. the shops' ids) with its items.</summary>
+        private static string Describe(object data)
+        {
+            bool Listed(object value) => value is IEnumerable && !(value is string);
+            var properties = data?.GetType().GetProperties() ?? new System.Reflection.PropertyInfo[0];
+            return properties.Any(p => Listed(p.GetValue(data)))
+                ? "{ " + string.Join(", ", properties.Select(p => p.Name + " = " + (Listed(p.GetValue(data)) ? "[" + string.Join(", ", ((IEnumerable)p.GetValue(data)).Cast<object>()) + "]" : p.GetValue(data)))) + " }"
+                : data?.ToString();
         }
 
         public void UpdateState(long id, DatabaseProcessState state)
