@@ -1,6 +1,7 @@
 // STAND-IN: JTL-Wawi runs on Microsoft SQL Server, which cannot be had here; MariaDB stands in for it.
 // This adapts the T-SQL that the given statements use and MariaDB lacks, just before MariaDB runs them
-// (top N, isnull(a,b), WITH(NOLOCK), dbo./JTLWawi.dbo. prefixes, [names], "delete X where"; batches of
+// (top N, isnull(a,b), WITH(NOLOCK), dbo./JTLWawi.dbo. prefixes, [names], "delete X where", SQL Server's conversions
+// in the WHERE of a data-changing statement, where strict MariaDB fails on '' compared with a number; batches of
 // statements without ";", top N of sub-selects and -- comments: SqlServerDialect.Table.cs).
 // It is not part of the product; the statements themselves stay as written.
 using System.Text.RegularExpressions;
@@ -38,7 +39,8 @@ namespace Draderel.Common.Database
             // after the rule above has put a FROM in.
             sql = Regex.Replace(sql, @"\bJTLWEBDB\.", "", Options);
             sql = Regex.Replace(sql, @"^\s*DELETE FROM (\S+)\s+FROM\s", "DELETE $1 FROM ", Options);
-            return sql;
+            // A text compared with a number, as SQL Server compares it ('' as 0), also in UPDATE/DELETE/INSERT ... WHERE.
+            return Regex.Replace(sql, @"^\s*(?=(update|delete|insert)\b[\s\S]*\bwhere\b)", "SET STATEMENT sql_mode='NO_ENGINE_SUBSTITUTION' FOR ", Options);
         }
     }
 }

@@ -243,9 +243,9 @@ ALTER TABLE tbestellungattributkey
 -- TChangeCache
 CREATE TABLE IF NOT EXISTS TChangeCache (kChangeCache INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE TChangeCache
-  ADD COLUMN IF NOT EXISTS Status VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS Type VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS Property VARCHAR(255),
+  ADD COLUMN IF NOT EXISTS Status INT,
+  ADD COLUMN IF NOT EXISTS Type INT,
+  ADD COLUMN IF NOT EXISTS Property INT,
   ADD COLUMN IF NOT EXISTS WawiId BIGINT,
   ADD COLUMN IF NOT EXISTS Erstelldatum DATETIME;
 
@@ -983,15 +983,19 @@ ALTER TABLE VLagerbestandEx
 
 -- Tables that the given SQL of the table classes reads besides their own.
 
--- TArtikelShop.GetShops (the class's own table name is hidden): an article's markers per shop
+-- TArtikelShop.GetShops (the class's own table name is hidden): an article's markers per shop. One table for both
+-- generations: NewTable's SQL writes Artikel, Shop, Inet, DelInet (and Aktion, InBearbeitung: wawi_newtable.sql);
+-- src/Table reads its key kShopArtikel and kArtikel, kShop, cInet, cDelInet, which follow the written columns.
 CREATE TABLE IF NOT EXISTS tArtikelShop (kShopArtikel INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE tArtikelShop
-  ADD COLUMN IF NOT EXISTS kArtikel INT,
-  ADD COLUMN IF NOT EXISTS kShop INT,
-  ADD COLUMN IF NOT EXISTS cInet VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS cDelInet VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS Artikel INT AS (kArtikel) VIRTUAL,
-  ADD COLUMN IF NOT EXISTS Shop INT AS (kShop) VIRTUAL;
+  ADD COLUMN IF NOT EXISTS Artikel INT,
+  ADD COLUMN IF NOT EXISTS Shop INT,
+  ADD COLUMN IF NOT EXISTS Inet VARCHAR(255) DEFAULT '0',
+  ADD COLUMN IF NOT EXISTS DelInet VARCHAR(255) DEFAULT '0',
+  ADD COLUMN IF NOT EXISTS kArtikel INT AS (Artikel) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS kShop INT AS (Shop) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS cInet VARCHAR(255) AS (Inet) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS cDelInet VARCHAR(255) AS (DelInet) VIRTUAL;
 
 -- TVersandart.GetDefaultShipping (the class's own table name is hidden)
 CREATE TABLE IF NOT EXISTS tVersandart (kVersandArt INT NOT NULL AUTO_INCREMENT PRIMARY KEY);

@@ -57,8 +57,8 @@ namespace Draderel.Wawi.JTL.NewTable
 
     public sealed partial class TArtikelShop
     {
-        /// <summary>The actions (Aktion) that ask for a full update of the article; QuickActions ask for a quick one.</summary>
-        public static readonly int[] FullActions = { 1, 3, 5 };
+        /// <summary>The Aktion codes that hold Normal (1): alone or with Update (2), Delete (4) or both; QuickActions hold the rest.</summary>
+        public static readonly int[] FullActions = { 1, 3, 5, 7 };
     }
 
     public sealed partial class TArtikelMerkmal

@@ -91,11 +91,15 @@ namespace Draderel.Interface
 
 namespace Draderel.Wawi.JTL
 {
-    /// <summary>The action a shop's article marker (tArtikelShop.Aktion) asks for.</summary>
+    /// <summary>
+    /// The action a shop's article marker (tArtikelShop.Aktion) asks for. Aktion holds these as bits: the quick codes
+    /// 2, 4, 6 (TArtikelShop.QuickActions) are the combinations without Normal, the full codes those with it.
+    /// </summary>
+    [System.Flags]
     public enum Action
     {
-        Normal,
-        Update,
-        Delete
+        Normal = 1,
+        Update = 2,
+        Delete = 4
     }
 }

@@ -61,7 +61,7 @@ namespace Draderel.Common.Database
             {
                 foreach (var value in values)
                 {
-                    command.Parameters.AddWithValue(value.Key.StartsWith("@") ? value.Key : "@" + value.Key, value.Value is Draderel.Interface.Identity identity ? identity.Value : value.Value ?? DBNull.Value);
+                    command.Parameters.AddWithValue(value.Key.StartsWith("@") ? value.Key : "@" + value.Key, value.Value is Draderel.Interface.Identity identity ? identity.Value : value.Value is Draderel.Interface.ActionValue action ? (int)action : value.Value ?? DBNull.Value);
                 }
             }
             return command;
