@@ -446,8 +446,9 @@ ALTER TABLE `tKontodaten`
   ADD COLUMN IF NOT EXISTS `cIBAN` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `cBIC` VARCHAR(255);
 -- TKunde
-CREATE TABLE IF NOT EXISTS `tKunde` (`kInetKunde` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+CREATE TABLE IF NOT EXISTS `tKunde` (`kKunde` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `tKunde`
+  ADD COLUMN IF NOT EXISTS `kInetKunde` INT,
   ADD COLUMN IF NOT EXISTS `kKundenKategorie` INT,
   ADD COLUMN IF NOT EXISTS `cKundenNr` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `cFirma` VARCHAR(255),
@@ -498,13 +499,18 @@ ALTER TABLE `tKunde`
   ADD COLUMN IF NOT EXISTS `nMahnrhytmus` INT;
 -- TKundenGruppe
 CREATE TABLE IF NOT EXISTS `tKundenGruppe` (`kKundenGruppe` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+-- nStandard (NewTable's SQL) is bStandard (src/Table's) under another name; a load before made it a column of its own.
+ALTER TABLE `tKundenGruppe` DROP COLUMN IF EXISTS `nStandard`;
 ALTER TABLE `tKundenGruppe`
   ADD COLUMN IF NOT EXISTS `cName` VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS `nStandard` TINYINT,
+  ADD COLUMN IF NOT EXISTS `bStandard` TINYINT,
+  ADD COLUMN IF NOT EXISTS `nStandard` TINYINT AS (`bStandard`) VIRTUAL,
   ADD COLUMN IF NOT EXISTS `nShopLogin` TINYINT,
   ADD COLUMN IF NOT EXISTS `nNettoPreise` TINYINT,
   ADD COLUMN IF NOT EXISTS `fRabatt` DECIMAL(18,4),
   ADD COLUMN IF NOT EXISTS `kKundenDrucktext` INT;
+-- TKundenGruppe.Get: the customer groups of an article
+CREATE TABLE IF NOT EXISTS `tartikelkundengruppe` (`kArtikel` INT NOT NULL, `kKundengruppe` INT NOT NULL, PRIMARY KEY (`kArtikel`, `kKundengruppe`));
 -- TLaufendeNummern
 CREATE TABLE IF NOT EXISTS `tLaufendeNummern` (`kLaufendeNummern` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `tLaufendeNummern`
@@ -513,7 +519,15 @@ ALTER TABLE `tLaufendeNummern`
   ADD COLUMN IF NOT EXISTS `cSuffix` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `nMandant` INT,
   ADD COLUMN IF NOT EXISTS `cTabelle` VARCHAR(255),
-  ADD COLUMN IF NOT EXISTS `cSpalte` VARCHAR(255);
+  ADD COLUMN IF NOT EXISTS `cSpalte` VARCHAR(255),
+  ADD COLUMN IF NOT EXISTS `nNummer` INT;
+-- the running numbers that FillVariables advances (the Wawi keeps one row each, for client 0)
+INSERT INTO `tLaufendeNummern` (`cTabelle`, `cSpalte`, `nMandant`, `nNummer`)
+SELECT t.cTabelle, t.cSpalte, 0, 0 FROM (SELECT 'tartikel' AS cTabelle, 'cArtNr' AS cSpalte UNION SELECT 'tkunde', 'cKundenNr' UNION SELECT 'tlieferant', 'cLiefNr') t
+WHERE NOT EXISTS (SELECT 1 FROM `tLaufendeNummern` l WHERE l.cTabelle = t.cTabelle AND l.cSpalte = t.cSpalte AND l.nMandant = 0);
+-- TLaufendeNummern.FillVariables: the suppliers' numbers
+CREATE TABLE IF NOT EXISTS `tlieferant` (`kLieferant` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+ALTER TABLE `tlieferant` ADD COLUMN IF NOT EXISTS `cLiefNr` VARCHAR(255);
 -- TLiefartikel
 CREATE TABLE IF NOT EXISTS `tLiefArtikel` (`kLiefArtikel` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `tLiefArtikel`

@@ -120,7 +120,10 @@ namespace Draderel.Wawi.JTL.NewTable
         }
     }
 
-    /// <summary>States of a pick list position.</summary>
+    /// <summary>
+    /// States of a pick list position. No file gives their numbers (nothing else reads or writes picklisteStatus), so
+    /// these two are assumed: any other state counts as open.
+    /// </summary>
     public static class TPickliste
     {
         public const int PICKLIST_FINISHED = 2;

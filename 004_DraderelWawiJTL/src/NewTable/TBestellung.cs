@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
 using Draderel.Interface;
+using Draderel.Tools.Database;
 
 namespace Draderel.Wawi.JTL.NewTable
 {
@@ -110,7 +112,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
         public static List<TBestellung> GetNonSent(DatabaseConnector wawi)
         {
-            return null;
+            return Get<TBestellung>(wawi, new Condition { { nameof(Versandt), null } }).ToList();
         }
 
 
@@ -119,22 +121,25 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public static Bestellung GetBestellung(DatabaseConnector wawi, long wawiId)
         {
-            return null;
+            return new TBestellung().GetById(wawi, (int)wawiId)?.ToBestellung(wawi);
         }
 
         public static TBestellung GetByShopId(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Bestellung bestellung)
         {
-            return null;
+            return Get<TBestellung>(wawi, new Condition { { nameof(Shop), shop.Id }, { nameof(InetBestellNr), bestellung.ExternalOrderId } }).FirstOrDefault();
         }
 
         public Bestellung ToBestellung()
         {
-            return null;
+            return new Bestellung { Id = Id, OrderId = Id, ExternalOrderId = InetBestellNr, KundenId = Kunde_kKunde, Kundennr = Kunde_kKunde };
         }
 
+        /// <summary>The order with the customer it ships to: the one of its delivery address.</summary>
         public Bestellung ToBestellung(DatabaseConnector wawi)
         {
-            return null;
+            var bestellung = ToBestellung();
+            bestellung.VersandCustomerId = new TLieferadresse().GetById(wawi, LieferAdresse)?.Kunde ?? 0;
+            return bestellung;
         }
     }
 }

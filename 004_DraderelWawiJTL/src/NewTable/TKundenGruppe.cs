@@ -6,6 +6,7 @@ using Draderel.Interface;
 using Draderel.Utils.Database;
 using Draderel.Utils.Database.Query;
 using Draderel.Utils.Service.Sync.Interface;
+using Utils;
 using ColumnInfo = Draderel.Common.Database.ColumnInfo;
 
 namespace Draderel.Wawi.JTL.NewTable
@@ -53,9 +54,16 @@ namespace Draderel.Wawi.JTL.NewTable
             {
             });
         }
+        /// <summary>
+        /// The first of the article's groups that the shop's group mapping takes (in its order), else the standard group.
+        /// </summary>
         public static TKundenGruppe Get(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Artikel artikel)
         {
-            return null;
+            var mapping = shop.GroupMapping;
+            QueryResults wawiResults = wawi.Query("tKundenGruppe",
+                $"kKundenGruppe {(mapping.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN")} ({string.Join(",", mapping.Values)}) " +
+                $"AND kKundenGruppe IN (SELECT kKundenGruppe FROM tartikelkundengruppe WHERE kArtikel = {artikel.Id}) ORDER BY {mapping.OrderBy}");
+            return wawiResults.Count > 0 ? CreateUsing(wawiResults[0]) : GetStandard(wawi, unicorn);
         }
 
         /// <summary>
@@ -77,7 +85,13 @@ namespace Draderel.Wawi.JTL.NewTable
         public Kundengruppe Convert()
         {
             return new Kundengruppe
-            {};
+            {
+                Id = Id,
+                Name = Name,
+                Standard = TriboolConverter.FromBool(Standard == 1),
+                Shoplogin = TriboolConverter.FromBool(ShopLogin == 1),
+                Netto = TriboolConverter.FromBool(NettoPreise == 1)
+            };
         }        
     }
 }

@@ -2,6 +2,8 @@ using Dapper;
 using Draderel.Common.Database;
 using Draderel.Common.Exchange;
 using Draderel.Interface;
+using Draderel.Tools.Database;
+using System.Linq;
 
 namespace Draderel.Wawi.JTL.NewTable
 {
@@ -84,11 +86,12 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Returns null as written; callers must handle a missing customer.
+        /// The customer of the order as its latest invoice address gives it; null when the order's customer has none.
         /// </summary>
         public static Kunde GetKunde(DatabaseConnector wawi, Bestellung bestellung)
         {
-            return null;
+            return Get<TRechnungsadresse>(wawi, new Condition { { nameof(Kunde), bestellung.KundenId } },
+                new SortDefinition { { "kRechnungsadresse", SortOrder.Descending } }, 1).FirstOrDefault()?.Convert();
         }
 
         /// <summary>

@@ -25,6 +25,10 @@ namespace Draderel.Wawi.JTL.Table
 
         protected override void RegisterColumns()
         {
+            Column("kBestellPos").As(() => BestellPos);
+            Column("kStueckliste").As(() => Stueckliste);
+            Column("kArtikel").As(() => Artikel);
+            Column("fAnzahl").As(() => Anzahl);
         }
     }
 }

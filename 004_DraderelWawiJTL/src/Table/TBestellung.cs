@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
 using Draderel.Common.Exchange;
@@ -81,7 +82,60 @@ namespace Draderel.Wawi.JTL.Table
 
         protected override void RegisterColumns()
         {
-
+            // one column per property, in the order the properties are declared
+            RegisterColumn("tRechnung_kRechnung");
+            RegisterColumn("tBenutzer_kBenutzer");
+            RegisterColumn("tAdresse_kAdresse");
+            RegisterColumn("tText_kText");
+            RegisterColumn("tKunde_kKunde");
+            RegisterColumn("cBestellNr");
+            RegisterColumn("cType");
+            RegisterColumn("cAnmerkung");
+            RegisterColumn("dErstellt");
+            RegisterColumn("nZahlungsziel");
+            RegisterColumn("tVersandArt_kVersandArt");
+            RegisterColumn("fVersandBruttoPreis");
+            RegisterColumn("fRabatt");
+            RegisterColumn("kInetBestellung");
+            RegisterColumn("cVersandInfo");
+            RegisterColumn("dVersandt");
+            RegisterColumn("cIdentCode");
+            RegisterColumn("cBeschreibung");
+            RegisterColumn("cInet");
+            RegisterColumn("dLieferdatum");
+            RegisterColumn("nBestellHinweis");
+            RegisterColumn("cErloeskonto");
+            RegisterColumn("cWaehrung");
+            RegisterColumn("fFaktor");
+            RegisterColumn("kShop");
+            RegisterColumn("kFirma");
+            RegisterColumn("kLogistik");
+            RegisterColumn("nPlatform");
+            RegisterColumn("kSprache");
+            RegisterColumn("fGutschein");
+            RegisterColumn("dGedruckt");
+            RegisterColumn("dMailVersandt");
+            RegisterColumn("cInetBestellNr");
+            RegisterColumn("kZahlungsArt");
+            RegisterColumn("kLieferAdresse");
+            RegisterColumn("kRechnungsAdresse");
+            RegisterColumn("nIGL");
+            RegisterColumn("nUStFrei");
+            RegisterColumn("cStatus");
+            RegisterColumn("dVersandMail");
+            RegisterColumn("dZahlungsMail");
+            RegisterColumn("cUserName");
+            RegisterColumn("cVerwendungszweck");
+            RegisterColumn("fSkonto");
+            RegisterColumn("nColor");
+            RegisterColumn("nStorno");
+            RegisterColumn("cModulID");
+            RegisterColumn("nZahlungsTyp");
+            RegisterColumn("nHatUpload");
+            RegisterColumn("fZusatzGewicht");
+            RegisterColumn("nKomplettAusgeliefert");
+            RegisterColumn("dBezahlt");
+            RegisterColumn("nSplitBestellung");
         }
 
         /// <summary>
@@ -89,7 +143,7 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public static List<TBestellung> GetNonSent(DatabaseConnector wawi)
         {
-            return null;
+            return wawi.SelectEntries<TBestellung>("dVersandt IS NULL").ToList();
         }
 
         /// <summary>
@@ -97,7 +151,7 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public static Draderel.Interface.Bestellung GetBestellung(DatabaseConnector wawi, long wawiId)
         {
-            return null;
+            return GetById(wawi, wawiId)?.ToBestellung(wawi);
         }
 
         /// <summary>
@@ -105,7 +159,8 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public static TBestellung GetByShopId(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Draderel.Interface.Bestellung bestellung)
         {
-            return null;
+            return ReadSql<TBestellung>(wawi, "SELECT * FROM TBestellung WHERE kShop = @shop AND cInetBestellNr = @nr",
+                new Dictionary<string, object> { { "shop", shop.Id }, { "nr", bestellung.ExternalOrderId } }).FirstOrDefault();
         }
 
         /// <summary>
@@ -113,7 +168,14 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public Draderel.Interface.Bestellung ToBestellung()
         {
-            return null;
+            return new Draderel.Interface.Bestellung
+            {
+                Id = Id,
+                OrderId = Id,
+                ExternalOrderId = InetBestellNr,
+                Kundennr = Kunde_kKunde,
+                KundenId = (int)Kunde_kKunde
+            };
         }
 
         /// <summary>
@@ -122,7 +184,10 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public Draderel.Interface.Bestellung ToBestellung(DatabaseConnector wawi)
         {
-            return null;
+            var bestellung = ToBestellung();
+            // the customer the order ships to: the one of its delivery address
+            bestellung.VersandCustomerId = ReadById<TLieferadresse>(wawi, LieferAdresse)?.Kunde ?? 0;
+            return bestellung;
         }
     }
 }

@@ -375,8 +375,14 @@ namespace Draderel.Wawi.JTL.Table
             AddColumn<Single>("fRabatt");
         }
 
+        /// <summary>
+        /// Gives the article every customer group it does not have yet (tartikelkundengruppe).
+        /// </summary>
         public static void AddKundenGruppen(DatabaseConnector wawi, Interface.Artikel artikel)
         {
+            wawi.Execute("INSERT INTO tartikelkundengruppe (kArtikel, kKundengruppe) SELECT @artikel, kKundengruppe FROM tkundengruppe " +
+                         "WHERE kKundengruppe NOT IN (SELECT kKundengruppe FROM tartikelkundengruppe WHERE kArtikel = @artikel)",
+                new System.Collections.Generic.Dictionary<string, object> { { "artikel", artikel.Id } });
         }
         /// <summary>
         /// Holt die Kundengruppe, raus, die vom Kunden genutzt wird, der über das übergebene

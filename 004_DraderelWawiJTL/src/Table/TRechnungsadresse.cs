@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Runtime.CompilerServices;
 using Draderel.Common.Database;
@@ -228,22 +229,28 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 			/// <summary>
-			/// Always returns null as shown, for any order. Callers must treat null as no customer
-			/// found.
+			/// The customer of the order as its invoice address gives it; null when the order's
+			/// customer has none.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Kunde GetKunde(DatabaseConnector wawi, Bestellung bestellung)
 		{
-			return null;
+			return ReadRow<TRechnungsadresse>(wawi, "kKunde = @kunde", new Dictionary<string, object> { { "kunde", bestellung.Kundennr } })?.Convert();
 		}
 
 			/// <summary>
-			/// Always returns null as shown, so no Kunde is built from these fields yet.
+			/// The customer with its number, key and the name and place of the invoice address.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public Kunde Convert()
 		{
-			return null;
+			return new Kunde
+			{
+				ExternalId = KundenNr,
+				CustomerId = Kunde,
+				KundenNr = KundenNr,
+				Kundenkonto = new Kundenkonto { Anrede = Anrede, Vorname = Vorname, Nachname = Name, Strasse = Strasse, PLZ = PLZ, Ort = Ort }
+			};
 		}
 	}
 }

@@ -79,10 +79,18 @@ namespace Draderel.Common
     {
     }
 
-    /// <summary>The running numbers a CSV import fills in (placeholders &lt;Prefix&gt;, &lt;Suffix&gt;, &lt;Nummer&gt;).</summary>
+    /// <summary>
+    /// The running numbers a CSV import fills in: those that RunningNumbers advances, each by its table and column, with
+    /// its placeholder &lt;Nummer&gt; named like the number (no file names a prefix or suffix number for them).
+    /// </summary>
     public partial class JTLCSVAdapter
     {
-        public List<Laufnummer> Lauf { get; set; } = new List<Laufnummer>();
+        public List<Laufnummer> Lauf { get; set; } = new List<Laufnummer>
+        {
+            new Laufnummer { Table = "tartikel", Column = "cArtNr", Nummer = "ArtikelNummer" },
+            new Laufnummer { Table = "tkunde", Column = "cKundenNr", Nummer = "KundenNummer" },
+            new Laufnummer { Table = "tlieferant", Column = "cLiefNr", Nummer = "LieferantenNummer" }
+        };
     }
 
     public partial class Laufnummer
