@@ -41,3 +41,12 @@ CREATE TABLE IF NOT EXISTS shop (
 CREATE TABLE IF NOT EXISTS shopsettings (
   UnicornShopId BIGINT NOT NULL PRIMARY KEY
 );
+
+-- A shop's plugin configuration: per option (Name: a PluginConfigOptions name) its entries as one JSON object,
+-- e.g. VersandDienstleister: {"DHL": {"Tracking_Target": "...%%SENDUNGSNUMMER%%...", "Tracking_Target_ohne_PLZ": "..."}}.
+CREATE TABLE IF NOT EXISTS pluginconfig (
+  ShopId INT NOT NULL,
+  Name VARCHAR(64) NOT NULL,
+  Value TEXT NULL,
+  PRIMARY KEY (ShopId, Name)
+);

@@ -575,7 +575,8 @@ ALTER TABLE `tlieferschein`
   ADD COLUMN IF NOT EXISTS `dGedruckt` DATETIME,
   ADD COLUMN IF NOT EXISTS `nFulfillment` TINYINT,
   ADD COLUMN IF NOT EXISTS `kLieferantenBestellung` INT,
-  ADD COLUMN IF NOT EXISTS `kSessionId` INT;
+  ADD COLUMN IF NOT EXISTS `kSessionId` INT,
+  ADD COLUMN IF NOT EXISTS `kVersandart` INT;
 -- TLieferscheinPos
 CREATE TABLE IF NOT EXISTS `tlieferscheinpos` (`klieferscheinpos` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `tlieferscheinpos`
@@ -876,7 +877,7 @@ ALTER TABLE `tversandart`
   ADD COLUMN IF NOT EXISTS `cEbayCarrierCode` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `kVersanddatenablageExport` INT,
   ADD COLUMN IF NOT EXISTS `kVersanddatenablageImport` INT,
-  ADD COLUMN IF NOT EXISTS `kVersanddienstleister` DATETIME,
+  ADD COLUMN IF NOT EXISTS `kVersanddienstleister` INT,
   ADD COLUMN IF NOT EXISTS `cAmazonPrime` TINYINT;
 -- TVersandExportVorlage
 CREATE TABLE IF NOT EXISTS `tVersandExportVorlage` (`kVersandExportVorlage` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);

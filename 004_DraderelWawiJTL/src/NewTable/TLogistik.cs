@@ -5,7 +5,7 @@ namespace Draderel.Wawi.JTL.NewTable
     /// <summary>
     /// JTL-Table: tLogistik
     /// </summary>
-    public sealed class TLogistik : WawiTable
+    public sealed partial class TLogistik : WawiTable
     {
         public override string TableName => "tlogistik";
 

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
 using System;
+using System.Linq;
+using Draderel.Tools.Database;
 
 namespace Draderel.Wawi.JTL.NewTable
 {
@@ -384,7 +386,20 @@ namespace Draderel.Wawi.JTL.NewTable
     /// </summary>
     public static void Save(DatabaseConnector wawi, Draderel.Interface.VersandInfo info)
     {
+      // Only for a delivery note that exists; the tracking id and note come as ToVersandInfo gives them.
+      var tLieferschein = GetLieferschein(wawi, (int)info.DocId);
+      if (tLieferschein == null)
+      {
+        return;
+      }
 
+      var tVersand = Create<TVersand>(wawi);
+      tVersand.Lieferschein = tLieferschein.Id;
+      tVersand.Logistik = info.Logistics;
+      tVersand.IdentCode = info.TrackingID;
+      tVersand.Hinweis = info.Info;
+      tVersand.Erstellt = DateTime.Now;
+      tVersand.Save();
     }
 
     /// <summary>
@@ -392,27 +407,72 @@ namespace Draderel.Wawi.JTL.NewTable
     /// </summary>
     public static List<Draderel.Interface.BestellVersandInfo> GetNonTrackingIdBestellVersandInfos(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop)
     {
-      // The list is returned as created, so callers always get an empty list.
       var result = new List<Draderel.Interface.BestellVersandInfo>();
+      var bestellVersandInfos = new Dictionary<long, Draderel.Interface.BestellVersandInfo>();
+      var lieferscheinVersandInfos = new Dictionary<long, Draderel.Interface.LieferscheinVersandInfo>();
 
+      var versandList = wawi.ExecuteList(new TVersand(), "WHERE (cIdentCode IS NULL OR cIdentCode = '') AND kLieferschein IN (SELECT kLieferschein FROM tlieferschein WHERE dErstellt >= @seit)",
+        "@seit", DateTime.Now.AddDays(-1));
+      foreach (var tVersand in versandList)
+      {
+        // A shipment whose delivery note or order is missing is left out; a note is listed once for its order.
+        var liefVersandInfo = GetLieferscheinVersandInfo(wawi, unicorn, shop, tVersand, lieferscheinVersandInfos);
+        var bestellVersandInfo = liefVersandInfo == null ? null : GetBestellVersandInfo(wawi, bestellVersandInfos, tVersand);
+        if (bestellVersandInfo == null)
+        {
+          continue;
+        }
 
+        liefVersandInfo.VersandInfo = tVersand.ToVersandInfo(wawi, null, bestellVersandInfo.Id, shop);
+        if (!bestellVersandInfo.Lieferscheine.Contains(liefVersandInfo))
+        {
+          bestellVersandInfo.Lieferscheine.Add(liefVersandInfo);
+        }
+      }
 
+      result.AddRange(bestellVersandInfos.Values);
       return result;
     }
 
     private static Draderel.Interface.LieferscheinVersandInfo GetLieferscheinVersandInfo(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, TVersand tVersand, Dictionary<long, Draderel.Interface.LieferscheinVersandInfo> lieferscheinVersandInfos)
     {
-     
+      var tLieferschein = GetLieferschein(wawi, tVersand.Lieferschein);
+      if (tLieferschein == null)
+      {
+        return null;
+      }
 
-   
-      // Always returns null, whatever arguments are passed.
-      return null;
+      if (!lieferscheinVersandInfos.TryGetValue(tLieferschein.Id, out var liefVersandInfo))
+      {
+        liefVersandInfo = tLieferschein.ToLieferscheinVersandInfo();
+        liefVersandInfo.Id = tLieferschein.Id;
+        lieferscheinVersandInfos.Add(tLieferschein.Id, liefVersandInfo);
+      }
+
+      return liefVersandInfo;
     }
 
     private static Draderel.Interface.BestellVersandInfo GetBestellVersandInfo(DatabaseConnector wawi, Dictionary<long, Draderel.Interface.BestellVersandInfo> bestellVersandInfos, TVersand tVersand)
     {
-      // Always returns null.
-      return null;
+      var tLieferschein = GetLieferschein(wawi, tVersand.Lieferschein);
+      var tBestellung = tLieferschein == null ? null : Get<TBestellung>(wawi, new Condition { { "kBestellung", tLieferschein.Bestellung } }).FirstOrDefault();
+      if (tBestellung == null)
+      {
+        return null;
+      }
+
+      if (!bestellVersandInfos.TryGetValue(tBestellung.Id, out var bestellVersandInfo))
+      {
+        bestellVersandInfo = new Draderel.Interface.BestellVersandInfo { Id = tBestellung.Id };
+        bestellVersandInfos.Add(tBestellung.Id, bestellVersandInfo);
+      }
+
+      return bestellVersandInfo;
+    }
+
+    private static TLieferschein GetLieferschein(DatabaseConnector wawi, int id)
+    {
+      return Get<TLieferschein>(wawi, new Condition { { "kLieferschein", id } }).FirstOrDefault();
     }
 
     /// <summary>
@@ -541,7 +601,7 @@ namespace Draderel.Wawi.JTL.NewTable
   /// Tabelle in der die Versandarten gespeichert sind.
   /// <para>Tabelle tversandart</para>
   /// </summary>
-  public sealed class TVersandart : WawiTable, Common.Exchange.ITransformable<Draderel.Interface.Versandart>
+  public sealed partial class TVersandart : WawiTable, Common.Exchange.ITransformable<Draderel.Interface.Versandart>
   {
     #region Properties
 
@@ -772,9 +832,12 @@ namespace Draderel.Wawi.JTL.NewTable
     /// </summary>
     public static TVersandart GetDefaultShipping(DatabaseConnector wawi, Draderel.Interface.Bestellung bestellung, Common.Settings.ShopSettings shopSettings, DatabaseConnector unicorn, UShop shop)
     {
-      // Returns a fresh instance with every property at its default. VersandSchnittstelle and
-      // EtikettenDrucken are then 0, and TrackingIDRegex is null.
-      return new TVersandart();
+      // The shop's main shipping method, or the one set for the order's customer (VersandCustomerId above 0);
+      // null when the shop names none that exists.
+      var id = bestellung.VersandCustomerId <= 0
+        ? shopSettings[Common.Settings.Setting.MainShippingId]
+        : shopSettings[Common.Settings.Setting.CustomerShippingPrefix + bestellung.VersandCustomerId];
+      return Get<TVersandart>(wawi, new Condition { { "kVersandart", System.Convert.ToInt32(id) } }).FirstOrDefault();
     }
 
     /// <summary>
@@ -782,8 +845,8 @@ namespace Draderel.Wawi.JTL.NewTable
     /// </summary>
     public Common.Exchange.ILogistiker GetLogistiker(UShop uShop)
     {
-      // Always returns null, so callers of GetLogistiker must handle a null result.
-      return null;
+      // The carrier (tlogistik) the method names as its service provider; null without one.
+      return Versanddienstleister == null ? null : Get<TLogistik>(Connector, new Condition { { "kLogistik", Versanddienstleister } }).FirstOrDefault();
     }
 
     #endregion

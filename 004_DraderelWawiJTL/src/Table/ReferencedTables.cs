@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Draderel.Common;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
 using Draderel.Interface;
@@ -200,13 +201,13 @@ namespace Draderel.Wawi.JTL.Table
     /// <summary>Shipping carriers by their tLogistik key.</summary>
     public static class Helper
     {
-        /// <summary>The carrier code of a logistics key.</summary>
+        /// <summary>The carrier's name in the Wawi (tLogistik.cName); null for a key without a carrier.</summary>
         public static string ShippingCarrier(int logistik)
         {
-            return logistik.ToString(CultureInfo.InvariantCulture);
+            return GlobalVariablen.WawiDatabase.Value.ExecuteScalarString("SELECT cName FROM tLogistik WHERE kLogistik = @kLogistik", "@kLogistik", logistik);
         }
 
-        /// <summary>The name of the carrier's entry in the shop's carrier configuration.</summary>
+        /// <summary>The name of the carrier's entry in the shop's carrier configuration: the carrier's name.</summary>
         public static string WawiDispatchThroughCarrierToWCDispatchArtikel(int logistik)
         {
             return ShippingCarrier(logistik);
@@ -232,7 +233,11 @@ namespace Draderel.Wawi.JTL.Table
 
     public static class WmsBestellPosData
     {
-        /// <summary>The content of the WMS order import export template.</summary>
-        public const string ExportXml = "<ExportVorlage />";
+        /// <summary>The content of the WMS order import export template: one CSV line per order position.</summary>
+        public const string ExportXml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Exportvorlage Trennzeichen=\";\" Kopfzeile=\"1\">" +
+                                        "<Spalte Name=\"BestellId\">{Bestellung.kBestellung}</Spalte><Spalte Name=\"BestellNr\">{Bestellung.cBestellNr}</Spalte>" +
+                                        "<Spalte Name=\"BestellPosId\">{Bestellpos.kBestellPos}</Spalte><Spalte Name=\"ArtikelId\">{Bestellpos.kArtikel}</Spalte>" +
+                                        "<Spalte Name=\"ArtNr\">{Bestellpos.cArtNr}</Spalte><Spalte Name=\"Name\">{Bestellpos.cName}</Spalte>" +
+                                        "<Spalte Name=\"Anzahl\">{Bestellpos.nAnzahl}</Spalte></Exportvorlage>";
     }
 }

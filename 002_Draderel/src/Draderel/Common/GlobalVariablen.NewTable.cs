@@ -19,10 +19,10 @@ namespace Draderel.Common
         public static WawiSettings Einstellungen { get; } = new WawiSettings();
     }
 
-    /// <summary>Template data read from JSON, as column/value pairs.</summary>
+    /// <summary>Template data read from JSON (json/*.json, shipped in this assembly), as column/value pairs.</summary>
     public partial class JsonResources
     {
-        public IDictionary<string, object> ExportVorlage { get; set; } = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        public IDictionary<string, object> ExportVorlage { get; set; } = Load(nameof(ExportVorlage));
     }
 
     public partial class JsonValues

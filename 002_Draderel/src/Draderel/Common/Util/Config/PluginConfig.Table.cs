@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using Draderel.Common.Database;
+using Newtonsoft.Json.Linq;
 
 namespace Draderel.Common.Util.Config
 {
@@ -8,24 +12,30 @@ namespace Draderel.Common.Util.Config
         VersandDienstleister
     }
 
-    /// <summary>A shop's plugin configuration: per option, named entries (e.g. the shipping carriers by code).</summary>
+    /// <summary>
+    /// A shop's plugin configuration, kept in the Unicorn database (pluginconfig: per shop and option a JSON object of
+    /// named entries, e.g. the shipping carriers by name with their tracking URLs).
+    /// </summary>
     public partial class PluginConfig
     {
-        private static readonly Dictionary<int, PluginConfig> Shops = new Dictionary<int, PluginConfig>();
-
         public Dictionary<PluginConfigOptions, Dictionary<string, object>> Options { get; } = new Dictionary<PluginConfigOptions, Dictionary<string, object>>();
 
-        /// <summary>The configuration of the shop (created empty the first time when create is set).</summary>
+        /// <summary>The shop's stored configuration; without one an empty configuration when create is set, else null.</summary>
         public static PluginConfig GetDefault(object plugin, object user, int shopId, bool create)
         {
-            lock (Shops)
+            var config = new PluginConfig();
+            DatabaseConnector.DoWith(unicorn =>
             {
-                if (!Shops.TryGetValue(shopId, out var config) && create)
+                var rows = unicorn.ReadTable("SELECT Name, Value FROM pluginconfig WHERE ShopId = @shopId", new Dictionary<string, object> { { "shopId", shopId } });
+                foreach (DataRow row in rows.Rows)
                 {
-                    Shops[shopId] = config = new PluginConfig();
+                    if (Enum.TryParse(row[0].ToString(), out PluginConfigOptions option))
+                    {
+                        config.Options[option] = JObject.Parse(row[1] as string ?? "{}").Properties().ToDictionary(p => p.Name, p => (object)p.Value);
+                    }
                 }
-                return config;
-            }
+            }, new UnicornLogin());
+            return config.Options.Count > 0 || create ? config : null;
         }
 
         public PluginConfigEntry Get(PluginConfigOptions option)
@@ -47,10 +57,10 @@ namespace Draderel.Common.Util.Config
             this.entries = entries;
         }
 
-        /// <summary>The entries of type T by name.</summary>
+        /// <summary>The entries by name, each as a T (its JSON fields and properties filled).</summary>
         public Dictionary<string, T> CreateInstance<T>()
         {
-            return entries.Where(e => e.Value is T).ToDictionary(e => e.Key, e => (T)e.Value);
+            return entries.ToDictionary(e => e.Key, e => e.Value is T value ? value : JToken.FromObject(e.Value).ToObject<T>());
         }
     }
 }
