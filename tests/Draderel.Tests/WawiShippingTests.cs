@@ -234,15 +234,16 @@ namespace Draderel.Tests
         {
             var carrier = Unique("UPS");
             var logistik = Carrier(carrier);
-            var main = Insert("tversandart", "kVersandart", new { cName = Unique("Haupt"), fPreis = 4.5m, cExpress = 1, cTrackingIdentCodeRegEx = "^1Z", kVersanddienstleister = logistik });
+            var name = Unique("Haupt");
+            var main = Insert("tversandart", "kVersandart", new { cName = name, nName = 2, fPreis = 4.5m, cExpress = 1, cTrackingIdentCodeRegEx = "^1Z", kVersanddienstleister = logistik });
             var customer = Insert("tversandart", "kVersandart", new { cName = Unique("Kunde"), fPreis = 2m });
             var settings = new ShopSettings { [Setting.MainShippingId] = main.ToString(), [Setting.CustomerShippingPrefix + 5] = customer.ToString() };
 
             var tVersandart = N.TVersandart.GetDefaultShipping(wawi, new Bestellung(), settings, null, null);
             var versandart = tVersandart.Convert();
 
-            Assert.That(new object[] { versandart.Preis, versandart.Express, versandart.TrackingRegex.IsMatch("1z999"), ((N.TLogistik)tVersandart.GetLogistiker(null)).Name },
-                Is.EqualTo(new object[] { 4.5m, true, true, carrier }));
+            Assert.That(new object[] { tVersandart.Name, versandart.Preis, versandart.Express, versandart.TrackingRegex.IsMatch("1z999"), ((N.TLogistik)tVersandart.GetLogistiker(null)).Name },
+                Is.EqualTo(new object[] { name, 4.5m, true, true, carrier }));
             var forCustomer = N.TVersandart.GetDefaultShipping(wawi, new Bestellung { VersandCustomerId = 5 }, settings, null, null);
             Assert.That(new object[] { forCustomer.Price, forCustomer.Convert().TrackingRegex, forCustomer.GetLogistiker(null) }, Is.EqualTo(new object[] { 2m, null, null }));
             Assert.That(N.TVersandart.GetDefaultShipping(wawi, new Bestellung { VersandCustomerId = 6 }, settings, null, null), Is.Null);

@@ -22,6 +22,8 @@ namespace Draderel.Wawi.JTL.NewTable
             MapTo("cTrackingURL", nameof(TrackingUrlTemplate));
             MapTo("kVersanddatenablageExport", nameof(VersanddatenExportVorlage));
             MapTo("kVersanddatenablageImport", nameof(VersanddatenImportVorlage));
+            // a number of its own, not the name (cName) that its name without the prefix would give
+            MapStored("nName", typeof(int));
         }
 
         private void MapTo(string column, string property)
