@@ -84,7 +84,6 @@ namespace Draderel.Tests
         [Test]
         public void ShippingInfo_UntrackedShipmentIsListedWithItsOrderAndDeliveryNote()
         {
-            Assume.That(new T.TBestellung().ColumnMaps.Count, Is.GreaterThan(1), "TBestellung's columns (#11) give the order's customer and number");
             var kunde = new T.TKunde { KundenNr = Unique("K") };
             wawi.Insert(kunde);
             created.Add(Tuple.Create("tKunde", kunde.KeyColumn.Name, (long)kunde.Id));
