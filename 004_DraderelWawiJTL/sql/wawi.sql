@@ -711,7 +711,8 @@ ALTER TABLE TPreise
   ADD COLUMN IF NOT EXISTS fProzent3 DOUBLE,
   ADD COLUMN IF NOT EXISTS fProzent4 DOUBLE,
   ADD COLUMN IF NOT EXISTS fProzent5 DOUBLE,
-  ADD COLUMN IF NOT EXISTS fVKNetto DECIMAL(18,4);
+  ADD COLUMN IF NOT EXISTS fVKNetto DECIMAL(18,4),
+  ADD COLUMN IF NOT EXISTS fPreis DECIMAL(18,4);
 
 -- TRechnungsadresse
 CREATE TABLE IF NOT EXISTS tRechnungsadresse (kRechnungsadresse INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
@@ -974,12 +975,17 @@ ALTER TABLE tZahlungsart
   ADD COLUMN IF NOT EXISTS cKonto VARCHAR(255),
   ADD COLUMN IF NOT EXISTS nVorkasse TINYINT;
 
--- VLagerbestandEx
-CREATE TABLE IF NOT EXISTS VLagerbestandEx (kLagerbestandEx INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+-- VLagerbestandEx: the stock of an article (kArtikel, as src/NewTable's class keys it); src/Table's class reads the
+-- same values under its own names, and its implied key kLagerbestandEx is the article.
+CREATE TABLE IF NOT EXISTS VLagerbestandEx (kArtikel INT NOT NULL PRIMARY KEY);
 ALTER TABLE VLagerbestandEx
-  ADD COLUMN IF NOT EXISTS fVerfuegbar DECIMAL(18,4),
-  ADD COLUMN IF NOT EXISTS fReserviert DECIMAL(18,4),
-  ADD COLUMN IF NOT EXISTS fEigenerBestand DECIMAL(18,4);
+  ADD COLUMN IF NOT EXISTS Verfuegbar DECIMAL(18,4),
+  ADD COLUMN IF NOT EXISTS Reserviert DECIMAL(18,4),
+  ADD COLUMN IF NOT EXISTS `Eigener bestand` DECIMAL(18,4),
+  ADD COLUMN IF NOT EXISTS kLagerbestandEx INT AS (kArtikel) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS fVerfuegbar DECIMAL(18,4) AS (Verfuegbar) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS fReserviert DECIMAL(18,4) AS (Reserviert) VIRTUAL,
+  ADD COLUMN IF NOT EXISTS fEigenerBestand DECIMAL(18,4) AS (`Eigener bestand`) VIRTUAL;
 
 -- Tables that the given SQL of the table classes reads besides their own.
 

@@ -1,4 +1,6 @@
+using System.Linq;
 using Draderel.Common.Database;
+using Draderel.Tools.Database;
 using Draderel.Interface;
 
 namespace Draderel.Wawi.JTL.NewTable
@@ -42,12 +44,21 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Takes the article and the order line that the reservation is for; the body does nothing
-        /// as written.
+        /// Reserves the quantity of the order line for the article (platform 2, as src/Table's does), unless the order
+        /// has a reservation for the article already.
         /// </summary>
         public static void AddReserviert(DatabaseConnector wawi, Artikel artikel, TBestellpos tBestellpos)
         {
+            if (Get<TReserviert>(wawi, new Condition { { "kBestellung", tBestellpos.Bestellung_kBestellung }, { "kArtikel", artikel.Id } }).Any())
+                return;
 
+            new TReserviert
+            {
+                Artikel = artikel.Id,
+                Anzahl = System.Math.Abs(tBestellpos.Anzahl),
+                Bestellung = tBestellpos.Bestellung_kBestellung,
+                Plattform = 2
+            }.Insert(wawi);
         }
     }
 }

@@ -107,11 +107,12 @@ namespace Draderel.Wawi.JTL.NewTable
 		}
 
 		/// <summary>
-		/// Both arguments are ignored and the result is always true.
+		/// Whether the Wawi keeps the article's stock (LagerAktiv); false for an article that is not a standard article.
 		/// </summary>
 		public static bool UseLagerbestand(DatabaseConnector wawi, Interface.Artikel artikel)
 		{
-			return true;
+			var standard = wawi.SelectRow(typeof(VStandardArtikel), ComparisonType.INT_VALUE, "kArtikel", artikel.Id) as VStandardArtikel;
+			return standard != null && standard.LagerAktiv;
 		}
 	}
 }

@@ -316,7 +316,7 @@ where kArtikel = '{1}'
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
 						from dArtikelVKStaffelWETT a 
 							left join dArtikelVKStaffelWETT b on a.kArtikelStaffel >= b.kArtikelStaffel
-								and a.kArtikel = u.kArtikel
+								and a.kArtikel = b.kArtikel
 					group by a.kArtikel) c on c.kArtikel = u.kArtikel 
 				where t.kArtikel = tPreise.kArtikel
 					and ISNULL(t.kShop, @hauptShop) = @hauptShop
@@ -338,7 +338,7 @@ delete from tPreise where kArtikel = '{1}'
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
 						from dArtikelVKStaffelWETT a
 							left join dArtikelVKStaffelWETT b on a.kArtikelStaffel >= b.kArtikelStaffel
-								and a.kArtikel = u.kArtikel
+								and a.kArtikel = b.kArtikel
 					group by a.kArtikel) c on c.kArtikel = u.kArtikel 
 				where t.kArtikel = tPreise.kArtikel
 					and ISNULL(t.kShop, @hauptShop) = @hauptShop
@@ -349,7 +349,7 @@ delete from tPreise where kArtikel = '{1}'
 					--t.kArtikel
 	), 2)
 insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1, fProzent2, fProzent3, fProzent4, fProzent5)
-	values('{1}', @vkgruppe, '{2}', ( 
+	select '{1}', @vkgruppe, '{2}', ( 
 				select top 1 u.fPreis 
 				from JTLWawi.dbo.tPreise t 
 					inner join tArtikel u on u.kArtikelURL = '{0}'
@@ -357,9 +357,9 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
 						from dArtikelVKStaffelWETT a 
 							left join dArtikelVKStaffelWETT b on a.kArtikelStaffel >= b.kArtikelStaffel
-								and a.kArtikel = u.kArtikel
+								and a.kArtikel = b.kArtikel
 					group by a.kArtikel) c on c.kArtikel = u.kArtikel 
-				where t.kArtikel = tPreise.kArtikel
+				where t.kArtikel = tArtikel.kArtikel
 					and ISNULL(t.kShop, @hauptShop) = @hauptShop
 					and t.kKundengruppe = @vkgruppe
 					--and isnull(c.Staffelung, 0) <= ISNULL(u.fMindestabnahme, 0)
@@ -368,15 +368,15 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 					--t.kArtikel
 	), 1, 0, 0, 0, 4, 0,
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where kArtikel = u.kArtikel and kKundengruppe = 1
+		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 	)
 	, (select u.fPreis from tartikel u where u.kArtikelURL = '{0}') ,
 
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where kArtikel = u.kArtikel and kKundengruppe = 1 
+		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1 
 	)  * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0)) / 100) * 
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where kArtikel = u.kArtikel and kKundengruppe = 1
+		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 	) * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = tArtikel.kArtikel and VArtikelNamen.VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = tArtikel.kArtikel)) / 100), 0), 0, 4, 0, 0,  0, 0, 0 from
 tArtikel inner join tartikelext on tArtikelExt.kArtikel = tArtikel.kArtikel where tArtikel.kArtikelURL = '{0}'
 		and isnull(( select top 1 fRabatt from tArtikel where kArtikel = tArtikel.kArtikel), 0) > 0
@@ -389,7 +389,7 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
 						from dArtikelVKStaffelWETT a
 							left join dArtikelVKStaffelWETT b on a.kArtikelStaffel >= b.kArtikelStaffel
-								and a.kArtikel = u.kArtikel
+								and a.kArtikel = b.kArtikel
 					group by a.kArtikel) c on c.kArtikel = u.kArtikel 
 				where u.kArtikelURL = '{0}'
 					--and isnull(c.Staffelung, 0) <= ISNULL(u.fMindestabnahme, 0)
@@ -401,15 +401,15 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 		0
 	)
 	, (select fPreis from tartikel where kArtikelUrl = '{0}') ,
-	0, 0, 0, 4, 0, 0, 0, 0, 0
+	0, 0, 4, 0, 0, 0, 0, 0
 	from tArtikel where kArtikelUrl = '{0}'
 		and isnull(( select top 1 fRabatt from tArtikel where kArtikel = tArtikel.kArtikel), 0) = 0
 		and isnull((select COUNT(*) from tPreise where kArtikel = tArtikel.kArtikel and kKundengruppe = @vkgruppe and ISNULL(kShop, @hauptShop) = @hauptShop), 0) = 0
 
 
-delete t from tpreise t inner join tArtikel u on u.kArtikelURL = '{0}' where kArtikel = u.kArtikel and kKundengruppe = 1
+delete t from tpreise t inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 
-insert into tpreise
+insert into tpreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1)
 select u.kArtikel,1,0,fPreis,1,1,1,1,1,0,fPreis
 ,
 fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
@@ -440,7 +440,7 @@ left join (select sum(t.fWert) as Staffelung, t.kArtikel from tArtikelVKStaffel 
 			// batch must supply them.
 			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id));
 
-			wawi.Database.ExecuteNonQueryText(qry);
+			wawi.Database.ExecuteNonQueryText(qry, PreisWerte(wawi, unicorn, shop, artikel));
 		}
 
 		/// <summary>
@@ -469,7 +469,7 @@ where kArtikel = '{1}'
 
 			Dictionary<int, decimal> dict = new Dictionary<int, decimal>();
 
-			var table = wawi.WawiDb.QueryRows(qry);
+			var table = wawi.WawiDb.QueryRows(qry, PreisWerte(wawi, unicorn, shop, artikel));
 			if (table.Rows.Count <= 0) return dict;
 
 			DataRow row = table.Rows[0];
@@ -517,7 +517,7 @@ where kArtikel = '{1}'
 			qry = qry.Replace("@dbnameWETT.dbo.", dbName + ".dbo.");
 			qry = string.Format(qry, EscapeSql(artikel.Fields["kArtikelURL"]), EscapeSql(artikel.Id), EscapeSql(shop.Id));
 
-			var table = wawi.WawiDb.QueryRows(qry);
+			var table = wawi.WawiDb.QueryRows(qry, PreisWerte(wawi, unicorn, shop, artikel));
 			if (table.Rows.Count <= 0) return null;
 
 			DataRow row = table.Rows[0];
