@@ -82,7 +82,7 @@ namespace Draderel.Tests
             return new UShop { Id = shopId, GroupMapping = new GroupMapping { Values = { gruppe } } };
         }
 
-        [Test]
+        [Test, SetCulture("de-DE")]
         public void Prices_TableGivesThePriceAndScalePricesOfTheShopsCustomerGroup()
         {
             Shadow("tkundengruppe");

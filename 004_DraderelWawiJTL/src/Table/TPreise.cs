@@ -474,7 +474,7 @@ where kArtikel = '{1}'
 
 			DataRow row = table.Rows[0];
 
-			// The values are parsed as strings, so a NULL or a culture-dependent decimal format
+			// The values are parsed as strings, so a NULL
 			// fails here; two tiers with the same quantity above 1 make dict.Add throw.
 			if (int.Parse(row.Fetch<string>("Anzahl1")) > 1)
 			{

@@ -141,9 +141,10 @@ namespace Draderel.Common.Database
             return string.IsNullOrWhiteSpace(value) ? (DateTime?)null : DateTime.ParseExact(value, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The column's value as T; as text in the current culture, the one its callers parse it back with.</summary>
         public static T Fetch<T>(this DataRow row, string column)
         {
-            return (T)TableObject.ChangeType(row[column], typeof(T));
+            return typeof(T) == typeof(string) && row[column] is IFormattable value ? (T)(object)value.ToString(null, CultureInfo.CurrentCulture) : (T)TableObject.ChangeType(row[column], typeof(T));
         }
 
         /// <summary>The row of T whose key is this id (null if there is none).</summary>
