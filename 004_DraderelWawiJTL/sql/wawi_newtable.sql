@@ -251,7 +251,7 @@ ALTER TABLE `tbildcontent`
 -- TEigenschaft
 CREATE TABLE IF NOT EXISTS `teigenschaft` (`kEigenschaft` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `teigenschaft`
-  ADD COLUMN IF NOT EXISTS `lArtikel` INT,
+  ADD COLUMN IF NOT EXISTS `kArtikel` INT,
   ADD COLUMN IF NOT EXISTS `cWaehlbar` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `nSort` INT,
   ADD COLUMN IF NOT EXISTS `cTyp` VARCHAR(255),
@@ -426,7 +426,7 @@ ALTER TABLE `tKonfigitempreis`
 -- TKonfigitemsprache
 CREATE TABLE IF NOT EXISTS `tKonfigitemsprache` (`kKonfigitemsprache` INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE `tKonfigitemsprache`
-  ADD COLUMN IF NOT EXISTS `cKonfigitem` VARCHAR(255),
+  ADD COLUMN IF NOT EXISTS `kKonfigitem` INT,
   ADD COLUMN IF NOT EXISTS `kSprache` INT,
   ADD COLUMN IF NOT EXISTS `cName` VARCHAR(255),
   ADD COLUMN IF NOT EXISTS `cBeschreibung` TEXT;

@@ -21,7 +21,7 @@ namespace Draderel.Wawi.JTL.NewTable {
 
         protected override void RegisterColumns() {
 
-            RegisterColumn("lArtikel", "Artikel",        CKFlags.NotNull, (x, v) => x.Artikel = v.ToInt(-1));
+            RegisterColumn("kArtikel", "Artikel",        CKFlags.NotNull, (x, v) => x.Artikel = v.ToInt(-1));
             RegisterColumn("cWaehlbar", "Waehlbar", CKFlags.NotNull, (x, v) => x.Waehlbar = v);
             RegisterColumn("nSort", "Sort",          CKFlags.NotNull, (x, v) => x.Sort = v.ToInt(1));
             // "FREITEXT" is passed as an extra argument for this column only.
@@ -132,7 +132,7 @@ namespace Draderel.Wawi.JTL.NewTable {
             ew.AufpreisTyp = this.AufpreisNetto.ToInt();
             ew.Gewicht = this.GewichtDiff;
             ew.Sortierung = this.Sort;
-
+            ew.Id = this.Id;
 
             ew.Base.Values.Add(ew);
             eigenschaftBase.Values.Add(ew);

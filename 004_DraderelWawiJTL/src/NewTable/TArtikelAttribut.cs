@@ -122,12 +122,15 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Always returns null in the shown code, so callers that index the result without a check
-        /// will throw.
+        /// The article's attribute rows by the ISO 639 code (tSpracheUsed.cISO) of the language they
+        /// have a value in: the row's key (kArtikelAttribut). Empty when the article has none.
         /// </summary>
         public static Dictionary<string, string> GetAttributes(DatabaseConnector wawi, string marketplace, long artikelId)
         {
-            return null;
+            return wawi.Records("SELECT s.cISO, a.kArtikelAttribut FROM tArtikelAttribut a JOIN tArtikelAttributSprache l ON l.kArtikelAttribut = a.kArtikelAttribut " +
+                                "JOIN tSpracheUsed s ON s.kSpracheUsed = l.kSprache WHERE a.kArtikel = @artikel ORDER BY a.kArtikelAttribut",
+                    new Dictionary<string, object> { { "artikel", artikelId } })
+                .GroupBy(r => (string)r["cISO"]).ToDictionary(g => g.Key, g => g.First()["kArtikelAttribut"].ToString());
         }
     }
 }

@@ -119,9 +119,8 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Takes the row with the highest Plattform whose Name differs from the article's own name.
-        /// Only one row is fetched, and the language filter runs afterwards, so the result is null
-        /// whenever that single row has a different language.
+        /// Takes the row in the language with the highest Plattform whose Name differs from the
+        /// article's own name; null when there is none in that language.
         /// </summary>
         public static TArtikelBeschreibung GetArtikelName(DatabaseConnector wawi, Artikel artikel, int shopId, Sprache sprache = null) =>
             Get<TArtikelBeschreibung>(wawi,
@@ -132,7 +131,7 @@ namespace Draderel.Wawi.JTL.NewTable
                     {nameof(Name), artikel.Name, Comparison.NotEqual }
                 },
                 new SortDefinition { { nameof(Plattform), SortOrder.Descending } },
-                1)
+                0)
             .FirstOrDefault(t => t.MappedLanguage == (sprache ?? settings.language.languageIso));
 
         /// <summary>
@@ -148,7 +147,7 @@ namespace Draderel.Wawi.JTL.NewTable
                     {nameof(KurzBeschreibung), "HtmlKurzBeschreibung", Comparison.NotEqual }
                 },
                 new SortDefinition { { nameof(Plattform), SortOrder.Descending } },
-                1)
+                0)
             .FirstOrDefault(t => t.MappedLanguage == (sprache ?? settings.language.languageIso));
 
         /// <summary>
@@ -164,11 +163,31 @@ namespace Draderel.Wawi.JTL.NewTable
                     {nameof(Beschreibung), "HtmlBeschreibung", Comparison.NotEqual }
                 },
                 new SortDefinition { {nameof(Plattform), SortOrder.Descending} },
-                1)
+                0)
             .FirstOrDefault(t => t.MappedLanguage == (sprache ?? settings.language.languageIso));
 
+        /// <summary>
+        /// Writes the article's name and texts in each supported language into its row for the shop
+        /// and language (a new row when there is none); a variation combination's child (vako) gets
+        /// its name only and keeps its texts.
+        /// </summary>
         public static void UpdateBeschreibung(DatabaseConnector wawi, Artikel artikel, List<Sprache> supportedLanguages, int shopId, bool vako = false)
         {
+            foreach (var sprache in supportedLanguages)
+            {
+                var beschreibung = Get<TArtikelBeschreibung>(wawi, new Condition { { nameof(Shop), shopId }, { nameof(Artikel), artikel.ID }, { nameof(Sprache), sprache.ID } }).FirstOrDefault()
+                                   ?? Create<TArtikelBeschreibung>(wawi);
+                beschreibung.Artikel = artikel.ID;
+                beschreibung.Sprache = sprache.ID;
+                beschreibung.Shop = shopId;
+                beschreibung.Name = artikel.Name;
+                if (!vako)
+                {
+                    beschreibung.Beschreibung = artikel.DescribeHtml(sprache);
+                    beschreibung.KurzBeschreibung = artikel.KurzBeschreibungsDescribe(sprache);
+                }
+                beschreibung.Save();
+            }
         }
     }
 }

@@ -82,8 +82,9 @@ namespace Draderel.Wawi.JTL.NewTable
         public static TKonfigitemsprache GetLanguage(DatabaseConnector wawi, DatabaseConnector unicorn,
             UShop shop, TKonfigitem tKonfigitem)
         {
-            // This always returns null, so every caller must handle a null result.
-            return null;
+            // The whole table is loaded and searched in memory; null when the item has no text in the
+            // shop's language, so every caller must handle a null result.
+            return Load<TKonfigitemsprache>(wawi).Find(t => t.Konfigitem == tKonfigitem.Id.ToString() && t.Sprache == shop.Language);
         }
     }
 }

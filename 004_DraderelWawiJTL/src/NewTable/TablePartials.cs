@@ -92,8 +92,8 @@ namespace Draderel.Wawi.JTL.NewTable
         /// <summary>The file extensions whose images are loaded and sent.</summary>
         private static readonly List<string> Available = new List<string> { ".jpg", ".jpeg", ".png", ".gif" };
 
-        /// <summary>The file's bytes, null when it is missing (the margins are the crop setting, kept as they are).</summary>
-        private static byte[] loadFile(string path, int[] margin) => path != null && File.Exists(path) ? File.ReadAllBytes(path) : null;
+        /// <summary>The file's bytes, none when it is missing (the margins are the crop setting, kept as they are).</summary>
+        private static byte[] loadFile(string path, int[] margin) => path != null && File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
 
         private static string GetMimeTytpe(string extension)
         {

@@ -91,12 +91,16 @@ namespace Draderel.Wawi.JTL.Table
         }
     }
 
-    /// <summary>A variation's image in the Unicorn database, with its files per language.</summary>
+    /// <summary>A variation's image in the Unicorn database (eigenschaft_pict: a row per language), with its file per language.</summary>
     public class TEigenschaftPict
     {
         public long KEigenschaft { get; set; }
         public string CImageURL { get; set; }
-        public Dictionary<string, Font> VarFont { get; } = new Dictionary<string, Font>();
+        public string CSprache { get; set; }
+        public string CTyp { get; set; }
+        public byte[] BBild { get; set; }
+
+        public Dictionary<string, Font> VarFont => new Dictionary<string, Font> { { CSprache ?? "", new Font { URL = CImageURL, Type = CTyp, Binary = BBild ?? new byte[0] } } };
 
         public class Font
         {
@@ -166,13 +170,15 @@ namespace Draderel.Wawi.JTL.Table
         }
     }
 
-    /// <summary>A category looked up by its key.</summary>
+    /// <summary>A category looked up by its key (the Wawi's, which its Unicorn category shares).</summary>
     public sealed class TKategorieGet
     {
+        private readonly DatabaseConnector unicorn;
         private readonly int id;
 
-        private TKategorieGet(int id)
+        private TKategorieGet(DatabaseConnector unicorn, int id)
         {
+            this.unicorn = unicorn;
             this.id = id;
         }
 
@@ -180,14 +186,14 @@ namespace Draderel.Wawi.JTL.Table
 
         public static TKategorieGet GetForKatID(DatabaseConnector wawi, DatabaseConnector unicorn, int id)
         {
-            return new TKategorieGet(id);
+            return new TKategorieGet(unicorn, id);
         }
 
-        /// <summary>Reads the category from the Wawi; false when there is none.</summary>
+        /// <summary>Reads the category from the Wawi (as its Unicorn category, if it has one); false when there is none.</summary>
         public bool Fetch(DatabaseConnector wawi)
         {
             var row = ReadById(wawi);
-            Kategorie = row?.ConvertToKategorieWithoutImage(wawi, null, null);
+            Kategorie = row == null ? null : unicorn.Query<UKategorie>(q => q[nameof(UKategorie.Id)] == id).FirstOrDefault() ?? row.ConvertToKategorieWithoutImage(wawi, unicorn, null);
             return row != null;
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Draderel.Common;
 using Draderel.Common.Database;
 using Draderel.Common.Database.MsSql;
@@ -24,12 +25,20 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 		/// <summary>
-		/// Always returns a new empty dictionary; the connector, marketplace and item id are not
-		/// read.
+		/// The item's attributes for the marketplace, as name/value pairs: those whose name starts
+		/// with the prefix that the marketplace's mapping gives, named without it (as
+		/// TKategorieAttribute does for categories). Empty when the marketplace has no mapping.
 		/// </summary>
 		public static Dictionary<string, string> GetAttributes(DatabaseConnector wawi, Interface.Marketplaces marketplace, long artikelId)
 		{
-			return new Dictionary<string, string>();
+			var result = new Dictionary<string, string>();
+			KategorieAttributeMapping mapping = wawi.Query<KategorieAttributeMapping>(q => q[nameof(KategorieAttributeMapping.Marketplace)] == (int)marketplace).FirstOrDefault();
+			if (mapping == null)
+				return result;
+			foreach (TArtikelAttribute attribute in wawi.Query<TArtikelAttribute>(q => q[nameof(Artikel)] == artikelId))
+				if (attribute.Name.StartsWith(mapping.Prefix))
+					result[attribute.Name.Substring(mapping.Prefix.Length)] = attribute.Value;
+			return result;
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Draderel.Common;
 using Draderel.Common.Database;
 using Draderel.Common.Database.MsSql;
@@ -48,11 +51,29 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 		/// <summary>
-		/// Leaves both databases and the item untouched.
+		/// Writes a row for each image file of the item (ImagesPfad) that has none yet, numbered in
+		/// their order (the first is the main image), with the file's size (0 for a missing file).
+		/// The unicorn connection is not read.
 		/// </summary>
 		public static void AddImages(DatabaseConnector unicorn, DatabaseConnector wawi, ArtikelBase artikel)
 		{
-
+			List<string> paths = artikel.ImagesPfad.Where(p => p != null).ToList();
+			for (int i = 0; i < paths.Count; i++)
+			{
+				string path = paths[i];
+				if (wawi.Query<TArtikelBild>(q => q[nameof(Artikel)] == artikel.Id && q[nameof(Path)] == path).Count > 0)
+					continue;
+				wawi.Insert(new TArtikelBild
+				{
+					Artikel = artikel.Id,
+					Path = path,
+					Size = File.Exists(path) ? (int)new FileInfo(path).Length : 0,
+					Nr = (byte)(i + 1),
+					Inet = "Y",
+					Mod = "Y",
+					MainArtikelBild = i == 0 ? 1 : 0
+				});
+			}
 		}
 	}
 }

@@ -46,8 +46,22 @@ namespace Draderel.Wawi.JTL.Table
 			this.RegisterColumn(() => Druck, new QColumn("cDrucken  ", "Print"));
 		}
 
+		/// <summary>
+		/// Gives the item its attributes in the order of their position, each with its value: a
+		/// text's in the first supported language that has one, else the single typed value.
+		/// </summary>
 	    public static void AddAttribute(DatabaseConnector wawi, DatabaseConnector unicorn, Artikel artikel, List<Sprache> supportedLanguages)
 	    {
+			foreach (TAttribut tAttribut in wawi.Query<TAttribut>(q => q[nameof(Artikel)] == artikel.Id).OrderBy(a => a.Pos))
+			{
+				ArtikelAttribut attribut = tAttribut.Convert();
+				Dictionary<Sprache, string> values = GetValues(tAttribut, wawi, supportedLanguages);
+				attribut.stringValue = values == null
+					? GetValue(tAttribut, wawi)
+					: supportedLanguages.Select(s => values.FirstOrDefault(v => v.Key.ISO == s.ISO).Value).FirstOrDefault(v => v != null);
+				attribut.ValueName = attribut.stringValue;
+				artikel.ArtikelAttribute.Add(attribut);
+			}
 	    }
 
 		/// <summary>

@@ -24,6 +24,12 @@ namespace Draderel.Wawi.JTL.Table
 
         protected override void RegisterColumns()
         {
+            Column("kArtikel").As(() => Artikel);
+            Column("cName").As(() => Name);
+            Column("cWaehlbar").As(() => Waehlbar);
+            Column("nSort").As(() => Sort);
+            Column("cTyp").As(() => Typ);
+            Column("cAktiv").As(() => Aktiv);
         }
 
         /// <summary>
@@ -31,7 +37,7 @@ namespace Draderel.Wawi.JTL.Table
         /// </summary>
         public EigenschaftBase Convert()
         {
-            return null;
+            return new EigenschaftBase { Id = Id, Bezeichnung = Name };
         }
     }
 }

@@ -36,15 +36,14 @@ namespace Draderel.Wawi.JTL.Table
         }
 
         /// <summary>
-        /// Builds a node for the category, but the child nodes made here are never attached to it,
-        /// so the returned node holds only the root value.
+        /// Builds a node for the category; the child nodes made here go into the category's Childs.
         /// </summary>
         public static Node<Kategorie> GetChildrenTree(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Kategorie kategorie)
         {
             Node<Kategorie> node = new Node<Kategorie>(kategorie);
             List<Kategorie> categories = GetChildren(wawi, unicorn, shop, kategorie);
             if (categories != null)
-                categories.ForEach(c => AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c)));
+                categories.ForEach(c => kategorie.Childs.Add(AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c))));
             return node;
         }
 
@@ -55,7 +54,7 @@ namespace Draderel.Wawi.JTL.Table
             // list of its own.
             if (categories.Count > 0)
             {
-                categories.ForEach(c => AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c)));
+                categories.ForEach(c => node.Value.Childs.Add(AddChildren(wawi, unicorn, shop, new Node<Kategorie>(c))));
             }
             else
             {

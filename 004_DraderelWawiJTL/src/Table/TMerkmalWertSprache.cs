@@ -1,4 +1,5 @@
 using System.Data.Common;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
@@ -115,13 +116,13 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 			/// <summary>
-			/// Always returns null as shown, whatever shop or article feature is passed. Callers
-			/// must handle a null result.
+			/// The text of the item feature's value in the shop's language; null when the value has
+			/// none in it. Callers must handle a null result.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public static TMerkmalWertSprache GetLanguage(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, TArtikelMerkmal tArtikelMerkmal)
 		{
-			return null;
+			return wawi.Query<TMerkmalWertSprache>(q => q[nameof(MerkmalWert)] == tArtikelMerkmal.MerkmalWert && q[nameof(Sprache)] == (int)shop.Language).FirstOrDefault();
 		}
 	}
 }

@@ -64,10 +64,10 @@ namespace Draderel.Wawi.JTL.Table
 
     public sealed partial class TKategorie2
     {
-        /// <summary>The category below the parent (its Wawi key, one level deeper).</summary>
+        /// <summary>The category below the parent (its Wawi key, one level deeper), as the category of its articles.</summary>
         public Kategorie ConvertToKategorieWithoutImage(DatabaseConnector wawi, DatabaseConnector unicorn, Kategorie parent)
         {
-            return new Kategorie(Id) { WawiId = Id, Level = (parent?.Level ?? -1) + 1 };
+            return new ArtikelKategorie { Id = Id, WawiId = Id, Level = (parent?.Level ?? -1) + 1 };
         }
 
         /// <summary>How many articles the category holds.</summary>

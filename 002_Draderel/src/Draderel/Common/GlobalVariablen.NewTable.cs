@@ -124,13 +124,26 @@ namespace Draderel.Tools.Images
 
 namespace Draderel.Wawi.Other
 {
+    using System.Linq;
     using Draderel.Interface;
 
     /// <summary>The Unicorn side of an article's attributes.</summary>
     public static partial class Unicorn
     {
-        /// <summary>The article's attributes in the shop, one per language.</summary>
-        public static List<UnicornAttribut> GetArtikelAttributes(DatabaseConnector unicorn, int artikelId, int shopId, bool inherited) => new List<UnicornAttribut>();
+        /// <summary>The article's attributes in the shop, one per language (inherited: with those it takes from its parent article).</summary>
+        public static List<UnicornAttribut> GetArtikelAttributes(DatabaseConnector unicorn, int artikelId, int shopId, bool inherited) =>
+            unicorn.Read<UnicornAttributRow>("SELECT SpracheId, IsoCode, Name, Wert FROM artikelattribut WHERE ArtikelId = @artikel AND ShopId = @shop AND (@inherited OR Inherited = 0)",
+                    new Dictionary<string, object> { { "artikel", artikelId }, { "shop", shopId }, { "inherited", inherited } })
+                .Select(r => new UnicornAttribut { Sprache = new Sprache { ID = r.SpracheId, ISO639 = r.IsoCode }, isoCode = r.IsoCode, Name = r.Name, Wert = r.Wert }).ToList();
+
+        /// <summary>A row of the Unicorn database's article attributes (table artikelattribut).</summary>
+        private class UnicornAttributRow
+        {
+            public int SpracheId { get; set; }
+            public string IsoCode { get; set; }
+            public string Name { get; set; }
+            public string Wert { get; set; }
+        }
     }
 
     public partial class UnicornAttribut

@@ -64,9 +64,11 @@ namespace Draderel.Interface
         {
         }
 
+        /// <summary>The Wawi's category with this key.</summary>
         public Kategorie(int id)
         {
             Id = id;
+            WawiId = id;
         }
 
         public int Id { get; set; }

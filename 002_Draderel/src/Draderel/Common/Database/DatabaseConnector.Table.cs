@@ -61,19 +61,19 @@ namespace Draderel.Common.Database
             }
         }
 
-        /// <summary>The T1 rows that meet a T2 row for which both conditions hold (once per such T2 row).</summary>
-        public List<object> JoinQuery<T1, T2>(Func<T1, T2, bool> on, Func<T1, T2, bool> where)
+        /// <summary>The T1 rows that meet a T2 row for which both conditions hold (once per such T2 row), each as a JoinedRow.</summary>
+        public List<dynamic> JoinQuery<T1, T2>(Func<T1, T2, bool> on, Func<T1, T2, bool> where)
         {
             var right = Query<T2>(q => true);
-            return Query<T1>(q => true).SelectMany(a => right.Where(b => on(a, b) && where(a, b)).Select(b => (object)a)).ToList();
+            return Query<T1>(q => true).SelectMany(a => right.Where(b => on(a, b) && where(a, b)).Select(b => (dynamic)new JoinedRow(a))).ToList();
         }
 
-        public List<object> JoinQuery<T1, T2, T3>(Func<T1, T2, T3, bool> on, Func<T1, T2, T3, bool> where)
+        public List<dynamic> JoinQuery<T1, T2, T3>(Func<T1, T2, T3, bool> on, Func<T1, T2, T3, bool> where)
         {
             var second = Query<T2>(q => true);
             var third = Query<T3>(q => true);
             return Query<T1>(q => true)
-                .SelectMany(a => second.SelectMany(b => third.Where(c => on(a, b, c) && where(a, b, c))).Select(c => (object)a)).ToList();
+                .SelectMany(a => second.SelectMany(b => third.Where(c => on(a, b, c) && where(a, b, c))).Select(c => (dynamic)new JoinedRow(a))).ToList();
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Draderel.Common.Database
         {
             get
             {
-                var property = row.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                var property = Property(name, BindingFlags.Default) ?? Property(name, BindingFlags.IgnoreCase);
                 if (property != null)
                 {
                     return property.GetValue(row);
@@ -369,6 +369,20 @@ namespace Draderel.Common.Database
                 }
                 return column.Getter();
             }
+        }
+
+        /// <summary>The row's property of that name, the most derived one where a class hides another (Id before ID).</summary>
+        private PropertyInfo Property(string name, BindingFlags caseFlag)
+        {
+            for (var type = row.GetType(); type != null; type = type.BaseType)
+            {
+                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly | caseFlag);
+                if (property != null)
+                {
+                    return property;
+                }
+            }
+            return null;
         }
     }
 

@@ -580,7 +580,7 @@ namespace Draderel.Common.Database
             foreach (var property in other.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
             {
                 var own = GetType().GetProperty(property.Name);
-                if (own != null && own.CanRead && !Equals(ChangeType(property.GetValue(other), typeof(string)), ChangeType(own.GetValue(this), typeof(string))))
+                if (own != null && own.CanRead && System.Convert.ToString(property.GetValue(other), CultureInfo.InvariantCulture) != System.Convert.ToString(own.GetValue(this), CultureInfo.InvariantCulture))
                 {
                     return false;
                 }

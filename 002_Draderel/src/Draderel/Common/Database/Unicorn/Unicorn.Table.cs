@@ -13,7 +13,7 @@ namespace Draderel.Common.Database.Unicorn
         public int ParentId { get; set; }
     }
 
-    public partial class UKategorie : Kategorie
+    public partial class UKategorie : ArtikelKategorie
     {
         public int ParentId { get; set; }
     }

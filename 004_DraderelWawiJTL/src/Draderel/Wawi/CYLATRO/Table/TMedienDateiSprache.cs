@@ -79,7 +79,7 @@ namespace Draderel.Wawi.CYLATRO.Table
             {
                 var tMedienDateiSprache = new TMedienDateiSprache();
                 tMedienDateiSprache.MedienDatei = fKMedienDatei;
-                tMedienDateiSprache.Sprache = fKSprache;
+                tMedienDateiSprache.Sprache = shop.Language;
                 // Prefers the localized language name and falls back to the title when there is
                 // none.
                 tMedienDateiSprache.Name =
