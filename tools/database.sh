@@ -24,7 +24,8 @@ GRANT ALL ON draderel_licence.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1
 GRANT ALL ON draderel_wawi.* TO 'draderel'@'localhost', 'draderel'@'127.0.0.1';
 SQL
 for db in unicorn licence wawi; do
-  for f in "$root"/*/sql/"$db".sql "$root"/*/sql/"$db"_*.sql; do
+  # a part's further files (<db>_*.sql) first: for a table both files name, their column types win
+  for f in "$root"/*/sql/"$db"_*.sql "$root"/*/sql/"$db".sql; do
     [ -f "$f" ] && mysql -uroot "draderel_$db" < "$f"
   done
 done
