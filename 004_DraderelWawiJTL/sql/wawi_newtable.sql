@@ -1,6 +1,6 @@
 -- JTL-Wawi schema of the NewTable and CYLATRO table classes (004_DraderelWawiJTL/src/NewTable,
 -- src/Draderel/Wawi/CYLATRO): the tables and columns the classes map, in their plainest form, plus the columns
--- their given SQL reads. Loaded after wawi.sql into the same database (tools/database.sh): every table is
+-- their given SQL reads. Loaded before wawi.sql into the same database (tools/database.sh): every table is
 -- created only when missing and every column added only when missing, so the file can run again at any time.
 -- A class whose TableName is hidden (TBenutzer, TBenutzerrechte, TBestelleigenschaft, TAttributSprache,
 -- TBestellpos) has no table here.
