@@ -827,9 +827,10 @@ ALTER TABLE tShop
   ADD COLUMN IF NOT EXISTS nUlcId VARCHAR(255),
   ADD COLUMN IF NOT EXISTS cURL VARCHAR(255);
 
--- TSonderpreise
+-- TSonderpreise (kArtikelSonderpreis: the article's special price, tArtikelSonderpreis, it belongs to)
 CREATE TABLE IF NOT EXISTS tSonderpreise (kSonderpreise INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE tSonderpreise
+  ADD COLUMN IF NOT EXISTS kArtikelSonderpreis INT,
   ADD COLUMN IF NOT EXISTS kKundengruppe INT,
   ADD COLUMN IF NOT EXISTS kShop INT,
   ADD COLUMN IF NOT EXISTS fNettoPreis DECIMAL(18,4);
