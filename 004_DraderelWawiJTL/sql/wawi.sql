@@ -320,6 +320,10 @@ ALTER TABLE TEigenschaft
 
 -- TEigenschaftKombiWert
 CREATE TABLE IF NOT EXISTS TEigenschaftKombiWert (kEigenschaftKombiWert INT NOT NULL AUTO_INCREMENT PRIMARY KEY);
+ALTER TABLE TEigenschaftKombiWert
+  ADD COLUMN IF NOT EXISTS kEigenschaftKombi INT,
+  ADD COLUMN IF NOT EXISTS kEigenschaft INT,
+  ADD COLUMN IF NOT EXISTS kEigenschaftWert INT;
 
 -- TEigenschaftsichtbarkeit
 CREATE TABLE IF NOT EXISTS teigenschaftsichtbarkeit (keigenschaftsichtbarkeit INT NOT NULL AUTO_INCREMENT PRIMARY KEY);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Draderel.Common.Database;
 using Draderel.Common.Database.Unicorn;
 using Draderel.Common.Settings;
@@ -23,7 +22,7 @@ namespace Draderel.Tests
         private static readonly string[] ArticleTables =
         {
             "tArtikel", "tPreise", "tartikelkundengruppe", "tArtikelSonderpreis", "tXSell", "tMedienDatei", "tartikelkonfiggruppe",
-            "tKonfigItem", "dWarenlagerInfoWETT"
+            "tKonfigItem", "dWarenlagerInfoWETT", "tArtikelBild", "tattribut"
         };
 
         private DatabaseConnector wawi;
@@ -51,7 +50,9 @@ namespace Draderel.Tests
             var ids = Enumerable.Range(id, 10).Cast<object>().ToArray();
             var list = string.Join(", ", ids.Select((v, i) => "@p" + i));
             Sql($"DELETE s FROM tSonderpreise s JOIN tArtikelSonderpreis a ON a.kArtikelSonderpreis = s.kArtikelSonderpreis WHERE a.kArtikel IN ({list})", ids);
-            Sql($"DELETE FROM teigenschaftwert WHERE kEigenschaft IN ({list})", ids);
+            Sql($"DELETE FROM TEigenschaftKombiWert WHERE kEigenschaftKombi IN ({list})", ids);
+            Sql($"DELETE w FROM teigenschaftwert w JOIN TEigenschaft e ON e.kEigenschaft = w.kEigenschaft WHERE e.kArtikel IN ({list})", ids);
+            Sql($"DELETE FROM TEigenschaft WHERE kArtikel IN ({list})", ids);
             foreach (var table in ArticleTables)
             {
                 Sql($"DELETE FROM {table} WHERE kArtikel IN ({list})", ids);
@@ -96,8 +97,17 @@ namespace Draderel.Tests
             return sonderpreis.Id;
         }
 
-        private static object Call(string method, params object[] args) =>
-            typeof(Table.TArtikel2).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        /// <summary>A variation of the article (in the given place) with its values (name, number, net surcharge), in their order; gives their keys.</summary>
+        private List<int> Variation(int artikel, string name, int sort, params (string Name, string ArtNr, decimal Aufpreis)[] werte)
+        {
+            Sql("INSERT INTO TEigenschaft (kArtikel, cName, nSort) VALUES (@p0, @p1, @p2)", artikel, name, sort);
+            var eigenschaft = wawi.Scalar("SELECT LAST_INSERT_ID()");
+            return werte.Select((wert, i) =>
+            {
+                Sql("INSERT INTO teigenschaftwert (kEigenschaft, cName, cArtNr, fAufpreisNetto, nSort) VALUES (@p0, @p1, @p2, @p3, @p4)", eigenschaft, wert.Name, wert.ArtNr, wert.Aufpreis, i + 1);
+                return Convert.ToInt32(wawi.Scalar("SELECT LAST_INSERT_ID()"));
+            }).ToList();
+        }
 
         [Test]
         public void CreateArtikel_GivesTheShopItsPricesTaxEanDescriptionStockChildrenAndCrossSelling()
@@ -111,10 +121,12 @@ namespace Draderel.Tests
             wawi.Insert(new Table.TPreise { Artikel = id, KundenGruppe = gruppe, Shop = 7, NettoPreis = 10m, Anzahl1 = 1, Preis1 = 10m, Anzahl2 = 5, Preis2 = 9m });
             SpecialPrice(id, 8m, 7, ende: ende);
             Sql("INSERT INTO dWarenlagerInfoWETT (kArtikel, kShop, pk_WarenLagerPlatz, fWarenlagerbestand, fVerfuegbar, fProductionLimit) VALUES (@p0, 0, 1, 10, 10, 0)", id);
-            // Two children (the second without a price row of the shop: its own net price), and a cross-selling
-            // article that links back to the article.
-            Row(id + 1, r => { r.VaterArtikel = id; r.Sort = 1; r.Barcode = "96385074"; });
-            Row(id + 2, r => { r.VaterArtikel = id; r.Sort = 2; r.VKNetto = 12; }, inGroup: false);
+            // A variation with two values, and a child for each (the second without a price row of the shop: its own
+            // net price), and a cross-selling article that links back to the article.
+            var werte = Variation(id, "Farbe", 1, ("rot", "R", 0m), ("blau", "B", 0m));
+            Sql("INSERT INTO TEigenschaftKombiWert (kEigenschaftKombi, kEigenschaftWert) VALUES (@p0, @p1), (@p2, @p3)", id + 1, werte[0], id + 2, werte[1]);
+            Row(id + 1, r => { r.VaterArtikel = id; r.Sort = 1; r.Barcode = "96385074"; r.EigenschaftKombi = id + 1; });
+            Row(id + 2, r => { r.VaterArtikel = id; r.Sort = 2; r.VKNetto = 12; r.EigenschaftKombi = id + 2; }, inGroup: false);
             wawi.Insert(new Table.TPreise { Artikel = id + 1, KundenGruppe = gruppe, Shop = 7, NettoPreis = 11m, Anzahl1 = 1, Preis1 = 11m });
             Row(id + 3);
             wawi.Insert(new Table.TXSell { Artikel = id, XSellArtikel = id + 3, XSellGruppe = 1 });
@@ -129,10 +141,11 @@ namespace Draderel.Tests
             Assert.That(artikel.DescribeHtml(sprachen[0]), Is.EqualTo("<p>Beschreibung</p>"));
             Assert.That(artikel.Lagerbestand, Is.EqualTo(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel)).And.GreaterThan(0m));
 
-            Assert.That(artikel.Children.Select(c => new { c.Id, c.MasterArtikelId, c.Sku, c.Ean, c.Preis, c.Brutto, Text = c.DescribeHtml(sprachen[0]) }), Is.EqualTo(new[]
+            Assert.That(artikel.Eigenschaften.Select(e => e.Bezeichnung + ":" + string.Join(",", e.Values.Select(w => w.Attributes["CName"]))), Is.EqualTo(new[] { "Farbe:rot,blau" }));
+            Assert.That(artikel.Children.Select(c => new { c.Id, c.MasterArtikelId, c.Sku, c.Ean, c.Preis, c.Brutto, Text = c.DescribeHtml(sprachen[0]), Wert = c.Werte.Single() }), Is.EqualTo(new[]
             {
-                new { Id = id + 1, MasterArtikelId = (long)id, Sku = "A" + (id + 1), Ean = "96385074", Preis = 11m, Brutto = 13.09m, Text = "<p>Beschreibung</p>" },
-                new { Id = id + 2, MasterArtikelId = (long)id, Sku = "A" + (id + 2), Ean = (string)null, Preis = 12m, Brutto = 14.28m, Text = "<p>Beschreibung</p>" }
+                new { Id = id + 1, MasterArtikelId = (long)id, Sku = "A" + (id + 1), Ean = "96385074", Preis = 11m, Brutto = 13.09m, Text = "<p>Beschreibung</p>", Wert = artikel.Eigenschaften[0].Values[0] },
+                new { Id = id + 2, MasterArtikelId = (long)id, Sku = "A" + (id + 2), Ean = (string)null, Preis = 12m, Brutto = 14.28m, Text = "<p>Beschreibung</p>", Wert = artikel.Eigenschaften[0].Values[1] }
             }));
             // The cross-selling article's link back resolves to the article built in the same pass.
             Assert.That(artikel.Querverweise.Single().Id, Is.EqualTo(id + 3));
@@ -163,14 +176,19 @@ namespace Draderel.Tests
             wawi.Insert(new Table.TMedienDatei { Artikel = id, Typ = "url", URL = "https://video.example/a", Pfad = "https://video.example/a" });
             wawi.Insert(new Table.TMedienDatei { Artikel = id, Typ = "pdf", URL = "sonstige_dokumente/anleitung.pdf", Pfad = @"D:\wawi\images\sonstiges_dokument\anleitung.pdf", Sort = 1 });
             wawi.Insert(new Table.TMedienDatei { Artikel = id, Typ = "bild", URL = "Bilder/a.jpg", Sort = 2 });
+            // Its pictures (the first two of three taken) and an attribute.
+            Sql("INSERT INTO tArtikelBild (kArtikel, cPfad, nNr) VALUES (@p0, 'c.jpg', 3), (@p0, 'a.jpg', 1), (@p0, 'b.jpg', 2)", id);
+            Sql("INSERT INTO tattribut (kArtikel, kInt, nPos) VALUES (@p0, @p1, 1)", id, id + 5);
 
-            var change = Table.TArtikel2.CreateChangeArtikel(wawi, unicorn, shop, row, sprachen, null, 3);
-            var minimum = Table.TArtikel2.CreateMinimumArtikel(wawi, unicorn, shop, row, sprachen, null, 3);
+            var change = Table.TArtikel2.CreateChangeArtikel(wawi, unicorn, shop, row, sprachen, null, 2);
+            var minimum = Table.TArtikel2.CreateMinimumArtikel(wawi, unicorn, shop, row, sprachen, null, 2);
 
             Assert.That(change.Children.Select(c => c.Id), Is.EqualTo(new[] { id + 1 }));
             Assert.That(change.VideoUrl, Is.EqualTo("https://video.example/a"));
             Assert.That(change.MedienDateienList.Select(m => m.Type + ":" + m.Name), Is.EqualTo(new[] { "pdf:anleitung.pdf" }));
             Assert.That(change.Querverweise, Is.Empty);
+            Assert.That(new[] { change.ImagesPfad, minimum.ImagesPfad }, Is.All.EqualTo(new[] { "a.jpg", "b.jpg" }));
+            Assert.That(minimum.ArtikelAttribute.Select(a => (int)a.id), Is.EqualTo(new[] { id + 5 }));
             Assert.That(new { minimum.Id, minimum.Preis, minimum.VideoUrl, Children = minimum.Children.Count }, Is.EqualTo(new { Id = id, Preis = 10m, VideoUrl = (string)null, Children = 0 }));
         }
 
@@ -222,19 +240,19 @@ namespace Draderel.Tests
         }
 
         [Test]
-        public void GenerateVakosFromVariation_OneChildPerCombinationWithItsValuesAndSurcharges()
+        public void CreateArtikel_VariationsWithoutChildrenInTheWawi_OneChildPerCombinationWithItsValuesAndSurcharges()
         {
-            Sql("INSERT INTO teigenschaftwert (kEigenschaft, cName, cArtNr, fAufpreisNetto, nSort) VALUES (@p0, 'rot', 'R', 0, 1), (@p0, 'blau', '', 1.5, 2), (@p1, 'S', 'S', 0, 1), (@p1, 'M', 'M', 2, 2)", id, id + 1);
-            var werte = new[] { id, id + 1 }.Select(e => TableObject.ReadRows<Table.TEigenschaftwert>(wawi, "kEigenschaft = @p0", Values(e), "ORDER BY nSort").Select(w => w.Convert()).ToList()).ToList();
-            var artikel = new Artikel { Id = id, Sku = "A", Name = "Shirt", Preis = 10m, Steuer = new Steuer { Satz = 19m }, Lagerbestand = 4m };
+            var row = Row(id, r => r.Name = "Shirt");
+            Variation(id, "Farbe", 1, ("rot", "R", 0m), ("blau", "", 1.5m));
+            Variation(id, "Größe", 2, ("S", "S", 0m), ("M", "M", 2m));
 
-            var vakos = (List<VakoArtikel>)Call("GenerateVakosFromVariation", unicorn, wawi, shop, artikel, werte, null);
+            var vakos = row.CreateArtikel(wawi, unicorn, shop, sprachen, null).Children;
 
-            Assert.That(vakos.Select(v => $"{v.Sku}|{v.Name}|{v.Preis:0.##}|{v.Brutto:0.00}|{v.MasterArtikelId}|{v.Lagerbestand}|{v.Werte.Count}"), Is.EqualTo(new[]
+            Assert.That(vakos.Select(v => $"{v.Sku}|{v.Name}|{v.Preis:0.##}|{v.Brutto:0.00}|{v.MasterArtikelId}|{string.Join(",", v.Werte.Select(w => w.Attributes["CName"]))}"), Is.EqualTo(new[]
             {
-                $"A-R-S|Shirt rot S|10|11.90|{id}|4|2", $"A-R-M|Shirt rot M|12|14.28|{id}|4|2", $"A-blau-S|Shirt blau S|11.5|13.69|{id}|4|2", $"A-blau-M|Shirt blau M|13.5|16.07|{id}|4|2"
+                $"A{id}-R-S|Shirt rot S|10|11.90|{id}|rot,S", $"A{id}-R-M|Shirt rot M|12|14.28|{id}|rot,M", $"A{id}-blau-S|Shirt blau S|11.5|13.69|{id}|blau,S",
+                $"A{id}-blau-M|Shirt blau M|13.5|16.07|{id}|blau,M"
             }));
-            Assert.That(Call("GenerateVakosFromVariation", unicorn, wawi, shop, artikel, new List<List<Eigenschaftswert>>(), null), Is.Empty);
         }
 
         [Test]

@@ -641,6 +641,8 @@ namespace Draderel.Wawi.JTL.Table {
             TAttribut.AddAttribute(wawi, unicorn, artikel, sprachen);
             TArtikelMerkmal.AddMerkmale(wawi, unicorn, shop, artikel);
             TArtikelBild.AddImages(unicorn, wawi, artikel);
+            // AddImages writes the pictures the article brings into the Wawi; the article's pictures are the Wawi's, in their order.
+            artikel.ImagesPfad = ReadRows<TArtikelBild>(wawi, "kArtikel = @id", new Dictionary<string, object> { { "id", Id } }, "ORDER BY nNr").Select(bild => bild.Path).ToList();
         }
 
         /// <summary>

@@ -31,7 +31,9 @@ namespace Draderel.Wawi.JTL.Table
 
         protected override void RegisterColumns()
         {
-            
+            Column("kEigenschaftKombi").As(() => EigenschaftKombi);
+            Column("kEigenschaft").As(() => Eigenschaft);
+            Column("kEigenschaftWert").As(() => EigenschaftWert);
         }
     }
 }

@@ -110,15 +110,7 @@ namespace Draderel.Interface
     {
     }
 
-    public partial class VakoArtikel
-    {
-    }
-
     public partial class Land
-    {
-    }
-
-    public partial class Steuer
     {
     }
 
