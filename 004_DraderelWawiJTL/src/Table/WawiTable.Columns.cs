@@ -98,7 +98,7 @@ namespace Draderel.Wawi.JTL.Table
             }
             else
             {
-                MapColumn(key, typeof(int), () => Id, v => Id = (int)v, true);
+                MapId(key);
             }
         }
 
@@ -221,7 +221,7 @@ namespace Draderel.Wawi.JTL.Table
         /// <summary>The table's own key column (k + table name) as Id; identity: the table generates it (as AutoIncrement says).</summary>
         protected void AddPrimaryColumn(bool identity = false)
         {
-            MapColumn(ImpliedKeyName, typeof(int), () => Id, v => Id = (int)v, true);
+            MapId(ImpliedKeyName);
         }
 
         protected void RegisterColumn<T>(Expression<Func<T>> property, QColumn column)
@@ -293,7 +293,7 @@ namespace Draderel.Wawi.JTL.Table
         /// <summary>The value of the calling property (its column is registered by AddColumn).</summary>
         protected T Get<T>([CallerMemberName] string property = null)
         {
-            return values.TryGetValue(property, out var value) ? (T)ChangeType(value, typeof(T)) : default(T);
+            return TableRowDataHandler.Get<T>(property);
         }
 
         protected void Set<T>(T value, [CallerMemberName] string property = null)
@@ -395,15 +395,7 @@ namespace Draderel.Wawi.JTL.Table
         /// <summary>The property of that name, the most derived one if a class hides another.</summary>
         private PropertyInfo Property(string name)
         {
-            for (var type = GetType(); type != null; type = type.BaseType)
-            {
-                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (property != null)
-                {
-                    return property;
-                }
-            }
-            throw new DatabaseException($"{GetType().Name} has no property {name}");
+            return MostDerivedProperty(GetType(), name) ?? throw new DatabaseException($"{GetType().Name} has no property {name}");
         }
 
         private static PropertyInfo PropertyOf(LambdaExpression expression)

@@ -197,10 +197,10 @@ namespace Draderel.Common.Database
             table.SourceConnector = this;
         }
 
-        /// <summary>Runs a statement (a batch may hold several).</summary>
-        public int ExecuteNonQueryText(string sql)
+        /// <summary>Runs a statement (a batch may hold several), with the values its @names stand for.</summary>
+        public int ExecuteNonQueryText(string sql, Dictionary<string, object> values = null)
         {
-            return Execute(sql);
+            return Execute(sql, values);
         }
 
         public object ExecuteScalarText(string sql)
@@ -208,9 +208,9 @@ namespace Draderel.Common.Database
             return Scalar(sql);
         }
 
-        public DataTable QueryRows(string sql)
+        public DataTable QueryRows(string sql, Dictionary<string, object> values = null)
         {
-            return ReadTable(sql);
+            return ReadTable(sql, values);
         }
 
         /// <summary>The row as the table class it is assigned to.</summary>
@@ -357,7 +357,7 @@ namespace Draderel.Common.Database
         {
             get
             {
-                var property = Property(name, BindingFlags.Default) ?? Property(name, BindingFlags.IgnoreCase);
+                var property = TableObject.MostDerivedProperty(row.GetType(), name) ?? TableObject.MostDerivedProperty(row.GetType(), name, BindingFlags.IgnoreCase);
                 if (property != null)
                 {
                     return property.GetValue(row);
@@ -369,20 +369,6 @@ namespace Draderel.Common.Database
                 }
                 return column.Getter();
             }
-        }
-
-        /// <summary>The row's property of that name, the most derived one where a class hides another (Id before ID).</summary>
-        private PropertyInfo Property(string name, BindingFlags caseFlag)
-        {
-            for (var type = row.GetType(); type != null; type = type.BaseType)
-            {
-                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly | caseFlag);
-                if (property != null)
-                {
-                    return property;
-                }
-            }
-            return null;
         }
     }
 

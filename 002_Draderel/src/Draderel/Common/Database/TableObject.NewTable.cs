@@ -114,7 +114,8 @@ namespace Draderel.Common.Database
                 v => property.SetValue(this, ChangeType(v, property.PropertyType)), isKey);
         }
 
-        private TableColumnMap MapId(string column) => MapColumn(column, typeof(int), () => Id, v => Id = v == null ? 0 : System.Convert.ToInt32(v, CultureInfo.InvariantCulture), true);
+        /// <summary>The key column, mapped to Id.</summary>
+        protected internal TableColumnMap MapId(string column) => MapColumn(column, typeof(int), () => Id, v => Id = v == null ? 0 : System.Convert.ToInt32(v, CultureInfo.InvariantCulture), true);
 
         private IEnumerable<PropertyInfo> RowProperties => GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
             .Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && typeof(TableObject).IsAssignableFrom(p.DeclaringType) && p.DeclaringType != typeof(TableObject));

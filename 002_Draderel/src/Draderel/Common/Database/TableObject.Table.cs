@@ -40,6 +40,20 @@ namespace Draderel.Common.Database
             return propertyColumns != null && propertyColumns.TryGetValue(property, out var column) ? column : property;
         }
 
+        /// <summary>The type's property of that name (caseFlag: BindingFlags.IgnoreCase to ignore case), the most derived one where a class hides another (Id before ID); null when there is none.</summary>
+        protected internal static PropertyInfo MostDerivedProperty(Type type, string name, BindingFlags caseFlag = BindingFlags.Default)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly | caseFlag);
+                if (property != null)
+                {
+                    return property;
+                }
+            }
+            return null;
+        }
+
         /// <summary>The table a type reads from: a table class's TableName, else the type's name.</summary>
         public static string TableOf(Type type)
         {
