@@ -7,6 +7,7 @@ using Draderel.Tools.Database;
 using Draderel.Wawi.CYLATRO.Table;
 using Draderel.Wawi.JTL.NewTable;
 using NUnit.Framework;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -18,8 +19,6 @@ namespace Draderel.Tests
     public class NewTableTests
     {
         private DatabaseConnector wawi;
-
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [SetUp]
         public void Connect() => wawi = new DatabaseConnector(new WawiLogin());
@@ -54,7 +53,7 @@ namespace Draderel.Tests
         [Test]
         public void R1_AddColumnOfProperties_DeliveryAddressFoundForTheOrdersCustomer()
         {
-            var kunde = new Random().Next(100000, int.MaxValue);
+            var kunde = Key(100000);
             var address = new TLieferadresse { Kunde = kunde, Name = "Muster", PLZ = "12345", Ort = "Ort" };
             address.Insert(wawi);
             var anschrift = TLieferadresse.GetAnschrift(wawi, new Bestellung { KundenId = kunde });
@@ -82,7 +81,7 @@ namespace Draderel.Tests
         [Test]
         public void R4_DelegateColumns_CategoryMarkersOfAShopAreDeleted()
         {
-            var shop = new Random().Next(100000, int.MaxValue);
+            var shop = Key(100000);
             var marker = new TKategorieShop { Kategorie = 11, Shop = shop, Inet = "N" };
             marker.Insert(wawi);
             RoundTrip(new TKategorieShop { Kategorie = 12, Shop = shop, Inet = "N" }, k => k.Inet, k => k.Inet = "OK");
@@ -151,7 +150,7 @@ namespace Draderel.Tests
         [Test]
         public void D_Indexer_ArticleNameIsTheNewestPlatformsOtherThanTheArticles()
         {
-            var artikel = new Artikel { Id = new Random().Next(100000, int.MaxValue), Name = "Stammname" };
+            var artikel = new Artikel { Id = Key(100000), Name = "Stammname" };
             var rows = new[] { new TArtikelBeschreibung { Artikel = artikel.Id, Shop = 2, Sprache = 1, Plattform = 1, Name = "Shopname" },
                 new TArtikelBeschreibung { Artikel = artikel.Id, Shop = 2, Sprache = 1, Plattform = 2, Name = "Stammname" } };
             foreach (var row in rows)
@@ -182,7 +181,7 @@ namespace Draderel.Tests
         [Test]
         public void Conditions_NotEqualKeepsNullRows_NullValueComparesWithIsNull()
         {
-            var artikel = new Random().Next(100000, int.MaxValue);
+            var artikel = Key(100000);
             var named = new TArtikelBeschreibung { Artikel = artikel, Name = "A" };
             var unnamed = new TArtikelBeschreibung { Artikel = artikel, Name = null };
             named.Insert(wawi);
@@ -226,7 +225,7 @@ namespace Draderel.Tests
         [Test]
         public void TemplateQuery_ConditionsAndNextResult_ArticleCountOfAShop()
         {
-            var shop = new Random().Next(100000, int.MaxValue);
+            var shop = Key(100000);
             foreach (var artikel in new[] { 1, 2 })
             {
                 new TArtikelShop { Artikel = artikel, Shop = shop, Inet = "0" }.Insert(wawi);

@@ -10,6 +10,7 @@ using NUnit.Framework;
 using Cylatro = Draderel.Wawi.CYLATRO.Table;
 using NewTable = Draderel.Wawi.JTL.NewTable;
 using Table = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -21,7 +22,6 @@ namespace Draderel.Tests
     [TestFixture]
     public class WawiArticlePartsTests
     {
-        private static readonly Random Random = new Random();
         private readonly List<Action> deletes = new List<Action>();
         private DatabaseConnector wawi;
         private DatabaseConnector unicorn;
@@ -46,18 +46,10 @@ namespace Draderel.Tests
             Directory.Delete(folder, true);
         }
 
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        private static int Key() => Random.Next(100000, int.MaxValue);
-
-        private static Dictionary<string, object> Values(object row) => row.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(row));
-
         /// <summary>Inserts the row (its properties as columns), deleted after the test; gives its generated key.</summary>
         private int Add(DatabaseConnector db, string table, object row)
         {
-            var values = Values(row);
-            db.Execute($"INSERT INTO {table} ({string.Join(", ", values.Keys)}) VALUES ({string.Join(", ", values.Keys.Select(k => "@" + k))})", values);
-            var id = Convert.ToInt32(db.Scalar("SELECT LAST_INSERT_ID()"));
+            var id = Insert(db, table, row);
             Later(db, table, row);
             return id;
         }
@@ -65,7 +57,7 @@ namespace Draderel.Tests
         /// <summary>Deletes the table's rows with these column values after the test.</summary>
         private void Later(DatabaseConnector db, string table, object where)
         {
-            var values = Values(where);
+            var values = Columns(where);
             deletes.Add(() => db.Execute($"DELETE FROM {table} WHERE " + string.Join(" AND ", values.Keys.Select(k => $"{k} <=> @{k}")), values));
         }
 
@@ -91,7 +83,7 @@ namespace Draderel.Tests
             var artikel = new Artikel { Id = NewArtikel() };
             var farbe = Add(wawi, "tMerkmal", new { cName = "Farbe" });
             var material = Add(wawi, "tMerkmal", new { cName = "Material" });
-            var groesse = Key();
+            var groesse = Key(100000);
             Add(wawi, "tArtikelAttributInt", new { kArtikelAttributInt = farbe, cWert = 42 });
             var text = Add(wawi, "tArtikelAttributSpracheText", new { cISOSprache = "eng", cWertText = "oak" });
             Add(unicorn, "UAttribut", new { kMerkmal = groesse, kAttribut = groesse, Name = "Größe" });
@@ -128,7 +120,7 @@ namespace Draderel.Tests
             var artikel = new Artikel { Id = NewArtikel() };
             var languages = Languages();
             var settings = new ShopSettings { marketplace = Marketplaces.Rakuten };
-            settings.shop.ID = Key();
+            settings.shop.ID = Key(100000);
             var rot = Add(unicorn, "artikelattribut", new { ArtikelId = artikel.Id, ShopId = settings.shop.ID, SpracheId = (int)languages[0].ID, IsoCode = languages[0].ISO639, Name = "Farbe", Wert = "rot" });
             Add(unicorn, "artikelattribut", new { ArtikelId = artikel.Id, ShopId = settings.shop.ID, SpracheId = (int)languages[1].ID, IsoCode = languages[1].ISO639, Name = "Colour", Wert = "red" });
             Later(wawi, "tArtikelAttribut", new { kArtikel = artikel.Id });
@@ -184,7 +176,7 @@ namespace Draderel.Tests
             artikel.KurzBeschreibungen[languages[0].ISO] = "Tisch aus Holz";
             artikel.Beschreibungen[languages[1].ISO] = "<p>A table</p>";
             artikel.KurzBeschreibungen[languages[1].ISO] = "Wooden table";
-            var shop = Key();
+            var shop = Key(100000);
             Later(wawi, "tArtikelBeschreibung", new { kArtikel = artikel.Id });
             Func<Sprache, string[]> complete = sprache =>
             {
@@ -210,8 +202,8 @@ namespace Draderel.Tests
         public void Descriptions_OfConfigurationGroupsAndItems_InTheAskedLanguage_NoneForGerman()
         {
             var englisch = Languages()[1];
-            var gruppe = Key();
-            var item = Key();
+            var gruppe = Key(100000);
+            var item = Key(100000);
             Add(wawi, "tKonfigGruppeSprache", new { kKonfigGruppe = gruppe, kSprache = (int)englisch.ID, cName = "Accessories" });
             Add(wawi, "tKonfigItemSprache", new { kKonfigItem = item, kSprache = (int)englisch.ID, cName = "Bag" });
             var shop = new UShop { Language = new ShopLanguage { Id = englisch.ID } };
@@ -256,7 +248,7 @@ namespace Draderel.Tests
         [Test]
         public void Images_NewTable_PlatformRowsOfTheShop_DataLoadedFromTheFiles_NoneForAMissingOne()
         {
-            var shopId = Key();
+            var shopId = Key(100000);
             var artikel = new Artikel { Id = NewArtikel() };
             artikel.Images[0] = new ArtikelImage { ImageName = " vorne.jpg ", ImageIdSource = 11 };
             artikel.Images[1] = new ArtikelImage { ImageName = "hinten.png", ImageIdSource = 12 };
@@ -303,7 +295,7 @@ namespace Draderel.Tests
         public void MediaFileLanguage_ANewOneTakesTheShopsLanguageAndTheLanguagesName()
         {
             var shop = new UShop { Language = new ShopLanguage { Id = Languages()[0].ID } };
-            var datei = new Cylatro.TMedienDatei { MediaFileShopId = Key(), MediaShopLanguage = { Language = { Title = "Deutsch" } } };
+            var datei = new Cylatro.TMedienDatei { MediaFileShopId = Key(100000), MediaShopLanguage = { Language = { Title = "Deutsch" } } };
             datei.Insert(wawi);
             Later(wawi, "tMedienDatei", new { kMedienDatei = datei.Id });
             Later(wawi, "tMedienDateiSprache", new { kMedienDatei = datei.Id });
@@ -403,10 +395,10 @@ namespace Draderel.Tests
         [Test]
         public void Categories_TreeOfTheShop_ItsLeafHoldsTheArticlesWithTheirCategories()
         {
-            var shop = new UShop { Id = Key() };
+            var shop = new UShop { Id = Key(100000) };
             var artikel = NewArtikel();
             var kategorien = Categories(shop, artikel);
-            var uArtikel = Key();
+            var uArtikel = Key(100000);
             Add(unicorn, "UArtikel", new { Id = uArtikel, WawiId = artikel });
             Add(unicorn, "UKategorieArtikel", new { IdArtikel = uArtikel, IdKategorie = kategorien[1] });
             Add(unicorn, "UArtikelWawiArticle", new { IdArticle = uArtikel, WawiId = artikel });
@@ -424,7 +416,7 @@ namespace Draderel.Tests
         [Test]
         public void Categories_SubcategoriesActiveWhereTheShopHasThem_CountedAndCreatedBelowTheirParent()
         {
-            var shop = new UShop { Id = Key() };
+            var shop = new UShop { Id = Key(100000) };
             var kategorien = Categories(shop, NewArtikel());
             var fremd = Add(wawi, "tkategorie", new { cName = "Stühle", kOberKategorie = kategorien[0] });
             var root = unicorn.Query<UKategorie>(q => q["Id"] == kategorien[0]).Single();
@@ -433,7 +425,7 @@ namespace Draderel.Tests
             Assert.That(root.Childs.Select(n => $"{n.Value.Id}:{n.Value.IsActive}:{n.Value.Level}"), Is.EquivalentTo(new[] { $"{kategorien[1]}:True:1", $"{fremd}:False:0" }));
             Assert.That(Table.TKategorie2.CountOnlySubcategories(wawi, new Kategorie(kategorien[0])), Is.EqualTo(2));
             var child = wawi.Query<Table.TKategorie2>(q => q["Id"] == kategorien[1]).Single();
-            Assert.That(new object[] { child.CreateKategorie(wawi, unicorn, shop).Id, child.CreateKategorie(wawi, unicorn, new UShop { Id = Key() }).Id },
+            Assert.That(new object[] { child.CreateKategorie(wawi, unicorn, shop).Id, child.CreateKategorie(wawi, unicorn, new UShop { Id = Key(100000) }).Id },
                 Is.EqualTo(new object[] { kategorien[1], 0 }));
         }
     }

@@ -7,6 +7,7 @@ using Draderel.Common.Settings;
 using Draderel.Interface;
 using NUnit.Framework;
 using Table = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -37,9 +38,9 @@ namespace Draderel.Tests
         {
             wawi = new DatabaseConnector(new WawiLogin());
             unicorn = new DatabaseConnector(new UnicornLogin());
-            id = new Random().Next(100000000, int.MaxValue - 10);
+            id = Key(100000000, int.MaxValue - 10);
             gruppe = id % 100000 + 1000;
-            Shadow("tkundengruppe");
+            Shadow(wawi, "tkundengruppe");
             Sql("INSERT INTO tkundengruppe (kKundenGruppe, cName) VALUES (@p0, 'Endkunden')", gruppe);
             shop = new UShop { Id = 7, GroupMapping = new GroupMapping { Values = { gruppe } } };
         }
@@ -61,20 +62,7 @@ namespace Draderel.Tests
             unicorn.Dispose();
         }
 
-        private static Dictionary<string, object> Values(params object[] values) =>
-            values.Select((v, i) => new { v, i }).ToDictionary(x => "p" + x.i, x => x.v);
-
-        private void Sql(string sql, params object[] values) => wawi.Execute(sql, Values(values));
-
-        /// <summary>Empty temporary tables that stand for these tables on this connection until it closes.</summary>
-        private void Shadow(params string[] tables)
-        {
-            foreach (var table in tables)
-            {
-                Sql($"CREATE TEMPORARY TABLE shadow_{table} LIKE {table}");
-                Sql($"ALTER TABLE shadow_{table} RENAME TO {table}");
-            }
-        }
+        private void Sql(string sql, params object[] values) => wawi.Execute(sql, Parameters(values));
 
         /// <summary>An article row of the Wawi (net price 10, tax class 1 at 19%), sold to the shop's customer group unless told otherwise.</summary>
         private Table.TArtikel2 Row(int artikel, Action<Table.TArtikel2> change = null, bool inGroup = true)
@@ -298,7 +286,7 @@ namespace Draderel.Tests
         [Test]
         public void Steuer_RateOfTheTaxClassInTheDeliveryCountrysZone_ElseTheArticlesOwn()
         {
-            Shadow("tsteuerzone", "tsteuerzoneland", "tsteuersatz");
+            Shadow(wawi, "tsteuerzone", "tsteuerzoneland", "tsteuersatz");
             Row(id, r => { r.Steuerklasse = 2; r.MwSt = 7; });
             var artikel = new Artikel { Id = id };
             long Zone(string name, string iso)

@@ -7,6 +7,7 @@ using Draderel.Interface;
 using NUnit.Framework;
 using N = Draderel.Wawi.JTL.NewTable;
 using W = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -18,7 +19,6 @@ namespace Draderel.Tests
     [TestFixture]
     public class WawiOrderTests
     {
-        private static readonly Random Random = new Random();
         private readonly List<TableObject> rows = new List<TableObject>();
         private DatabaseConnector wawi;
 
@@ -32,10 +32,6 @@ namespace Draderel.Tests
             rows.Clear();
             wawi.Dispose();
         }
-
-        private static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 12);
-
-        private static int Number() => Random.Next(1000000, int.MaxValue);
 
         private T Put<T>(T row) where T : TableObject
         {
@@ -56,14 +52,14 @@ namespace Draderel.Tests
         /// <summary>The order of a customer in a new group, with its addresses, payment method and two positions.</summary>
         private W.TBestellung PutOrder(int shop, out W.TKunde kunde)
         {
-            var group = Put(new W.TKundenGruppe { Name = Unique(), NettoPreise = 1 });
-            kunde = Put(new W.TKunde { KundenNr = Unique(), InetKunde = Number(), Name = "Muster", KundenGruppe = group.Id });
+            var group = Put(new W.TKundenGruppe { Name = Unique("", 12), NettoPreise = 1 });
+            kunde = Put(new W.TKunde { KundenNr = Unique("", 12), InetKunde = Key(1000000), Name = "Muster", KundenGruppe = group.Id });
             var lieferadresse = Put(new W.TLieferadresse { Kunde = kunde.Id, Name = "Liefer", Strasse = "Weg 1", PLZ = "01234", Ort = "Dorf" });
             var rechnungsadresse = Put(new W.TRechnungsadresse { Kunde = kunde.Id, KundenNr = kunde.KundenNr, Vorname = "Eva", Name = "Muster", PLZ = "04321", Ort = "Stadt" });
-            var zahlungsart = Put(new W.TZahlungsart { Name = Unique(), PaymentOption = "Others" });
+            var zahlungsart = Put(new W.TZahlungsart { Name = Unique("", 12), PaymentOption = "Others" });
             var order = Put(new W.TBestellung
             {
-                Kunde_kKunde = kunde.Id, InetBestellNr = Unique(), Shop = shop, Erstellt = DateTime.Today,
+                Kunde_kKunde = kunde.Id, InetBestellNr = Unique("", 12), Shop = shop, Erstellt = DateTime.Today,
                 LieferAdresse = lieferadresse.Id, RechnungsAdresse = rechnungsadresse.Id, ZahlungsArt = zahlungsart.Id
             });
             foreach (var artNr in new[] { "A-1", "A-2" })
@@ -76,7 +72,7 @@ namespace Draderel.Tests
         [Test]
         public void Orders_ComeBackAsOrders_AndStayOnTheNonSentListUntilSent()
         {
-            var shop = Number();
+            var shop = Key(1000000);
             var order = PutOrder(shop, out var kunde);
             var bestellung = W.TBestellung.GetBestellung(wawi, order.Id);
             Assert.That(new object[] { bestellung.OrderId, bestellung.ExternalOrderId, bestellung.Kundennr, bestellung.VersandCustomerId },
@@ -103,8 +99,8 @@ namespace Draderel.Tests
         [Test]
         public void Orders_UnknownOrOtherShopFindNothing_WithoutDeliveryAddressNoShippingCustomer()
         {
-            var shop = Number();
-            var order = Put(new W.TBestellung { Kunde_kKunde = 5, InetBestellNr = Unique(), Shop = shop });
+            var shop = Key(1000000);
+            var order = Put(new W.TBestellung { Kunde_kKunde = 5, InetBestellNr = Unique("", 12), Shop = shop });
             Assert.That(new object[] { W.TBestellung.GetBestellung(wawi, int.MaxValue), N.TBestellung.GetBestellung(wawi, int.MaxValue) }, Is.EqualTo(new object[] { null, null }));
             var bestellung = order.ToBestellung(wawi);
             Assert.That(new[] { bestellung.Kundennr, bestellung.VersandCustomerId, N.TBestellung.GetBestellung(wawi, order.Id).VersandCustomerId }, Is.EqualTo(new[] { 5L, 0L, 0L }));
@@ -116,13 +112,13 @@ namespace Draderel.Tests
         [Test]
         public void Orders_AttributeKeyIsCreatedOnce_AttributesHangOnTheOrder()
         {
-            var name = Unique();
+            var name = Unique("", 12);
             W.TBestellungAttributeKey.CreateBestellattributKey(wawi, name);
             W.TBestellungAttributeKey.CreateBestellattributKey(wawi, name);
             var keys = TableObject.ReadRows<W.TBestellungAttributeKey>(wawi, "Name = @v", Values(name));
             rows.AddRange(keys);
             Assert.That(keys.Count, Is.EqualTo(1));
-            var order = Put(new W.TBestellung { InetBestellNr = Unique() });
+            var order = Put(new W.TBestellung { InetBestellNr = Unique("", 12) });
             Put(new W.TBestellungAttribute { Bestellung = order.Id, Name = name, Value = "Geschenk" });
             Assert.That(TableObject.ReadRow<W.TBestellungAttribute>(wawi, "Bestellung = @v", Values(order.Id)).Value, Is.EqualTo("Geschenk"));
         }
@@ -130,7 +126,7 @@ namespace Draderel.Tests
         [Test]
         public void Picklist_OrderIsOnItWhileAPositionInARealWarehouseIsOpen()
         {
-            var bestellung = new Bestellung { Id = Number() };
+            var bestellung = new Bestellung { Id = Key(1000000) };
             Assert.That(N.TPicklistePos.BestellungAufPickliste(wawi, bestellung), Is.False, "no positions");
             Put(new N.TPicklistePos { Bestellung = (int)bestellung.Id, WarenLager = -1 });
             var finished = Put(new N.TPicklistePos { Bestellung = (int)bestellung.Id, WarenLager = 1, Status = N.TPickliste.PICKLIST_FINISHED });
@@ -144,21 +140,21 @@ namespace Draderel.Tests
         [Test]
         public void Customers_OneRowForBothGenerations_InTheirGroupAsTheShopMapsIt()
         {
-            PutOrder(Number(), out var kunde);
+            PutOrder(Key(1000000), out var kunde);
             // src/Table keys the customer by kKunde, NewTable by the shop's key kInetKunde: the same row.
             var newKunde = new N.TKunde().GetById(wawi, (int)kunde.InetKunde);
             Assert.That(new object[] { newKunde.KundenNr, newKunde.KundenGruppe }, Is.EqualTo(new object[] { kunde.KundenNr, kunde.KundenGruppe }));
             newKunde.Firma = "Firma";
             newKunde.Update();
             Assert.That(TableObject.ReadById<W.TKunde>(wawi, kunde.Id).Firma, Is.EqualTo("Firma"));
-            var inet = Put(new N.TKunde { InetKunde = Number(), KundenNr = Unique() });
+            var inet = Put(new N.TKunde { InetKunde = Key(1000000), KundenNr = Unique("", 12) });
             Assert.That(TableObject.ReadRow<W.TKunde>(wawi, "kInetKunde = @v", Values(inet.InetKunde)).KundenNr, Is.EqualTo(inet.KundenNr));
             Put(new W.TKundenAttribut { Kunde = kunde.Id, Name = "Treue", Value = "Gold" });
             Put(new W.TKontodaten { Kunde = kunde.Id, IBAN = "DE02", BankName = "Bank" });
             Assert.That(TableObject.ReadRow<W.TKundenAttribut>(wawi, "kKunde = @v", Values(kunde.Id)).Value + TableObject.ReadRow<W.TKontodaten>(wawi, "kKunde = @v", Values(kunde.Id)).IBAN,
                 Is.EqualTo("GoldDE02"));
 
-            var artikel = new Artikel { Id = Number() };
+            var artikel = new Artikel { Id = Key(1000000) };
             W.TKundenGruppe.AddKundenGruppen(wawi, artikel);
             W.TKundenGruppe.AddKundenGruppen(wawi, artikel);
             try
@@ -180,9 +176,9 @@ namespace Draderel.Tests
         [Test]
         public void CustomerGroups_WhenTheMappingTakesNoneOfTheArticlesGroups_TheStandardGroup()
         {
-            var group = Put(new W.TKundenGruppe { Name = Unique() });
-            var standard = Put(new N.TKundenGruppe { Name = Unique(), Standard = 1 });
-            var artikel = new Artikel { Id = Number() };
+            var group = Put(new W.TKundenGruppe { Name = Unique("", 12) });
+            var standard = Put(new N.TKundenGruppe { Name = Unique("", 12), Standard = 1 });
+            var artikel = new Artikel { Id = Key(1000000) };
             wawi.Execute("INSERT INTO tartikelkundengruppe (kArtikel, kKundengruppe) VALUES (@v, @g)", new Dictionary<string, object> { { "v", artikel.Id }, { "g", group.Id } });
             try
             {
@@ -200,7 +196,7 @@ namespace Draderel.Tests
         [Test]
         public void Addresses_DeliveryAddressAndInvoiceCustomerOfTheOrder()
         {
-            var order = PutOrder(Number(), out var kunde);
+            var order = PutOrder(Key(1000000), out var kunde);
             var bestellung = W.TBestellung.GetBestellung(wawi, order.Id);
             foreach (var anschrift in new[] { W.TLieferadresse.GetAnschrift(wawi, bestellung), N.TLieferadresse.GetAnschrift(wawi, bestellung) })
             {
@@ -241,7 +237,7 @@ namespace Draderel.Tests
         [Test]
         public void Payment_MethodAndPaymentsOfTheOrder()
         {
-            var order = PutOrder(Number(), out _);
+            var order = PutOrder(Key(1000000), out _);
             var zahlungsart = W.TZahlungsart.GetZahlungsart(wawi, order.ZahlungsArt);
             var newZahlungsart = N.TZahlungsart.GetZahlungsart(wawi, order.ZahlungsArt);
             Assert.That(new object[] { zahlungsart.Payment, newZahlungsart.Id, newZahlungsart.Name }, Is.EqualTo(new object[] { WawiPayment.Others, order.ZahlungsArt, zahlungsart.Name }));

@@ -8,6 +8,7 @@ using Draderel.Tools.Database;
 using NUnit.Framework;
 using NewTable = Draderel.Wawi.JTL.NewTable;
 using Table = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -33,42 +34,29 @@ namespace Draderel.Tests
         {
             wawi = new DatabaseConnector(new WawiLogin());
             unicorn = new DatabaseConnector(new UnicornLogin());
-            id = new Random().Next(100000000, int.MaxValue);
+            id = Key(100000000);
         }
 
         [TearDown]
         public void Close()
         {
-            wawi.Execute("DELETE d FROM tPreisDetail d JOIN tPreis p ON p.kPreis = d.kPreis WHERE p.kArtikel IN (@p0, @p1)", Values(id, id + 1));
+            wawi.Execute("DELETE d FROM tPreisDetail d JOIN tPreis p ON p.kPreis = d.kPreis WHERE p.kArtikel IN (@p0, @p1)", Parameters(id, id + 1));
             foreach (var table in ArticleTables)
             {
-                wawi.Execute($"DELETE FROM {table} WHERE kArtikel IN (@p0, @p1)", Values(id, id + 1));
+                wawi.Execute($"DELETE FROM {table} WHERE kArtikel IN (@p0, @p1)", Parameters(id, id + 1));
             }
             wawi.Dispose();
             unicorn.Dispose();
         }
 
-        private static Dictionary<string, object> Values(params object[] values) =>
-            values.Select((v, i) => new { v, i }).ToDictionary(x => "p" + x.i, x => x.v);
-
-        private void Sql(string sql, params object[] values) => wawi.Execute(sql, Values(values));
+        private void Sql(string sql, params object[] values) => wawi.Execute(sql, Parameters(values));
 
         private long Insert(string sql, params object[] values)
         {
-            using (var command = wawi.CreateCommand(sql, Values(values)))
+            using (var command = wawi.CreateCommand(sql, Parameters(values)))
             {
                 command.ExecuteNonQuery();
                 return command.LastInsertedId;
-            }
-        }
-
-        /// <summary>Empty temporary tables that stand for these tables on this connection until it closes.</summary>
-        private void Shadow(params string[] tables)
-        {
-            foreach (var table in tables)
-            {
-                Sql($"CREATE TEMPORARY TABLE shadow_{table} LIKE {table}");
-                Sql($"ALTER TABLE shadow_{table} RENAME TO {table}");
             }
         }
 
@@ -85,7 +73,7 @@ namespace Draderel.Tests
         [Test, SetCulture("de-DE")]
         public void Prices_TableGivesThePriceAndScalePricesOfTheShopsCustomerGroup()
         {
-            Shadow("tkundengruppe");
+            Shadow(wawi, "tkundengruppe");
             const int retail = 501, trade = 502;
             Sql("INSERT INTO tkundengruppe (kKundenGruppe, cName) VALUES (@p0, 'Endkunden'), (@p1, 'Händler')", retail, trade);
             wawi.Insert(new Table.TPreise { Artikel = id, KundenGruppe = retail, Shop = 3, NettoPreis = 10m, Anzahl1 = 1, Preis1 = 10m, Anzahl2 = 5, Preis2 = 9m });
@@ -104,7 +92,7 @@ namespace Draderel.Tests
         [Test]
         public void Prices_TableSetPreisBatch_WritesTheArticlesPriceForTheGroupAndRenewsItWhenThePriceChanges()
         {
-            Shadow("tkundengruppe");
+            Shadow(wawi, "tkundengruppe");
             const int gruppe = 501;
             Sql("INSERT INTO tkundengruppe (kKundenGruppe, cName) VALUES (@p0, 'Endkunden')", gruppe);
             var shop = ShopOfGroup(0, gruppe, id);
@@ -116,7 +104,7 @@ namespace Draderel.Tests
 
             Sql("UPDATE tArtikel SET fPreis = 15 WHERE kArtikel = @p0", id);
             Table.TPreise.SetPreis(wawi, unicorn, shop, artikel);
-            var rows = TableObject.ReadRows<Table.TPreise>(wawi, "kArtikel = @p0", Values(id));
+            var rows = TableObject.ReadRows<Table.TPreise>(wawi, "kArtikel = @p0", Parameters(id));
             // The group's row is renewed, and the standard group 1 of the main shop is rebuilt from the article's price.
             Assert.That(rows.Select(r => new { r.KundenGruppe, r.Shop, r.NettoPreis }), Is.EquivalentTo(new[]
             {
@@ -128,7 +116,7 @@ namespace Draderel.Tests
         [Test]
         public void Prices_NewTableGivesTheTiersOfTheShopsCustomerGroup_SetPreisWritesTheArticlesPrice()
         {
-            Shadow("tKundenGruppe");
+            Shadow(wawi, "tKundenGruppe");
             // The standard group (its flag under both generations' names) is the one the shop sells to.
             const int retail = 501, trade = 502;
             Sql("INSERT INTO tKundenGruppe (kKundenGruppe, cName, bStandard, nStandard) VALUES (@p0, 'Endkunden', 1, 1), (@p1, 'Händler', 0, 0)", retail, trade);
@@ -206,7 +194,7 @@ namespace Draderel.Tests
         [Test]
         public void Reservation_BothGenerationsReserveAnOrderLineOnce()
         {
-            var order = new Random().Next(100000, int.MaxValue);
+            var order = Key(100000);
             var position = new Table.TBestellpos { Bestellung_kBestellung = order, Anzahl = -2m };
             Table.TReserviert.AddReserviert(wawi, Artikel(id), position);
             Table.TReserviert.AddReserviert(wawi, Artikel(id), position);
@@ -214,7 +202,7 @@ namespace Draderel.Tests
             NewTable.TReserviert.AddReserviert(wawi, Artikel(id), newPosition);
             NewTable.TReserviert.AddReserviert(wawi, Artikel(id), newPosition);
 
-            var rows = wawi.Records("SELECT fAnzahl, kInetBestellung, kBestellung, kPlattform FROM tReserviert WHERE kArtikel = @p0 ORDER BY kReserviert", Values(id));
+            var rows = wawi.Records("SELECT fAnzahl, kInetBestellung, kBestellung, kPlattform FROM tReserviert WHERE kArtikel = @p0 ORDER BY kReserviert", Parameters(id));
             Assert.That(rows.Select(r => $"{Convert.ToDecimal(r["fAnzahl"]):0}/{r["kInetBestellung"]}/{r["kBestellung"]}/{r["kPlattform"]}"),
                 Is.EqualTo(new[] { $"2/{order}//2", $"3//{order}/2" }));
         }
@@ -222,7 +210,7 @@ namespace Draderel.Tests
         [Test]
         public void Currency_DefaultMustBeOne_RateByIso()
         {
-            Shadow("twaehrung");
+            Shadow(wawi, "twaehrung");
             var error = Assert.Throws<InvalidOperationException>(() => NewTable.TWaehrung.GetDefault(wawi));
             Assert.That(error.Message, Does.Contain("keine"));
             Assert.That(Table.TWaehrung.GetDefault(wawi), Is.Null);
@@ -241,7 +229,7 @@ namespace Draderel.Tests
         [Test]
         public void TaxZone_OfTheCountryElseNonUSt_AndItsRate()
         {
-            Shadow("tsteuerzone", "tsteuerzoneland", "tsteuersatz", "tSteuerklasse");
+            Shadow(wawi, "tsteuerzone", "tsteuerzoneland", "tsteuersatz", "tSteuerklasse");
             var shop = new UShop();
             var inland = Insert("INSERT INTO tsteuerzone (cName) VALUES ('Inland')");
             Sql("INSERT INTO tsteuerzoneland (kSteuerzone, cISO) VALUES (@p0, 'DE')", inland);

@@ -9,6 +9,7 @@ using Draderel.Wawi.JTL.Options;
 using NUnit.Framework;
 using N = Draderel.Wawi.JTL.NewTable;
 using T = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -21,7 +22,6 @@ namespace Draderel.Tests
     public class WawiShippingTests
     {
         private static readonly DateTime Day = new DateTime(2024, 5, 17, 10, 30, 0);
-        private static readonly Random Random = new Random();
         private readonly List<Tuple<string, string, long>> created = new List<Tuple<string, string, long>>();
         private DatabaseConnector wawi;
 
@@ -51,19 +51,10 @@ namespace Draderel.Tests
             return result;
         }
 
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
-        private static int Key() => Random.Next(100000000, int.MaxValue);
-
         /// <summary>Inserts a row (the object's properties as columns) and notes it for removal; gives its key (given or generated).</summary>
         private int Insert(string table, string key, object values)
         {
-            var pairs = values.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(values));
-            var id = On(table, (connector, name) =>
-            {
-                connector.Execute($"INSERT INTO {name} ({string.Join(", ", pairs.Keys)}) VALUES ({string.Join(", ", pairs.Keys.Select(k => "@" + k))})", pairs);
-                return Convert.ToInt32(pairs.TryGetValue(key, out var given) ? given : connector.Scalar("SELECT LAST_INSERT_ID()"));
-            });
+            var id = On(table, (connector, name) => TestDatabase.Insert(connector, name, values, key));
             created.Add(Tuple.Create(table, key, (long)id));
             return id;
         }
@@ -104,16 +95,16 @@ namespace Draderel.Tests
         [Test]
         public void ShippingInfo_ShipmentsSavedAndListedOnlyWithTheirDeliveryNote()
         {
-            var note = DeliveryNote(Key());
+            var note = DeliveryNote(Key(100000000));
             var ident = Unique("ID");
             T.TVersand.Save(wawi, new VersandInfo { DocId = note.Id, IdentCode = ident, Logistics = 4 });
-            T.TVersand.Save(wawi, new VersandInfo { DocId = Key(), IdentCode = ident, Logistics = 4 });
+            T.TVersand.Save(wawi, new VersandInfo { DocId = Key(100000000), IdentCode = ident, Logistics = 4 });
             var saved = wawi.Read<T.TVersand>(new WhereCondition(Jtl.Wawi.Table.Enum.TVersandColumn.IdentCode, ComparisonOperator.Equals, ident));
             created.AddRange(saved.Select(v => Tuple.Create("tVersand", "kVersand", (long)v.Id)));
             Assert.That(saved.Select(v => new { v.Lieferschein, v.Logistik, v.Erstellt.HasValue }), Is.EqualTo(new[] { new { Lieferschein = note.Id, Logistik = 4, HasValue = true } }));
 
             // an untracked shipment whose delivery note (or the note's order) is missing is left out
-            var missing = Key();
+            var missing = Key(100000000);
             Shipment(missing, "");
             Shipment(note.Id, null);
             Assert.That(T.TVersand.GetNonTrackingIdBestellVersandInfos(wawi, null, null).SelectMany(b => b.Lieferscheine).Select(l => l.Id),
@@ -135,7 +126,7 @@ namespace Draderel.Tests
             Shipment(today.Id, "");
             Shipment(today.Id, "TRACKED");
             Shipment(older.Id, null);
-            var orphan = new N.TLieferschein { Bestellung = Key(), Erstellt = DateTime.Now };
+            var orphan = new N.TLieferschein { Bestellung = Key(100000000), Erstellt = DateTime.Now };
             orphan.Insert(wawi);
             created.Add(Tuple.Create("tlieferschein", "kLieferschein", (long)orphan.Id));
             Shipment(orphan.Id, null);
@@ -151,12 +142,12 @@ namespace Draderel.Tests
         [Test]
         public void NewTable_ShipmentSavedForAnExistingDeliveryNote()
         {
-            var note = new N.TLieferschein { Bestellung = Key(), Erstellt = DateTime.Now };
+            var note = new N.TLieferschein { Bestellung = Key(100000000), Erstellt = DateTime.Now };
             note.Insert(wawi);
             created.Add(Tuple.Create("tlieferschein", "kLieferschein", (long)note.Id));
             var ident = Unique("ID");
             N.TVersand.Save(wawi, new VersandInfo { DocId = note.Id, TrackingID = ident, Info = "Info", Logistics = 3 });
-            N.TVersand.Save(wawi, new VersandInfo { DocId = Key(), TrackingID = ident });
+            N.TVersand.Save(wawi, new VersandInfo { DocId = Key(100000000), TrackingID = ident });
             var saved = wawi.ExecuteList(new N.TVersand(), "WHERE cIdentCode = @ident", "@ident", ident);
             created.AddRange(saved.Select(v => Tuple.Create("tVersand", "kVersand", (long)v.Id)));
             Assert.That(saved.Select(v => new { v.Lieferschein, v.Hinweis, v.Logistik }), Is.EqualTo(new[] { new { Lieferschein = note.Id, Hinweis = "Info", Logistik = 3 } }));
@@ -166,7 +157,7 @@ namespace Draderel.Tests
         public void TrackingUrl_FromTheShopsCarrierConfig_WithAndWithoutPostcode()
         {
             var carrier = Unique("DPD");
-            var shop = Key();
+            var shop = Key(100000000);
             Insert("unicorn.pluginconfig", "ShopId", new
             {
                 ShopId = shop,
@@ -194,7 +185,7 @@ namespace Draderel.Tests
         public void NewTable_TrackingUrl_FromTheShipmentsMethodElseTheDeliveryNotesMethod()
         {
             var method = Insert("tversandart", "kVersandart", new { cName = Unique("Paket"), cTrackingURL = "https://track.invalid/?id={IDENTCODE}&plz={PLZ}" });
-            var note = new N.TLieferschein { Bestellung = Key() };
+            var note = new N.TLieferschein { Bestellung = Key(100000000) };
             note.Insert(wawi);
             created.Add(Tuple.Create("tlieferschein", "kLieferschein", (long)note.Id));
             var own = new N.TVersand { VersandArt = method, Lieferschein = note.Id, IdentCode = " ABC1 ", Hinweis = "h" };
@@ -213,7 +204,7 @@ namespace Draderel.Tests
         [Test]
         public void ShippingMethods_ShopsDefaultOrTheCustomersMethod_Converted()
         {
-            int main = Key(), customer = Key(), basis = Key();
+            int main = Key(100000000), customer = Key(100000000), basis = Key(100000000);
             Insert("tVersandart", "kVersandArt", new { ID = basis, BasisID = main, cName = "Basis", fWertEW = 4.9m, nPriorit = 1 });
             Insert("tVersandart", "kVersandArt", new { ID = customer, cName = "Kunde", fWertEW = 6.5m, nPriorit = 0 });
             Insert("tVersandart", "kVersandArt", new { ID = main, cName = "Haupt", fWertEW = 3m, nPriorit = 0 });
@@ -224,7 +215,7 @@ namespace Draderel.Tests
             Assert.That(new object[] { versandart.Name, versandart.Price, versandart.Express }, Is.EqualTo(new object[] { "Basis", 4.9m, true }));
             Assert.That(T.TVersandart.GetDefaultShipping(wawi, new Bestellung { VersandCustomerId = 12 }, settings).Name, Is.EqualTo("Kunde"));
             Assert.That(T.TVersandart.GetDefaultShipping(wawi, new Bestellung { VersandCustomerId = 13 }, settings).Name, Is.EqualTo("Haupt"));
-            settings[Setting.MainShippingId] = Key().ToString();
+            settings[Setting.MainShippingId] = Key(100000000).ToString();
             Assert.That(T.TVersandart.GetDefaultShipping(wawi, new Bestellung(), settings), Is.Null);
         }
 

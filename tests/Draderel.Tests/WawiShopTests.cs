@@ -13,6 +13,7 @@ using Draderel.Utils;
 using NUnit.Framework;
 using N = Draderel.Wawi.JTL.NewTable;
 using T = Draderel.Wawi.JTL.Table;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -25,8 +26,6 @@ namespace Draderel.Tests
     public class WawiShopTests
     {
         private DatabaseConnector wawi;
-
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         [SetUp]
         public void Connect() => wawi = new DatabaseConnector(new WawiLogin());
@@ -114,7 +113,7 @@ namespace Draderel.Tests
         public void Settings_BackgroundServiceIsEnabledForAShopWithItsUnblockedWawiShop() => Isolated(() =>
         {
             wawi.Execute("DELETE FROM tHintergrundDienst");
-            var shop = new UShop { UnicornShopId = new Random().Next(1000000, int.MaxValue) };
+            var shop = new UShop { UnicornShopId = Key(1000000) };
             var tShop = new N.TShop { APIKey = N.TShop.draderelShopApiKey, BenutzerWeb = N.TShop.draderelShopBenutzerWebPrefix + shop.UnicornShopId, Firma = wawi.GetCompanyId() };
             tShop.Insert(wawi);
             Assert.That(N.THintergrundDienst.IsEnabled(wawi, shop), Is.False, "no background service");
@@ -135,7 +134,7 @@ namespace Draderel.Tests
         {
             var group = new N.TKundenGruppe { Name = Unique("Gruppe") };
             group.Insert(wawi);
-            var shop = new UShop { UnicornShopId = new Random().Next(1000000, int.MaxValue) };
+            var shop = new UShop { UnicornShopId = Key(1000000) };
             var settings = new ShopSettings();
             try
             {
@@ -275,7 +274,7 @@ namespace Draderel.Tests
         [Test]
         public void Log_EachMessageCarriesTheConnectorsUserItsTypeAndAction()
         {
-            wawi.User = new Random().Next(1000000, int.MaxValue);
+            wawi.User = Key(1000000);
             var values = new Dictionary<string, object> { { "user", wawi.User } };
             try
             {

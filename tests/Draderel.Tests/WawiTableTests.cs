@@ -6,6 +6,7 @@ using Draderel.Wawi.JTL.Table;
 using Draderel.Wawi.SQL;
 using Jtl.Wawi.Table.Enum;
 using NUnit.Framework;
+using static Draderel.Tests.TestDatabase;
 
 namespace Draderel.Tests
 {
@@ -31,11 +32,6 @@ namespace Draderel.Tests
             wawi.Dispose();
         }
 
-        private static string Unique()
-        {
-            return Guid.NewGuid().ToString("N").Substring(0, 12);
-        }
-
         /// <summary>Inserts the row, reads it back by its key, updates and re-reads it, deletes it.</summary>
         private void RoundTrip<T>(T row, Func<T, object> values, Action<T> change) where T : TableObject, new()
         {
@@ -58,7 +54,7 @@ namespace Draderel.Tests
         [Test]
         public void P1_AddByPropertyName()
         {
-            RoundTrip(new TBestellungAttribute { Bestellung = 4711, Name = Unique(), Value = "grün" },
+            RoundTrip(new TBestellungAttribute { Bestellung = 4711, Name = Unique("", 12), Value = "grün" },
                 r => new { r.Bestellung, r.Name, r.Value }, r => r.Value = "blau");
         }
 
@@ -98,7 +94,7 @@ namespace Draderel.Tests
         [Test]
         public void P5_ColumnAsProperty()
         {
-            RoundTrip(new TLieferschein { Bestellung = 5, LieferscheinNr = Unique(), MailVersand = Day, Fulfillment = true },
+            RoundTrip(new TLieferschein { Bestellung = 5, LieferscheinNr = Unique("", 12), MailVersand = Day, Fulfillment = true },
                 r => new { r.Bestellung, r.LieferscheinNr, r.Hinweis, r.MailVersand, r.Gedruckt, r.Fulfillment }, r =>
                 {
                     r.Hinweis = "Hinweis";
@@ -110,14 +106,14 @@ namespace Draderel.Tests
         public void P6_ColumnWithSetterOnly_PropertyFoundEvenWithProbeValue()
         {
             // 97 is what the search for a setter's property tries first: the row keeps its own value.
-            RoundTrip(new TEigenschaftwert { Eigenschaft = 5, Name = Unique(), Aufpreis = 1.5m, GewichtDiff = 0.25f, Sort = 97 },
+            RoundTrip(new TEigenschaftwert { Eigenschaft = 5, Name = Unique("", 12), Aufpreis = 1.5m, GewichtDiff = 0.25f, Sort = 97 },
                 r => new { r.Eigenschaft, r.Name, r.Aufpreis, r.GewichtDiff, r.Sort, r.Aktiv }, r => r.Aktiv = "Y");
         }
 
         [Test]
         public void P7_ColumnValueSelectors()
         {
-            RoundTrip(new TWaehrung { Name = Unique(), Faktor = 1.5, Standard = 0, TrennzeichenCent = ",", Aktualisiert = Day },
+            RoundTrip(new TWaehrung { Name = Unique("", 12), Faktor = 1.5, Standard = 0, TrennzeichenCent = ",", Aktualisiert = Day },
                 r => new { r.Name, r.Faktor, r.Standard, r.TrennzeichenCent, r.Aktualisiert }, r => r.Faktor = 0.75);
         }
 
@@ -138,35 +134,35 @@ namespace Draderel.Tests
         [Test]
         public void P10_AddColumnByPropertyOrder()
         {
-            RoundTrip(new TLieferadresse { Kunde = 31, Firma = "Firma", Vorname = "Eva", Name = Unique(), PLZ = "01234", ISO = "DE" },
+            RoundTrip(new TLieferadresse { Kunde = 31, Firma = "Firma", Vorname = "Eva", Name = Unique("", 12), PLZ = "01234", ISO = "DE" },
                 r => new { r.Kunde, r.Firma, r.Vorname, r.Name, r.PLZ, r.Mail, r.ISO }, r => r.Mail = "eva@example.org");
         }
 
         [Test]
         public void P11_RegisterColumnByPropertyOrder()
         {
-            RoundTrip(new TLogistik { Name = Unique(), URL = "https://track", Standard = 1, AmazonCC = "A", EbayCC = "E", ExportVorlage = 6 },
+            RoundTrip(new TLogistik { Name = Unique("", 12), URL = "https://track", Standard = 1, AmazonCC = "A", EbayCC = "E", ExportVorlage = 6 },
                 r => new { r.Name, r.URL, r.Standard, r.AmazonCC, r.EbayCC, r.ExportVorlage }, r => r.AmazonCC = "B");
         }
 
         [Test]
         public void P12_RegisterColumnEnum()
         {
-            RoundTrip(new TZahlung { Name = Unique(), Datum = Day, Betrag = 12.34m, Bestellung = 8, Zahlungsart = 2, Hinweis = "h" },
+            RoundTrip(new TZahlung { Name = Unique("", 12), Datum = Day, Betrag = 12.34m, Bestellung = 8, Zahlungsart = 2, Hinweis = "h" },
                 r => new { r.Id, r.Name, r.Datum, r.Betrag, r.Bestellung, r.Zahlungsart, r.Hinweis }, r => r.Betrag = 1m);
         }
 
         [Test]
         public void MColumns_ArtikelColumns()
         {
-            RoundTrip(new TArtikel2 { ArtNr = Unique(), Name = "Artikel", VKNetto = 10.5, Aktiv = true, Herkunftsland = "DE", Midestbestand = 2, EigenschaftKombi = 3 },
+            RoundTrip(new TArtikel2 { ArtNr = Unique("", 12), Name = "Artikel", VKNetto = 10.5, Aktiv = true, Herkunftsland = "DE", Midestbestand = 2, EigenschaftKombi = 3 },
                 r => new { r.ArtNr, r.Name, r.VKNetto, r.Aktiv, r.Herkunftsland, r.Midestbestand, r.EigenschaftKombi }, r => r.Herkunftsland = "AT");
         }
 
         [Test]
         public void Conditions_SelectByColumnEnumFilterAndSql()
         {
-            var name = Unique();
+            var name = Unique("", 12);
             var rows = new[]
             {
                 new TZahlung { Name = name, Betrag = 5m, Hinweis = "" },
@@ -204,7 +200,7 @@ namespace Draderel.Tests
         {
             var waehrung = new TWaehrung { NameHTML = null, EAMapping = null };
             wawi.Insert(waehrung);
-            var number = Unique();
+            var number = Unique("", 12);
             var kunde = new TKunde { KundenNr = number, EMail = "k@example.org", Kreditlimit = 500 };
             var values = new Dictionary<string, object> { { "nr", number } };
             try
@@ -247,11 +243,11 @@ namespace Draderel.Tests
         [Test]
         public void Keys_GeneratedGivenAndImplied()
         {
-            var first = new TMandant { Name = Unique() };
-            var second = new TMandant { Name = Unique() };
+            var first = new TMandant { Name = Unique("", 12) };
+            var second = new TMandant { Name = Unique("", 12) };
             wawi.Save(first);
             wawi.Save(second);
-            var existing = new TExistingArtikel { WawiId = 900000000 + new Random().Next(99999999) };
+            var existing = new TExistingArtikel { WawiId = 900000000 + Key(0, 99999999) };
             try
             {
                 Assert.That(first.ImpliedKeyName, Is.EqualTo("kMandant"));
@@ -277,7 +273,7 @@ namespace Draderel.Tests
         [Test]
         public void Transaction_RolledBackWhenTheActionThrows()
         {
-            var name = Unique();
+            var name = Unique("", 12);
             Assert.Throws<InvalidOperationException>(() => wawi.RunInTransaction(() =>
             {
                 wawi.Insert(new TMandant { Name = name });
