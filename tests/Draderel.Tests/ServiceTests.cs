@@ -195,6 +195,7 @@ namespace Draderel.Tests
             var id = 0L;
             DatabaseConnector.DoWith(licence =>
             {
+                licence.Execute("DELETE FROM licence");
                 using (var command = licence.CreateCommand("INSERT INTO licence (Mail) VALUES ('licence@shop.example')"))
                 {
                     command.ExecuteNonQuery();

@@ -75,11 +75,10 @@ namespace Draderel.Tests
             Assert.That(TArtikelShop.GetArtikelCount(wawi, Of(shops[1])), Is.EqualTo(2));
 
             // every active article without attributes gets a marker; a second run turns the Normal ones into Update
-            // (not one without Inet, as AddArtikelToShop leaves it: NULL is not != -2)
             TArtikelShop.AddAllArtikelToShop(wawi, Of(shops[0]));
             Assert.That(Marks(shops[0], a), Is.EqualTo(new[] { Code(Aktion.Normal), Code(Aktion.Normal), "-" }));
-            TArtikelShop.AddArtikelToShop(wawi, Of(shops[0]), a[2]);
             TArtikelShop.AddAllArtikelToShop(wawi, Of(shops[0]));
+            TArtikelShop.AddArtikelToShop(wawi, Of(shops[0]), a[2]);
             Assert.That(Marks(shops[0], a), Is.EqualTo(new[] { Code(Aktion.Update), Code(Aktion.Update), Code(Aktion.Normal) }));
             TArtikelShop.DeleteArtikel(wawi, shops[0], a[1]);
 
@@ -96,6 +95,19 @@ namespace Draderel.Tests
             Assert.That(TArtikelShop.GetShops(wawi, a[0]).Select(s => s.WawiShopId), Is.EqualTo(new[] { shops[0].Shop }));
             var mine = TableArtikelShop.GetShops(wawi, a[0]).Where(s => shops.Any(t => t.Shop == s.Shop.ID)).ToList();
             Assert.That(mine.Select(s => s.Shop.Name + "|" + s.Inet), Is.EquivalentTo(new[] { shops[0].Name + "|", shops[1].Name + "|-2" }));
+        }
+
+        [Test]
+        public void ArticleMarkers_AddedOneByOne_SwitchedToUpdateLikeAnyOther()
+        {
+            var shops = new[] { Shop(), Shop() };
+            var a = Articles();
+            TArtikelShop.AddArtikelToShop(wawi, Of(shops[0]), a[0]);
+            TArtikelShop.AddArtikelToShop(wawi, Of(shops[1]), a[0]);
+            TArtikelShop.AddAllArtikelToShop(wawi, Of(shops[0]));
+            TArtikelShop.AddAllShopArtikelToAnotherShop(wawi, Of(shops[0]), Of(shops[1]));
+            Assert.That(new[] { Marks(shops[0], a), Marks(shops[1], a) },
+                Is.EqualTo(new[] { new[] { Code(Aktion.Update), Code(Aktion.Normal), "-" }, new[] { Code(Aktion.Update), "-", "-" } }));
         }
 
         [Test]

@@ -246,7 +246,7 @@ namespace Draderel.Tests
         [Test]
         public void Version_PartsPaddedOrCut_CheckSkippedWhereItNeedNot()
         {
-            Assert.That(new[] { ReadVersion("2"), ReadVersion("1.5.3.2") }, Is.EqualTo(new[] { new Version(2, 0, 0, 0), new Version(1, 5, 3, 2) }));
+            Assert.That(new[] { ReadVersion("2"), ReadVersion("1.5"), ReadVersion("1.5.3.2") }, Is.EqualTo(new[] { new Version(2, 0, 0, 0), new Version(1, 5, 0, 0), new Version(1, 5, 3, 2) }));
             Assert.Throws<FormatException>(() => ReadVersion("1.100.3"));
             using (var unicorn = new DatabaseConnector(new UnicornLogin()))
             {

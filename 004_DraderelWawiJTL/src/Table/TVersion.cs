@@ -28,7 +28,7 @@ namespace Draderel.Wawi.JTL.Table {
 				input += ".0.0";
 			var parts = input.Split('.').ToList();
 			if (parts.Count == 2)
-				parts.Add("0.0");
+				parts.AddRange(new[] { "0", "0" });
 
 			var builder = new System.Text.StringBuilder();
 

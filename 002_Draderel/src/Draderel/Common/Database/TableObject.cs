@@ -150,12 +150,12 @@ namespace Draderel.Common.Database
             return ReadRow<T>(databaseConnector, $"{Quote(key.Name)} = @id", new Dictionary<string, object> { { "id", id } });
         }
 
-        /// <summary>Inserts the row; an auto-increment key comes back into the key column and Id.</summary>
+        /// <summary>Inserts the row; a column without a value keeps its default; an auto-increment key comes back into the key column and Id.</summary>
         public long InsertRow(DatabaseConnector databaseConnector)
         {
             PreInsert(databaseConnector);
             var key = KeyColumn;
-            var columns = ColumnMaps.Where(c => c.Getter != null && (c != key || !AutoIncrement || KeyValue > 0)).ToList();
+            var columns = ColumnMaps.Where(c => c.Getter != null && c.Getter() != null && (c != key || !AutoIncrement || KeyValue > 0)).ToList();
             var values = columns.Select((c, i) => new { c, i }).ToDictionary(x => "p" + x.i, x => x.c.Getter());
             var sql = $"INSERT INTO {Quote(TableName)} ({string.Join(", ", columns.Select(c => Quote(c.Name)))}) " +
                       $"VALUES ({string.Join(", ", values.Keys.Select(k => "@" + k))})";
