@@ -155,8 +155,9 @@ namespace Draderel.Common.Database
         {
             PreInsert(databaseConnector);
             var key = KeyColumn;
-            var columns = ColumnMaps.Where(c => c.Getter != null && c.Getter() != null && (c != key || !AutoIncrement || KeyValue > 0)).ToList();
-            var values = columns.Select((c, i) => new { c, i }).ToDictionary(x => "p" + x.i, x => x.c.Getter());
+            var columns = ColumnMaps.Where(c => c.Getter != null && (c != key || !AutoIncrement || KeyValue > 0))
+                .Select(c => new { c.Name, Value = c.Getter() }).Where(c => c.Value != null).ToList();
+            var values = columns.Select((c, i) => new { c, i }).ToDictionary(x => "p" + x.i, x => x.c.Value);
             var sql = $"INSERT INTO {Quote(TableName)} ({string.Join(", ", columns.Select(c => Quote(c.Name)))}) " +
                       $"VALUES ({string.Join(", ", values.Keys.Select(k => "@" + k))})";
             using (var command = databaseConnector.CreateCommand(sql, values))
