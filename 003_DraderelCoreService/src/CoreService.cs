@@ -98,11 +98,11 @@ namespace Draderel.Core.Service
         var file = Path.Combine(UnicornEnvironment.EnvironmentPath, Versions.FILE_NAME);
         if (File.Exists(file))
         {
-          var fileinfos = new FileInfo(file).OpenText().ReadToEnd().Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => {
+          var fileinfos = File.ReadAllText(file).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => {
             var test = l.Split(new[] { '|' }, 2);
             if (test.Length != 2) return null;
             return new Tuple<string,string[]>(test[0], test[1].Split('|'));
-          }).Select(l =>{
+          }).Where(l => l != null && l.Item2.Length == 2).Select(l =>{
             var fi = new FileInfo(Path.Combine(UnicornEnvironment.UnicornApplicationDataPath, l.Item1, l.Item2[1]));
             return new Tuple<FileInfo, string>(fi, l.Item2[0]);
           });
@@ -206,9 +206,9 @@ namespace Draderel.Core.Service
           Log.Warning($"The File [{file}] could not be found. System Files can not be checked");
         }
       }
-      catch (System.Exception)
+      catch (System.Exception e)
       {
-        // ignored
+        Log.Warning(e);
       }
 
       var onlinestate = Gateway.CheckCommunication();
@@ -750,7 +750,7 @@ namespace Draderel.Core.Service
             if (!shop.IsActive && stopOnInactive)
             {
               unicorn.ProcessController.AddProcess(DatabaseProcessTypes.CORE_FOREACH_SHOP_STOPPED_EXECUTION, new { Id = shop.UnicornShopId });
-              return;
+              continue;
             }
             var shopSettings = unicorn.ShopSettingsController.GetSettingsFor(shop);
             try

@@ -116,8 +116,7 @@ namespace Draderel.Tests
                 File.WriteAllText(versions, "bin|3|Draderel.dll\r\n");
                 Assert.That(RunMain(), Is.Empty);
                 var last = LastProcessId();
-                ReleaseVersionsFile();
-                File.WriteAllText(versions, "bin|3|Draderel.dll\r\nbin|4|Draderel.dll\r\n");
+                File.WriteAllText(versions, "bin|3|Draderel.dll\r\nfiles of the release\r\nbin|3\r\nbin|4|Draderel.dll\r\n");
                 var mail = RunMain().Single();
                 Assert.That(mail.To, Is.EqualTo(new[] { Warning }));
                 Assert.That(mail.Subject, Is.EqualTo("CoreService (WARNING)"));
@@ -127,7 +126,6 @@ namespace Draderel.Tests
             }
             finally
             {
-                ReleaseVersionsFile();
                 File.Delete(versions);
             }
         }
@@ -218,13 +216,6 @@ namespace Draderel.Tests
             sink.Take();
             CoreService.Main();
             return sink.Take();
-        }
-
-        /// <summary>Main reads the versions file with OpenText and leaves it open until the reader is collected.</summary>
-        private static void ReleaseVersionsFile()
-        {
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
         }
 
         private static T OnUnicorn<T>(Func<DatabaseConnector, T> work)

@@ -371,15 +371,15 @@ namespace Draderel.Tests
         }
 
         [Test]
-        public void Service_PerShopRunStopsAtAnInactiveShopOnceItsWawiShopIsBlocked()
+        public void Service_PerShopRunSkipsAnInactiveShopOnceItsWawiShopIsBlocked()
         {
             WithOnlyTheseShops(new[] { true, false, true }, (ids, last) =>
             {
                 N.TShop.CreateShop(wawi, "Unicorn " + ids[1], null, new UShop { UnicornShopId = ids[1] });
                 RunPerShopCheck();
-                Assert.That(ids.Select(id => N.TShop.Of(wawi, new UShop { UnicornShopId = id })?.Gesperrt), Is.EqualTo(new byte?[] { 0, 1, null }));
+                Assert.That(ids.Select(id => N.TShop.Of(wawi, new UShop { UnicornShopId = id })?.Gesperrt), Is.EqualTo(new byte?[] { 0, 1, 0 }));
                 var processes = ForEachShopProcesses(last);
-                Assert.That(processes.Select(p => p.Split(' ')[0]), Is.EqualTo(new[] { "CORE_FOREACH_SHOP", "CORE_FOREACH_SHOP_STOPPED_EXECUTION" }));
+                Assert.That(processes.Select(p => p.Split(' ')[0]), Is.EqualTo(new[] { "CORE_FOREACH_SHOP", "CORE_FOREACH_SHOP_STOPPED_EXECUTION", "CORE_FOREACH_SHOP_FINISHED" }));
                 Assert.That(processes[1], Does.EndWith("{ Id = " + ids[1] + " }"));
             });
         }
