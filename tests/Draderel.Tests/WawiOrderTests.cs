@@ -64,7 +64,7 @@ namespace Draderel.Tests
             });
             foreach (var artNr in new[] { "A-1", "A-2" })
             {
-                Put(new W.TBestellpos { Bestellung_kBestellung = order.Id, ArtNr = artNr, Anzahl = 2, VKNetto = 9.5f });
+                Put(new W.TBestellpos { Bestellung_kBestellung = order.Id, ArtNr = artNr, Anzahl = 2, VKNetto = 9.5f, VKPreis = 11.5f });
             }
             return order;
         }
@@ -81,7 +81,7 @@ namespace Draderel.Tests
             Assert.That(new object[] { newBestellung.Id, newBestellung.ExternalOrderId, newBestellung.KundenId, newBestellung.VersandCustomerId },
                 Is.EqualTo(new object[] { (long)order.Id, order.InetBestellNr, kunde.Id, (long)kunde.Id }));
             var positions = TableObject.ReadRows<W.TBestellpos>(wawi, "kBestellung = @v", Values(order.Id));
-            Assert.That(positions.Select(p => $"{p.ArtNr} {p.Anzahl:0.##} {p.VKNetto}"), Is.EqualTo(new[] { "A-1 2 9.5", "A-2 2 9.5" }));
+            Assert.That(positions.Select(p => $"{p.ArtNr} {p.Anzahl:0.##} {p.VKNetto} {p.VKPreis}"), Is.EqualTo(new[] { "A-1 2 9.5 11.5", "A-2 2 9.5 11.5" }));
             var stueckliste = Put(new W.TBestellStueckliste { BestellPos = positions[0].Id, Stueckliste = 3, Artikel = 4, Anzahl = 1.5f });
             Assert.That(TableObject.ReadRow<W.TBestellStueckliste>(wawi, "kBestellPos = @v", Values(positions[0].Id)).Anzahl, Is.EqualTo(stueckliste.Anzahl));
 
@@ -186,6 +186,9 @@ namespace Draderel.Tests
                 Assert.That(W.TKundenGruppe.Get(wawi, null, shop, artikel).Convert().Standard, Is.EqualTo(global::Utils.Tribool.True));
                 Assert.That(N.TKundenGruppe.Get(wawi, null, shop, artikel).Convert().Standard, Is.EqualTo(global::Utils.Tribool.True));
                 Assert.That(W.TKundenGruppe.GetStandard(wawi, null).Standard + N.TKundenGruppe.GetStandard(wawi, null).Standard, Is.EqualTo(2), standard.Name);
+                // A mapping without values takes no group, or (excluding) leaves none out.
+                Assert.That(W.TKundenGruppe.Get(wawi, null, new UShop(), artikel).Convert().Standard, Is.EqualTo(global::Utils.Tribool.True));
+                Assert.That(W.TKundenGruppe.Get(wawi, null, new UShop { GroupMapping = { Exclude = global::Utils.Tribool.True } }, artikel).Id, Is.EqualTo(group.Id));
             }
             finally
             {
@@ -210,6 +213,9 @@ namespace Draderel.Tests
                 var konto = customer.Kundenkonto;
                 Assert.That(new[] { customer.KundenNr, konto.Vorname, konto.PLZ, konto.Ort }, Is.EqualTo(new[] { kunde.KundenNr, "Eva", "04321", "Stadt" }));
             }
+            // No delivery address under the order's customer key: the second lookup takes the customer's number as the key.
+            var numbered = Put(new W.TKunde { KundenNr = kunde.Id.ToString() });
+            Assert.That(W.TLieferadresse.GetAnschrift(wawi, new Bestellung { Kundennr = numbered.Id }).Strasse, Is.EqualTo("Weg 1"));
             var stranger = new Bestellung { Kundennr = int.MaxValue, KundenId = int.MaxValue };
             Assert.That(new object[] { W.TRechnungsadresse.GetKunde(wawi, stranger), N.TRechnungsadresse.GetKunde(wawi, stranger) }, Is.EqualTo(new object[] { null, null }));
         }

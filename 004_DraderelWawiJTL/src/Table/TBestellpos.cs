@@ -46,14 +46,13 @@ namespace Draderel.Wawi.JTL.Table
 		{
 			this.RegisterColumn(() => Artikel_kArtikel, new QColumn("kArtikel       ", "Article"));
 			this.RegisterColumn(() => Bestellung_kBestellung, new QColumn("kBestellung    ", "Order"));
-			// VKPreis and VKNetto both map to fVKNetto, and EKNetto shares the exchange name
-			// NetPrice with VKNetto.
-			this.RegisterColumn(() => VKPreis, new QColumn("fVKNetto      ", "GrossPrice"));
+			// VKPreis is the gross price (fVKPreis), VKNetto the net price (fVKNetto).
+			this.RegisterColumn(() => VKPreis, new QColumn("fVKPreis      ", "GrossPrice"));
 			this.RegisterColumn(() => MwSt, new QColumn("fMwSt         ", "Vat"));
 			this.RegisterColumn(() => Anzahl, new QColumn("nAnzahl        ", "Quantity"));
 			this.RegisterColumn(() => Rabatt, new QColumn("fRabatt        ", "LineDiscount"));
 			this.RegisterColumn(() => String, new QColumn("cName          ", "Name"));
-			// Keep both price mappings aligned when changing either one.
+			// The net price; VKPreis above holds the gross price.
 			this.RegisterColumn(() => VKNetto, new QColumn("fVKNetto       ", "NetPrice"));
 			this.RegisterColumn(() => ArtNr, new QColumn("cArtNr         ", "ItemNumber"));
 			this.RegisterColumn(() => Type, new QColumn("Type           ", "Type"));
@@ -62,7 +61,7 @@ namespace Draderel.Wawi.JTL.Table
 			this.RegisterColumn(() => Unique, new QColumn("cUnique        ", "Unique"));
 			this.RegisterColumn(() => Konfigitem, new QColumn("kKonfigitem    ", "ConfigItem"));
 			this.RegisterColumn(() => Dropshipping, new QColumn("bPosDropshipping", "Dropshipping"));
-			this.RegisterColumn(() => EKNetto, new QColumn("fEKNetto       ", "NetPrice"));
+			this.RegisterColumn(() => EKNetto, new QColumn("fEKNetto       ", "PurchasePrice"));
 			// The Amazon-specific columns hold the marketplace's own order and item identifiers,
 			// so lines can be matched back to that marketplace.
 			this.RegisterColumn(() => OrderItemId, new QColumn("cAmazonOrderItemId", "AmazonOrderItemId"));
