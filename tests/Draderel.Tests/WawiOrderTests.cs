@@ -231,7 +231,10 @@ namespace Draderel.Tests
         {
             Assert.That(W.TLaufendeNummern.FillVariables("SELECT 1 ## AS x"), Is.EqualTo("SELECT 1 ## AS x"));
             Assert.That(W.TLaufendeNummern.FillVariables("K-#SELECT nNummer FROM tLaufendeNummern WHERE 1 = 0#"), Is.EqualTo("K-"));
+            const string numbers = "SELECT GROUP_CONCAT(nNummer ORDER BY cTabelle) FROM tLaufendeNummern WHERE nMandant = 0";
+            var before = wawi.Scalar(numbers);
             Assert.That(N.TLaufendeNummern.FillVariables("SELECT '<Sonstige>'"), Is.EqualTo("SELECT '<Sonstige>'"));
+            Assert.That(wawi.Scalar(numbers), Is.EqualTo(before)); // no number placeholder: no running number used up
         }
 
         [Test]

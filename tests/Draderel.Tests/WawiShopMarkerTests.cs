@@ -241,6 +241,32 @@ namespace Draderel.Tests
         }
 
         [Test]
+        public void Queue_OnlyTheShopsRowsOfTheirKind_ReadAndCleared()
+        {
+            var shops = new[] { Shop(), Shop() };
+            var random = new Random();
+            var a = Enumerable.Range(0, 3).Select(i => new Artikel { Id = random.Next(1000000, int.MaxValue) }).ToArray();
+            var k = new Kategorie(random.Next(1000000, int.MaxValue));
+            var wawiShop = new WawiShop { WawiShopId = shops[0].Shop, Artikel = a.Take(2).ToList(), Kategorien = { k } };
+            void Queue(TShop shop, ActionValue action, int item) =>
+                new TQueue { Shop = shop.Id, Plattform = shop.Plattform, Action = (int)action, Wert = item }.Insert(wawi);
+            cleanup.Add($"DELETE FROM tQueue WHERE kShop IN ({shops[0].Id}, {shops[1].Id})");
+            Queue(shops[0], ActionValue.UpdateCategory, a[0].Id);
+            Queue(shops[0], ActionValue.InsertArticle, a[0].Id);
+            Queue(shops[1], ActionValue.DeleteArticle, a[1].Id);
+            Queue(shops[0], ActionValue.UpdateArticle, a[1].Id);
+            Queue(shops[1], ActionValue.DeleteArticle, a[2].Id);
+            Queue(shops[1], ActionValue.DeleteCategory, k.Id);
+            Queue(shops[0], ActionValue.UpdateCategory, k.Id);
+
+            // another shop's rows and a category row with an article's id change nothing here, nor are they cleared
+            Assert.That(TQueue.GetArtikelDeletions(wawi, wawiShop).Select(p => p.Key.Id + ":" + p.Value), Is.EquivalentTo(new[] { a[0].Id + ":InsertArticle", a[1].Id + ":UpdateArticle" }));
+            Assert.That(TQueue.GetKategorieDeletions(wawi, wawiShop).Select(p => p.Key.Id + ":" + p.Value), Is.EqualTo(new[] { k.Id + ":UpdateCategory" }));
+            TQueue.ClearUnusedQueueEntries(wawi, wawiShop);
+            Assert.That(wawi.ReadTable($"SELECT nAktion FROM tQueue WHERE kShop = {shops[1].Id} ORDER BY kQueue").Rows.Count, Is.EqualTo(3));
+        }
+
+        [Test]
         public void CategoryMarkers_FullWithChildren_FinishedOnce_Deleted()
         {
             var shop = Shop();
@@ -258,6 +284,19 @@ namespace Draderel.Tests
 
             TKategorieShop.DeleteAllKategorie(wawi, shop);
             Assert.That(TKategorieShop.GetFull(wawi, Of(shop)), Is.Empty);
+        }
+
+        [Test]
+        public void CategoryMarkers_FinishedInTheGivenShop_WhateverAnotherShopsMarkerSays()
+        {
+            var shops = new[] { Shop(), Shop() };
+            var kategorie = new Random().Next(1000000, int.MaxValue);
+            cleanup.Add($"DELETE FROM tkategorieShop WHERE kKategorie = {kategorie}");
+            new TKategorieShop { Kategorie = kategorie, Shop = shops[0].Id, Inet = "OK" }.Insert(wawi);
+            new TKategorieShop { Kategorie = kategorie, Shop = shops[1].Id, Inet = "N" }.Insert(wawi);
+
+            TKategorieShop.SetFinish(wawi, new List<long> { kategorie }, Of(shops[1]));
+            Assert.That(TKategorieShop.GetAsList(wawi, "kShop = " + shops[1].Id).Single().Inet, Is.EqualTo("OK"));
         }
 
         [Test]

@@ -153,9 +153,9 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public static void SetFinish(DatabaseConnector wawi, List<long> idList, WawiShop wawiShop)
         {
-            // Ids whose row is missing give a null Inet and are kept, so they are still processed;
-            // ids already "OK" are dropped.
-            List<long> list = idList.Where((long id) => !"OK".Equals((GetById(wawi, (int)id) as TKategorieShop)?.Inet)).ToList();
+            // Ids whose link in this shop is missing give a null Inet and are kept, so they are
+            // still processed; ids whose link in this shop is already "OK" are dropped.
+            List<long> list = idList.Where((long id) => !"OK".Equals(ReadObjects<TKategorieShop>(wawi, "kKategorie = @id AND kShop = @shop", new Dictionary<string, object> { { "id", id }, { "shop", wawiShop.WawiShopId } }).FirstOrDefault()?.Inet)).ToList();
             // Nothing to do when every id is already synced or the input list is empty.
             if (list.Count <= 0)
             {

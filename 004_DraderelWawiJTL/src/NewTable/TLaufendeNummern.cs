@@ -136,17 +136,19 @@ namespace Draderel.Wawi.JTL.NewTable
 						JTLWEBDB.tLaufendeNummern 
 						WHERE Name = @cName AND nMandant = 0", "@cName", t.Suffix);
 					if (!string.IsNullOrEmpty(number))
-						dic.Add($@"<{t.Suffix}>", number);
+						dic[$@"<{t.Suffix}>"] = number;
 				}
-				// These increment calls run for every matching entry, whether or not its number
-				// placeholder appears in the input, so each call to this method can advance the
-				// running number.
-				if (t.Table == "tartikel" && t.Column == "cArtNr")
-					newNumberValue = GlobalVariablen.Plugin.LaufendeArtikelNummerErhoehen();
-				if (t.Table == "tkunde" && t.Column == "cKundenNr")
-					newNumberValue = GlobalVariablen.Plugin.LaufendeKundenNummerErhoehen();
-				if (t.Table == "tlieferant" && t.Column == "cLiefNr")
-					newNumberValue = GlobalVariablen.Plugin.LaufendeLieferantenNummerErhoehen();
+				// The running number is advanced only when its number placeholder appears in the
+				// input, so a call without it leaves the number as it is.
+				if (output.Contains($@"<{t.Nummer}>"))
+				{
+					if (t.Table == "tartikel" && t.Column == "cArtNr")
+						newNumberValue = GlobalVariablen.Plugin.LaufendeArtikelNummerErhoehen();
+					if (t.Table == "tkunde" && t.Column == "cKundenNr")
+						newNumberValue = GlobalVariablen.Plugin.LaufendeKundenNummerErhoehen();
+					if (t.Table == "tlieferant" && t.Column == "cLiefNr")
+						newNumberValue = GlobalVariablen.Plugin.LaufendeLieferantenNummerErhoehen();
+				}
 
 				if (dic.Count > 0)
 				{
@@ -168,10 +170,10 @@ namespace Draderel.Wawi.JTL.NewTable
 					{
 						if (t.Assign)
 						{
-							// With Assign set, the smaller of the stored number and StartValue is
-							// used. For example, StartValue 1000 and stored 500 give 500, which
-							// becomes 501 after the increment below.
-							atLast = current >= t.StartValue ? t.StartValue : current;
+							// With Assign set, the larger of the stored number and StartValue is
+							// used. For example, StartValue 1000 and stored 500 give 1000, which
+							// becomes 1001 after the increment below.
+							atLast = current >= t.StartValue ? current : t.StartValue;
 						}
                                                 else
                                                 {

@@ -91,15 +91,15 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Builds one action per article from all queue rows, with no filter on shop or action
-        /// type. Rows whose nWert matches no article in wawiShop make First throw and are skipped
-        /// by the empty catch.
+        /// Builds one action per article from the shop's article rows of the queue. Rows whose
+        /// nWert matches no article in wawiShop make First throw and are skipped by the empty
+        /// catch.
         /// </summary>
         public static Dictionary<Draderel.Interface.Artikel, Draderel.Interface.ActionValue> GetArtikelDeletions(Draderel.Common.Database.DatabaseConnector wawi, Draderel.Interface.WawiShop wawiShop)
         {
             Dictionary<Draderel.Interface.Artikel, Draderel.Interface.ActionValue> result = new Dictionary<Draderel.Interface.Artikel, Draderel.Interface.ActionValue>();
 
-            foreach (TQueue queue in wawi.Objects<TQueue>())
+            foreach (TQueue queue in wawi.Objects<TQueue>().Where(q => q.Shop == wawiShop.WawiShopId && q.Action >= (int)Draderel.Interface.ActionValue.DeleteArticle && q.Action <= (int)Draderel.Interface.ActionValue.DropAllArticles))
             {
                 try
                 {
@@ -121,14 +121,15 @@ namespace Draderel.Wawi.JTL.NewTable
 
 
         /// <summary>
-        /// Category counterpart of GetArtikelDeletions: rows whose nWert matches no category are
-        /// skipped, and DeleteCategory overrides any other action already recorded.
+        /// Category counterpart of GetArtikelDeletions: only the shop's category rows are read, rows
+        /// whose nWert matches no category are skipped, and DeleteCategory overrides any other
+        /// action already recorded.
         /// </summary>
         public static Dictionary<Draderel.Interface.Kategorie, Draderel.Interface.ActionValue> GetKategorieDeletions(Draderel.Common.Database.DatabaseConnector wawi, Draderel.Interface.WawiShop wawiShop)
         {
             Dictionary<Draderel.Interface.Kategorie, Draderel.Interface.ActionValue> result = new Dictionary<Draderel.Interface.Kategorie, Draderel.Interface.ActionValue>();
 
-            foreach (TQueue queue in wawi.Objects<TQueue>())
+            foreach (TQueue queue in wawi.Objects<TQueue>().Where(q => q.Shop == wawiShop.WawiShopId && q.Action >= (int)Draderel.Interface.ActionValue.DeleteCategory && q.Action <= (int)Draderel.Interface.ActionValue.DropAllCategories))
             {
                 try
                 {
@@ -148,12 +149,12 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Deletes article and category queue rows whose nWert no longer names an item in wawiShop.
-        /// Rows with any other action are left alone.
+        /// Deletes the shop's article and category queue rows whose nWert no longer names an item in
+        /// wawiShop. Rows of other shops and rows with any other action are left alone.
         /// </summary>
         public static void ClearUnusedQueueEntries(Draderel.Common.Database.DatabaseConnector wawi, Draderel.Interface.WawiShop wawiShop)
         {
-            foreach (TQueue queue in wawi.Objects<TQueue>())
+            foreach (TQueue queue in wawi.Objects<TQueue>().Where(q => q.Shop == wawiShop.WawiShopId))
             {
                 var action = (Draderel.Interface.ActionValue)queue.Action;
                 if (action == Draderel.Interface.ActionValue.DeleteArticle || action == Draderel.Interface.ActionValue.InsertArticle || action == Draderel.Interface.ActionValue.UpdateArticle ||
