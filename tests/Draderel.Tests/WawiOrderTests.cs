@@ -189,6 +189,8 @@ namespace Draderel.Tests
                 // A mapping without values takes no group, or (excluding) leaves none out.
                 Assert.That(W.TKundenGruppe.Get(wawi, null, new UShop(), artikel).Convert().Standard, Is.EqualTo(global::Utils.Tribool.True));
                 Assert.That(W.TKundenGruppe.Get(wawi, null, new UShop { GroupMapping = { Exclude = global::Utils.Tribool.True } }, artikel).Id, Is.EqualTo(group.Id));
+                Assert.That(N.TKundenGruppe.Get(wawi, null, new UShop(), artikel).Convert().Standard, Is.EqualTo(global::Utils.Tribool.True));
+                Assert.That(N.TKundenGruppe.Get(wawi, null, new UShop { GroupMapping = { Exclude = global::Utils.Tribool.True } }, artikel).Id, Is.EqualTo(group.Id));
             }
             finally
             {
