@@ -408,9 +408,35 @@ namespace Draderel.Tests
             var tree = Table.TKategorie2.GetChildrenTree(wawi, unicorn, shop, roots[0]);
             var leaf = (ArtikelKategorie)tree.Value.Childs.Single().Value;
             Assert.That(leaf.Id, Is.EqualTo(kategorien[1]));
-            Assert.That(leaf.Artikel.Select(a => a.WawiId).Distinct(), Is.EqualTo(new[] { artikel }));
-            Assert.That(leaf.Artikel.Last().Categories.Select(n => n.Value.Id), Is.EqualTo(new[] { kategorien[1] }));
+            Assert.That(leaf.Artikel.Select(ArtikelWithCategories), Is.EqualTo(new[] { $"{artikel}:{kategorien[1]}" }));
             Assert.That(Table.TKategorieartikel.GetAllFromKatId(unicorn, leaf, shop).Select(a => a.Id), Is.EqualTo(new[] { uArtikel }));
+        }
+
+        /// <summary>The article's Wawi key and the ids of its categories.</summary>
+        private static string ArtikelWithCategories(Artikel artikel) => $"{artikel.WawiId}:{string.Join(",", artikel.Categories.Select(n => n.Value.Id).OrderBy(id => id))}";
+
+        [Test]
+        public void Categories_TheLeafsArticlesOnceEach_AVariantWithItsMastersCategories_EachCategoryOnce()
+        {
+            var shop = new UShop { Id = Key(100000) };
+            var master = NewArtikel();
+            var variante = Add(wawi, "tArtikel", new { cArtNr = Unique("A"), cName = "Tisch rot", kVaterArtikel = master });
+            var kategorien = Categories(shop, variante);
+            int uMaster = Key(100000), uVariante = Key(100000);
+            foreach (var kategorie in kategorien)
+            {
+                Add(wawi, "tkategorieartikel", new { kArtikel = master, kKategorie = kategorie });
+                Add(unicorn, "UKategorieArtikel", new { IdArtikel = uMaster, IdKategorie = kategorie });
+            }
+            Add(unicorn, "UArtikel", new { Id = uMaster, WawiId = master });
+            Add(unicorn, "UArtikel", new { Id = uVariante, WawiId = variante, ParentId = uMaster });
+            Add(unicorn, "UArtikelWawiArticle", new { IdArticle = uMaster, WawiId = master });
+            Add(unicorn, "UArtikelWawiArticle", new { IdArticle = uVariante, WawiId = variante });
+
+            var tree = Table.TKategorie2.GetChildrenTree(wawi, unicorn, shop, Table.TKategorie2.GetRootKategorien(wawi, unicorn, shop).Single());
+            var leaf = (ArtikelKategorie)tree.Value.Childs.Single().Value;
+            var both = $"{kategorien[0]},{kategorien[1]}";
+            Assert.That(leaf.Artikel.Select(ArtikelWithCategories), Is.EquivalentTo(new[] { $"{master}:{both}", $"{variante}:{both}" }));
         }
 
         [Test]
@@ -427,6 +453,12 @@ namespace Draderel.Tests
             var child = wawi.Query<Table.TKategorie2>(q => q["Id"] == kategorien[1]).Single();
             Assert.That(new object[] { child.CreateKategorie(wawi, unicorn, shop).Id, child.CreateKategorie(wawi, unicorn, new UShop { Id = Key(100000) }).Id },
                 Is.EqualTo(new object[] { kategorien[1], 0 }));
+            // a parent whose Unicorn id is not its Wawi key
+            var lampen = Add(wawi, "tkategorie", new { cName = "Lampen" });
+            var uLampen = Key(100000);
+            Add(unicorn, "UKategorie", new { Id = uLampen, ParentId = -1, WawiId = lampen });
+            Add(unicorn, "UShopKategorie", new { IdShop = shop.Id, IdKategorie = uLampen });
+            Assert.That(Table.TKategorie2.LoadOberkat(wawi, unicorn, shop, lampen)?.Id, Is.EqualTo(uLampen));
         }
     }
 }

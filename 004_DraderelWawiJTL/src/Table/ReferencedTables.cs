@@ -13,10 +13,10 @@ namespace Draderel.Wawi.JTL.Table
     /// <summary>An article of tArtikel as the other tables refer to it.</summary>
     public class TArtikel : TArtikel2
     {
-        /// <summary>The article with its Wawi key, number and name.</summary>
+        /// <summary>The article with its Wawi key, its parent's key and its number.</summary>
         public Artikel Convert(DatabaseConnector unicorn, DatabaseConnector wawi, bool full)
         {
-            return new Artikel { Id = Id, ID = Id, WawiId = Id, Sku = ArtNr };
+            return new Artikel { Id = Id, ID = Id, WawiId = Id, MasterArtikelId = VaterArtikel, Sku = ArtNr };
         }
 
         public IEnumerable<TKategorieArtikel> GetCategories(DatabaseConnector wawi)

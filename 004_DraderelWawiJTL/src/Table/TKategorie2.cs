@@ -125,13 +125,11 @@ namespace Draderel.Wawi.JTL.Table
                     // pass below.
                     if (artikel == null)
                         continue;
-                    // With a null parent the overload returns at once, so this artikel gets no
-                    // categories assigned here.
-                    AddKategorien(wawi, unicorn, artikel, shop, null);
+                    AddKategorien(wawi, unicorn, artikel, shop);
                     artikels.Add(artikel);
                 }
                 // Second pass over the same Wawi id: the first matching unicorn article is treated
-                // as a possible variant, so an item can be added twice.
+                // as a possible variant; a non-variant is added only if the first pass did not add it.
                 List<UArtikel> uArtikelList = unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == tkategorieartikel.Artikel);
                 if (uArtikelList.Count > 0)
                 {
@@ -155,12 +153,12 @@ namespace Draderel.Wawi.JTL.Table
                                 {
                                     // The variant receives categories taken from its parent
                                     // article, passed as the parent argument.
-                                    AddKategorien(wawi, unicorn, master, shop, variante);
+                                    AddKategorien(wawi, unicorn, variante, shop, master);
                                     artikels.Add(variante);
                                 }
                             }
                         }
-                        else
+                        else if (uArtikel == null)
                         {
                             AddKategorien(wawi, unicorn, variante, shop);
                             artikels.Add(variante);
@@ -201,7 +199,7 @@ namespace Draderel.Wawi.JTL.Table
                         {
                             foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
                                 nodeList.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
-                            continue;
+                            break;
                         }
                     }
                     // Without a Wawi mapping, only the shop's special offer, topseller and
@@ -234,9 +232,7 @@ namespace Draderel.Wawi.JTL.Table
                     inShop = true;
                 if (inShop)
                 {
-                    // Filters the shop-category table by the category id column name of
-                    // UKategorie.
-                    UShopKategorie Unicorn = unicorn.Query<UShopKategorie>(q => q[nameof(UKategorie.Id)] == unicornCA.IdKategorie).FirstOrDefault();
+                    UShopKategorie Unicorn = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == unicornCA.IdKategorie).FirstOrDefault();
                     if (Unicorn != null)
                     {
                         UArtikelWawiArticle Mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel1.Id).FirstOrDefault();
@@ -247,7 +243,7 @@ namespace Draderel.Wawi.JTL.Table
                             {
                                 foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
                                     node1.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
-                                continue;
+                                break;
                             }
                         }
                         // Fallback when no Wawi article mapping exists: convert the single Wawi
@@ -276,8 +272,7 @@ namespace Draderel.Wawi.JTL.Table
             List<UShopKategorie> uKategorieList2 = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == uKategorie.Id);
             if (uKategorieList2.Any(q => q.IdShop == shop.Id && q.IdKategorie == uKategorie.Id))
             {
-                // The Wawi row is looked up by the unicorn Id, not by wawiId.
-                TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == uKategorie.Id).FirstOrDefault();
+                TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == wawiId).FirstOrDefault();
                 if (tKategorie != null)
                     return tKategorie.ConvertUnicorn(unicorn);
             }
@@ -312,9 +307,7 @@ namespace Draderel.Wawi.JTL.Table
             {
                 foreach (var data in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
                 {
-                    // The count uses the parent's WawiId, not the child's, so every child of one
-                    // parent takes the same branch.
-                    if (data is ArtikelKategorie && CountArtikelInKategorie(wawi, kategorie.WawiId) > 20L)
+                    if (data is ArtikelKategorie && CountArtikelInKategorie(wawi, data.Id) > 20L)
                     {
                         Kategorie child = data.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
                         if (child != null)
@@ -354,8 +347,8 @@ namespace Draderel.Wawi.JTL.Table
         }
 
         /// <summary>
-        /// Counts, for item categories, one plus the items of the passed kategorie; other children
-        /// are counted recursively. Null gives 0.
+        /// Counts, for item categories, one plus their items; other children are counted
+        /// recursively. Null gives 0.
         /// </summary>
         public static long CountSubcategories(DatabaseConnector wawi, Kategorie kategorie)
         {
@@ -366,9 +359,7 @@ namespace Draderel.Wawi.JTL.Table
             {
                 if (tKategorie2 is ArtikelKategorie)
                 {
-                    // The item count uses the parent's Id, so each item child adds the same
-                    // number.
-                    long artikelInKategorie = TKategorie2.CountArtikelInKategorie(wawi, ((int)kategorie.Id));
+                    long artikelInKategorie = TKategorie2.CountArtikelInKategorie(wawi, tKategorie2.Id);
                     ++num;
                     num += artikelInKategorie;
                 }

@@ -41,7 +41,7 @@ namespace Draderel.Wawi.JTL.Table
             var attribute = wawi.Query<TKategorieAttribute>(q => q[nameof(Kategorie)] == tKategorie.Id);
             foreach (TKategorieAttribute tv in attribute)
                 if (tv.Name.StartsWith(mapping.Prefix))
-                    result.Add(tv.Name.Replace(mapping.Prefix, ""), tv.Value);
+                    result.Add(tv.Name.Substring(mapping.Prefix.Length), tv.Value);
             return result;
         }
     }
