@@ -136,6 +136,8 @@ namespace Draderel.Tests
             unicorn.Execute("DELETE FROM artikelattribut WHERE ArtikelId = @a AND Id <> @id", new Dictionary<string, object> { { "a", artikel.Id }, { "id", rot } });
             NewTable.TArtikelAttribut.AddAttribute(wawi, unicorn, artikel, languages.ToList(), settings);
             Assert.That(stored(), Is.EquivalentTo(new[] { languages[0].ISO639 + "=blau" }));
+            // the second run found its row by the key: no new attribute row
+            Assert.That(wawi.Scalar("SELECT COUNT(*) FROM tArtikelAttribut WHERE kArtikel = @a", new Dictionary<string, object> { { "a", artikel.Id } }), Is.EqualTo(2));
         }
 
         [Test]
@@ -269,6 +271,10 @@ namespace Draderel.Tests
             var png = load(NewFile("hinten.png", 6));
             Assert.That(new[] { jpg.masterImage.fileData.Length, jpg.masterImage.fileSize, png.masterImage.fileData.Length, png.masterImage.fileSize }, Is.EqualTo(new[] { 4, 4, 6, 6 }));
             Assert.That(load(Path.Combine(folder, "fehlt.jpg")).masterImage.fileSize, Is.EqualTo(0));
+            // a master image without details has no address: nothing loaded
+            var ohne = new ArtikelBild();
+            NewTable.TArtikelBildContent.LoadImageData(wawi, new UShop(), ohne);
+            Assert.That(ohne.masterImage.fileSize, Is.EqualTo(0));
         }
 
         [Test]
@@ -280,6 +286,10 @@ namespace Draderel.Tests
 
             var sorted = NewTable.TArtikelBildContent.SortImages(wawi, null, new ShopSettings(), bilder, new Artikel());
             Assert.That(sorted.Select(b => b.altTag + ">" + b.masterImage.fileName), Is.EqualTo(new[] { "vorne.jpg>vorne.jpg", "x.jpg>hinten.jpg" }));
+            // only matching images: one without a master file name matches none
+            bilder = new List<ArtikelBild> { Bild("x.jpg", 2, 200, null, 200), Bild("shop/Vorne.JPG", 1, 0, "vorne.jpg", 100) };
+            sorted = NewTable.TArtikelBildContent.SortImages(wawi, null, new ShopSettings { onlyMatchingImages = true }, bilder, new Artikel());
+            Assert.That(sorted.Select(b => b.altTag + ">" + b.masterImage.fileName), Is.EqualTo(new[] { "shop/Vorne.JPG>vorne.jpg" }));
 
             var artikel = new Artikel();
             artikel.ArtikelAttribute.Add(artikel.VariationenErstelleAttribut("Farbe", "rot"));

@@ -53,10 +53,10 @@ namespace Draderel.Wawi.JTL.NewTable
 
             foreach (var attribut in uniAttributes)
             {
-                // Looks the row up by Attribut using the id mapped to this attribute's language;
-                // when no id is mapped or no row is found, a new row is created for this article
-                // and shop.
-                var wawiAttribut = wawiAttributes.ContainsKey(attribut.isoCode) ? Get<TArtikelAttribut>(wawi, new Condition { { nameof(Attribut), wawiAttributes[attribut.isoCode] } }).FirstOrDefault() : null;
+                // Looks the row up by its key (kArtikelAttribut), the id mapped to this attribute's
+                // language; when no id is mapped or no row is found, a new row is created for this
+                // article and shop.
+                var wawiAttribut = wawiAttributes.ContainsKey(attribut.isoCode) ? Get<TArtikelAttribut>(wawi, new Condition { { "kArtikelAttribut", wawiAttributes[attribut.isoCode] } }).FirstOrDefault() : null;
                 if (wawiAttribut == null)
                 {
                     wawiAttribut = Create<TArtikelAttribut>(wawi);

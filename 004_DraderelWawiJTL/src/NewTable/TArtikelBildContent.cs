@@ -82,7 +82,7 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 // Case-insensitive suffix match, so for example alt "shop/Red.JPG" matches file
                 // "red.jpg".
-                bilder = bilderUnsorted.FindAll(b => !String.IsNullOrEmpty(b.altTag)).FindAll(b => b.altTag.ToLower().EndsWith(b.masterImage.fileName.ToLower()));
+                bilder = bilderUnsorted.FindAll(b => !String.IsNullOrEmpty(b.altTag) && !String.IsNullOrEmpty(b.masterImage.fileName)).FindAll(b => b.altTag.ToLower().EndsWith(b.masterImage.fileName.ToLower()));
                 if (bilder.Count != 0)
                 {
                     matchingImages.Clear();
@@ -182,10 +182,10 @@ namespace Draderel.Wawi.JTL.NewTable
                                 {
                                     var temp = bilder[match];
                                     // j is always greater than match here, so this holds; the
-                                    // displaced image gets an order 10 below its new partner, so a
-                                    // later sort by order keeps the swap.
+                                    // displaced image gets an order 10 below its new partner (at
+                                    // least 0), so a later sort by order keeps the swap.
                                     if (j != 0)
-                                        temp.order = (byte)(bilder[j].order - 10);
+                                        temp.order = (byte)Math.Max(bilder[j].order - 10, 0);
                                     bilder[match] = bilder[j];
                                     bilder[j] = temp;
                                     break;
@@ -217,7 +217,7 @@ namespace Draderel.Wawi.JTL.NewTable
                             }
                             var temp2 = bilder[match];
                             if (match != 0)
-                                temp2.order = (byte)(bilder[i].order - 10);
+                                temp2.order = (byte)Math.Max(bilder[i].order - 10, 0);
                             bilder[match] = bilder[i];
                             bilder[i] = temp2;
                             break;
@@ -442,13 +442,13 @@ namespace Draderel.Wawi.JTL.NewTable
                 if (Available.IndexOf(Path.GetExtension(imgURL)) != -1)
                 {
                     artikelBild.masterImage.fileData = loadFile(imgURL, new int[0]);
-                    artikelBild.masterImage.fileSize = artikelBild.masterImage.fileData.Length;
+                    artikelBild.masterImage.fileSize = artikelBild.masterImage.fileData?.Length ?? 0;
                 }
 
                 // Only a backslash is taken as the separator, so for a URL or a forward-slash path
                 // the whole string counts as the file name.
-                var x = imgURL.LastIndexOf('\\');
-                var pictureName = imgURL.Substring(x + 1);
+                var x = imgURL?.LastIndexOf('\\') ?? -1;
+                var pictureName = imgURL?.Substring(x + 1) ?? "";
                 var countx = 0;
                 for (var i = 0; i < pictureName.Length; i++)
                 {

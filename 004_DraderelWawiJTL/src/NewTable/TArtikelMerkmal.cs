@@ -49,18 +49,17 @@ namespace Draderel.Wawi.JTL.NewTable
 
             foreach (var tempKvpMerkmal in attributeList)
             {
-                var merk = new TArtikelMerkmal { Merkmal = tempKvpMerkmal.Key };
                 // AttributSprache is set to -1 before the lookup, so a failed lookup never leaves
                 // a real id in this object.
                 var wert = new TAttributSprache { AttributSprache = -1 };
                 foreach (string value in tempKvpMerkmal.Value)
                 {
-                    // The language lookup uses the shop language in upper case. The insert happens
-                    // once per value in the list for as long as both calls succeed.
+                    // The language lookup uses the shop language in upper case. A new row is inserted
+                    // for each value in the list for as long as both calls succeed.
                     if (wert.ExistsCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
                         wert.GetCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
                     {
-                        merk.MerkmalWert = wert.Attribut;
+                        var merk = new TArtikelMerkmal { Merkmal = tempKvpMerkmal.Key, MerkmalWert = int.Parse(value) };
                         merk.Artikel = artikel.ArtikelId;
                         merk.Insert(wawi);
                     }
