@@ -88,7 +88,7 @@ namespace Draderel.Tests
             var text = Add(wawi, "tArtikelAttributSpracheText", new { cISOSprache = "eng", cWertText = "oak" });
             Add(unicorn, "UAttribut", new { kMerkmal = groesse, kAttribut = groesse, Name = "Größe" });
             Add(wawi, "tattribut", new { kArtikel = artikel.Id, kInt = farbe, nPos = 2 });
-            Add(wawi, "tattribut", new { kArtikel = artikel.Id, kInt = material, kText = text, nPos = 1 });
+            Add(wawi, "tattribut", new { kArtikel = artikel.Id, kInt = material, kText = text, nPos = 1, cName = "Material", cInternet = "Y" });
             Add(wawi, "tattribut", new { kArtikel = artikel.Id, kInt = groesse, nPos = 3 });
 
             Table.TAttribut.AddAttribute(wawi, unicorn, artikel, new List<Sprache> { new Sprache("ger", "Deutsch"), new Sprache("eng", "Englisch") });
@@ -96,6 +96,8 @@ namespace Draderel.Tests
             // the text attribute's value in a language, the int attribute's value; without a feature the Unicorn name, no value
             Assert.That(artikel.ArtikelAttribute.Select(a => $"{a.Position}:{a.id}:{a.name}={a.stringValue}"),
                 Is.EqualTo(new[] { $"1:{material}:Material=oak", $"2:{farbe}:Farbe=42", $"3:{groesse}:Größe=" }));
+            var row = wawi.Query<Table.TAttribut>(q => q["Artikel"] == artikel.Id).Single(a => a.Pos == 1);
+            Assert.That(new[] { row.Name, row.Internet }, Is.EqualTo(new[] { "Material", "Y" }));
         }
 
         [Test]
@@ -210,7 +212,8 @@ namespace Draderel.Tests
 
             var group = new Table.TArtikelkonfiggruppe { Konfiggruppe = gruppe, Sprache = englisch.ID };
             Assert.That(Table.TKonfiggruppesprache.GetLanguage(wawi, unicorn, shop, group).Name, Is.EqualTo("Accessories"));
-            Assert.That(Table.TKonfigitemsprache.GetLanguage(wawi, unicorn, shop, new Table.TKonfigitem { Id = item, Sprache = englisch.ID }).Name, Is.EqualTo("Bag"));
+            var bag = Table.TKonfigitemsprache.GetLanguage(wawi, unicorn, shop, new Table.TKonfigitem { Id = item, Sprache = englisch.ID });
+            Assert.That(new object[] { bag.Name, bag.Konfigitem }, Is.EqualTo(new object[] { "Bag", item }));
             Assert.That(NewTable.TKonfigitemsprache.GetLanguage(wawi, unicorn, shop, new NewTable.TKonfigitem { Id = item }).Name, Is.EqualTo("Bag"));
             group.Sprache = (int)Wawi.JTL.OBTATEC_WAWI_LANGUAGE.GERMAN;
             Assert.That(Table.TKonfiggruppesprache.GetLanguage(wawi, unicorn, shop, group), Is.Null);
@@ -241,7 +244,7 @@ namespace Draderel.Tests
             Assert.That(wawi.Query<Table.TMedienDatei>(q => q["Artikel"] == artikel.Id).Select(m => $"{m.Typ}:{m.Pfad}:{m.URL}"), Is.EquivalentTo(new[]
             {
                 @"bild:D:\Wawi\images\product_images\original_images\vorne.jpg:Bilder/product_images/original_images/vorne.jpg",
-                @"pdf:D:\Wawi\images\sonstiges_dokument\Anleitung.pdf:sonstige_dokumente/Anleitung.pdf"
+                @"pdf:D:\Wawi\images\sonstige_dokumente\Anleitung.pdf:sonstige_dokumente/Anleitung.pdf"
             }));
         }
 
@@ -292,7 +295,7 @@ namespace Draderel.Tests
         }
 
         [Test]
-        public void MediaFileLanguage_ANewOneTakesTheShopsLanguageAndTheLanguagesName()
+        public void MediaFileLanguage_ANewOneTakesTheShopsLanguageAndTheLanguagesName_AnExistingOneIsFound()
         {
             var shop = new UShop { Language = new ShopLanguage { Id = Languages()[0].ID } };
             var datei = new Cylatro.TMedienDatei { MediaFileShopId = Key(100000), MediaShopLanguage = { Language = { Title = "Deutsch" } } };
@@ -302,6 +305,10 @@ namespace Draderel.Tests
 
             var sprache = Cylatro.TMedienDateiSprache.GetLanguage(wawi, unicorn, shop, datei);
             Assert.That(new object[] { sprache.MedienDatei, sprache.Sprache, sprache.Name }, Is.EqualTo(new object[] { datei.Id, (int)shop.Language, "Deutsch" }));
+
+            // the row that the media file already has in the shop
+            var vorhanden = Add(wawi, "tMedienDateiSprache", new { kMedienDatei = datei.Id, kShop = datei.MediaFileShopId, kSprache = Key(100000), cName = "English" });
+            Assert.That(Cylatro.TMedienDateiSprache.GetLanguage(wawi, unicorn, shop, datei)?.Id, Is.EqualTo(vorhanden));
         }
 
         [Test]

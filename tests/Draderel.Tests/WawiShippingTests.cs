@@ -272,6 +272,8 @@ namespace Draderel.Tests
             Assert.That(EntryHandling.GetEntry<EntryData.OExportVorlage_XmlId>().Value, Is.EqualTo(wms));
             Assert.That(wawi.Scalar("SELECT Name FROM texportvorlage WHERE kexportvorlage = @id", new Dictionary<string, object> { { "id", wms } }), Is.EqualTo(T.Globals.WMSBestellimport));
 
+            // another template of the Wawi has no path
+            Insert("tAddressExportTemplate", "kAddressExportTemplate", new { cName = Unique("ohne Pfad") });
             var addresses = AddedOnce("DELETE FROM tAddressExportTemplate WHERE cPfad LIKE @value", "%Unicorn-Adressen%", T.TAdressExportVorlage.IsVorlageNeedToAdd,
                 T.TAdressExportVorlage.AddVorlage, "tAddressExportTemplate", "kAddressExportTemplate");
             created.Add(Tuple.Create("texportadressfelder", "AdressExportVorlage", addresses));

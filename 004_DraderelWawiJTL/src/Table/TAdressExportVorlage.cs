@@ -120,10 +120,10 @@ namespace Draderel.Wawi.JTL.Table
             {
                 foreach (var row in cmd.Result)
                 {
-                    // The direct casts throw if kAddressExportTemplate is not an int or cPfad is
-                    // null, for example when another template has no path.
+                    // The direct cast throws if kAddressExportTemplate is not an int; a template
+                    // without a path (null cPfad) counts as an empty path.
                     int id = (int)row["kAddressExportTemplate"];
-                    var path = (string)row["cPfad"];
+                    var path = row["cPfad"] as string ?? "";
 
                     // A substring match means any template whose path contains this text,
                     // including one set up by hand, counts as already present.

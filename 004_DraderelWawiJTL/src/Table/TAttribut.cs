@@ -41,7 +41,7 @@ namespace Draderel.Wawi.JTL.Table
 			this.RegisterColumn(() => Int, new QColumn("kInt      ", "Int"));
 			this.RegisterColumn(() => Float, new QColumn("kFloat    ", "Float"));
 			this.RegisterColumn(() => Name, new QColumn("cName     ", "Name"));
-			this.RegisterColumn(() => Internet, new QColumn("cName     ", "Internet"));
+			this.RegisterColumn(() => Internet, new QColumn("cInternet ", "Internet"));
 			this.RegisterColumn(() => Pos, new QColumn("nPos      ", "Position"));
 			this.RegisterColumn(() => Druck, new QColumn("cDrucken  ", "Print"));
 		}

@@ -25,7 +25,7 @@ namespace Draderel.Wawi.JTL.Table
 		public System.Guid? Salt { get; set; }
         protected override void RegisterColumns()
         {
-			Column("cLogin" ,3).As(() => Login);
+			Column("cLogin" ,255).As(() => Login);
 			Column("cPasswort" ,400).As(() => Passwort);
 			Column("cName" ,200).As(() => Name);
 			Column("kFirma" ).As(() => Firma);

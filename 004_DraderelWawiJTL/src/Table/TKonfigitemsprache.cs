@@ -18,9 +18,9 @@ namespace Draderel.Wawi.JTL.Table
 
         public override bool HasId => true;
 
-        public String Konfigitem
+        public Int32 Konfigitem
         {
-            get => TableRowDataHandler.GetString(COLUMN.Konfigitem);
+            get => TableRowDataHandler.GetInt32(COLUMN.Konfigitem);
             set => TableRowDataHandler.Set(COLUMN.Konfigitem, value);
         }
 

@@ -77,7 +77,7 @@ namespace Draderel.Wawi.JTL.Table
 				var pdf = artikel.MedienDateienList.FirstOrDefault(datei => datei.Type == "pdf");
 				if (pdf != null)
 				{
-					string pfad = folder + @"\sonstiges_dokument\" + pdf.Name;
+					string pfad = folder + @"\sonstige_dokumente\" + pdf.Name;
 					string url = @"sonstige_dokumente/" + pdf.Name;
 					wawi.Insert(new TMedienDatei()
 					{

@@ -50,9 +50,8 @@ namespace Draderel.Wawi.JTL.Table {
 					break;
 				case 5:
 				case 6:
-					// Six parts drop the sixth; five parts would throw here, because index 5 does
-					// not exist.
-					parts.RemoveAt(5);
+					// Six parts drop the sixth; five parts keep all five.
+					parts.RemoveRange(5, parts.Count - 5);
 					builder.Append("20");
 					break;
 			}
@@ -104,7 +103,7 @@ namespace Draderel.Wawi.JTL.Table {
 			Boolean CheckVersion(Version local, Version remote) {
 				// A missing version on either side counts as compatible, so an unreadable database
 				// version never blocks startup.
-				return local == null || remote == null || remote >= local;
+				return local == null || remote == null || local >= remote;
 			}
 
 			if (HttpServer.Running || StartUpHelper.IsRunningStandAlone) // Bei laufendem Server oder Standalone müssen wir nicht prüfen!

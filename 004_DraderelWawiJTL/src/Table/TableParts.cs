@@ -92,7 +92,7 @@ namespace Draderel.Wawi.JTL.Table
         public int Sprache { get; set; }
 
         /// <summary>The item's key as the item texts keep it.</summary>
-        public string Kkonfigitem => Id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        public int Kkonfigitem => Id;
     }
 
     public sealed partial class TBestellpos

@@ -70,7 +70,7 @@ namespace Draderel.Wawi.CYLATRO.Table
 
             // A negative result means no matching row, which triggers the insert below.
             var fKSprache = wawi.GetIntByCriteria(
-                "kSprache",
+                "kMedienDateiSprache",
                 "tMedienDateiSprache",
                 StringUtil.BuildCriteria(dictCriteria));
 
