@@ -92,7 +92,7 @@ namespace Draderel.Tests
         [Test]
         public void Prices_TableSetPreisBatch_WritesTheArticlesPriceForTheGroupAndRenewsItWhenThePriceChanges()
         {
-            Shadow(wawi, "tkundengruppe");
+            Shadow(wawi, "tkundengruppe", "tArtikel");
             const int gruppe = 501;
             Sql("INSERT INTO tkundengruppe (kKundenGruppe, cName) VALUES (@p0, 'Endkunden')", gruppe);
             var shop = ShopOfGroup(0, gruppe, id);
@@ -111,6 +111,18 @@ namespace Draderel.Tests
                 new { KundenGruppe = gruppe, Shop = 0, NettoPreis = 15m },
                 new { KundenGruppe = 1, Shop = 0, NettoPreis = 15m }
             }));
+
+            // The tiers of group 1 are the price less the article's discount.
+            Sql("UPDATE tArtikel SET fRabatt = 20 WHERE kArtikel = @p0", id);
+            Table.TPreise.SetPreis(wawi, unicorn, shop, artikel);
+            var tiers = TableObject.ReadRows<Table.TPreise>(wawi, "kArtikel = @p0 AND kKundengruppe = 1", Parameters(id)).Single();
+            Assert.That(new[] { tiers.Preis2, tiers.Preis3, tiers.Preis4, tiers.Preis5 }, Is.All.EqualTo(12m));
+            // An article without a discount beside (and after) one with a discount gets its price by its own discount.
+            var ohneRabatt = Artikel(id + 1, Guid.NewGuid().ToString("N"));
+            Sql("INSERT INTO tArtikel (kArtikel, kArtikelURL, fPreis, fRabatt) VALUES (@p0, @p1, 8, 0)", id + 1, ohneRabatt.Fields["kArtikelURL"]);
+            var shopOhneRabatt = ShopOfGroup(0, gruppe, id + 1);
+            Table.TPreise.SetPreis(wawi, unicorn, shopOhneRabatt, ohneRabatt);
+            Assert.That(Table.TPreise.Get(wawi, unicorn, shopOhneRabatt, ohneRabatt)?.NettoPreis, Is.EqualTo(8m));
         }
 
         [Test]
@@ -160,12 +172,15 @@ namespace Draderel.Tests
             // Main-shop warehouse: 10 in stock, 8 available (2 reserved), production limit 1; a second warehouse: 5.
             Sql("INSERT INTO dWarenlagerInfoWETT (kArtikel, kShop, pk_WarenLagerPlatz, fWarenlagerbestand, fVerfuegbar, fProductionLimit) VALUES (@p0, 0, 1, 10, 8, 1), (@p0, 2, 2, 5, 5, 0)", id);
             Sql("INSERT INTO tArtikelLokaleVariAuspraegungWETT (kArtikel) VALUES (@p0)", id);
-            // A transfer of 1 out of the main warehouse.
-            Sql("INSERT INTO dWarenLagerPlatzWETT (kArtikel, fMenge) VALUES (@p0, 1)", id + 1);
-            Sql("INSERT INTO dKommissionierlagerTEILPIWk_WarenLagerPlatzh (kArtikel, pk_WarenLagerPlatz_Von, nAnzahlTmp) VALUES (@p0, @p1, 0)", id, id + 1);
+            // No pending transfer takes nothing off.
+            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 2 - 1 + 15));
+            // A transfer of 1 out of a storage place of the main warehouse.
+            var platz = Insert("INSERT INTO dWarenLagerPlatzWETT (kArtikel, fMenge) VALUES (@p0, 1)", id);
+            Sql("INSERT INTO dKommissionierlagerTEILPIWk_WarenLagerPlatzh (kArtikel, pk_WarenLagerPlatz_Von, nAnzahlTmp) VALUES (@p0, @p1, 0)", id, platz);
 
             Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 2 - 1 + 15));
-            Assert.That(Table.VLagerbestandEx.GetLokalerBestand(wawi, artikel), Is.EqualTo(10m + 15));
+            // The local stock counts the main warehouse once.
+            Assert.That(Table.VLagerbestandEx.GetLokalerBestand(wawi, artikel), Is.EqualTo(10m + 5));
             // Without a local variation, the reserved share stays in.
             Sql("DELETE FROM tArtikelLokaleVariAuspraegungWETT WHERE kArtikel = @p0", id);
             Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 1 + 15));
@@ -201,6 +216,9 @@ namespace Draderel.Tests
             var newPosition = new NewTable.TBestellpos { Bestellung_kBestellung = order, Anzahl = 3m };
             NewTable.TReserviert.AddReserviert(wawi, Artikel(id), newPosition);
             NewTable.TReserviert.AddReserviert(wawi, Artikel(id), newPosition);
+            // Another article of the same order gets its own reservation.
+            Table.TReserviert.AddReserviert(wawi, Artikel(id + 1), position);
+            Assert.That(Convert.ToInt32(wawi.Scalar("SELECT COUNT(*) FROM tReserviert WHERE kArtikel = @p0", Parameters(id + 1))), Is.EqualTo(1));
 
             var rows = wawi.Records("SELECT fAnzahl, kInetBestellung, kBestellung, kPlattform FROM tReserviert WHERE kArtikel = @p0 ORDER BY kReserviert", Parameters(id));
             Assert.That(rows.Select(r => $"{Convert.ToDecimal(r["fAnzahl"]):0}/{r["kInetBestellung"]}/{r["kBestellung"]}/{r["kPlattform"]}"),

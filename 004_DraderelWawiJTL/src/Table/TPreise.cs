@@ -310,7 +310,7 @@ where kArtikel = '{1}'
 	and ROUND(isnull(fVKNetto, 0), 2) != 
 		ROUND(( 
 				select top 1 u.fPreis 
-				from JTLWawi.dbo.tPreise t 
+				from @dbnameWETT.dbo.tPreise t 
 					inner join tArtikel u on u.kArtikelURL = '{0}'
 					left join 
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
@@ -332,7 +332,7 @@ delete from tPreise where kArtikel = '{1}'
 	and ROUND(isnull(fVKNetto, 0), 2) != 
 		ROUND(( 
 				select top 1 u.fPreis 
-				from JTLWawi.dbo.tPreise t 
+				from @dbnameWETT.dbo.tPreise t 
 					inner join tArtikel u on u.kArtikelURL = '{0}'
 					left join 
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
@@ -351,7 +351,7 @@ delete from tPreise where kArtikel = '{1}'
 insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1, fProzent2, fProzent3, fProzent4, fProzent5)
 	select '{1}', @vkgruppe, '{2}', ( 
 				select top 1 u.fPreis 
-				from JTLWawi.dbo.tPreise t 
+				from @dbnameWETT.dbo.tPreise t 
 					inner join tArtikel u on u.kArtikelURL = '{0}'
 					left join 
 					(select sum(b.fWert) as Staffelung, a.kArtikel 
@@ -368,18 +368,18 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 					--t.kArtikel
 	), 1, 0, 0, 0, 4, 0,
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
+		select t.fPreis from @dbnameWETT.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 	)
 	, (select u.fPreis from tartikel u where u.kArtikelURL = '{0}') ,
 
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1 
+		select t.fPreis from @dbnameWETT.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1 
 	)  * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0)) / 100) * 
 	(
-		select t.fPreis from JTLWawi.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
+		select t.fPreis from @dbnameWETT.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 	) * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = tArtikel.kArtikel and VArtikelNamen.VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = tArtikel.kArtikel)) / 100), 0), 0, 4, 0, 0,  0, 0, 0 from
 tArtikel inner join tartikelext on tArtikelExt.kArtikel = tArtikel.kArtikel where tArtikel.kArtikelURL = '{0}'
-		and isnull(( select top 1 fRabatt from tArtikel where kArtikel = tArtikel.kArtikel), 0) > 0
+		and isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0) > 0
 
 insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1, fProzent2, fProzent3, fProzent4, fProzent5)
 	select kArtikel , @vkgruppe, '{2}', ( 
@@ -403,7 +403,7 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 	, (select fPreis from tartikel where kArtikelUrl = '{0}') ,
 	0, 0, 4, 0, 0, 0, 0, 0
 	from tArtikel where kArtikelUrl = '{0}'
-		and isnull(( select top 1 fRabatt from tArtikel where kArtikel = tArtikel.kArtikel), 0) = 0
+		and isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0) = 0
 		and isnull((select COUNT(*) from tPreise where kArtikel = tArtikel.kArtikel and kKundengruppe = @vkgruppe and ISNULL(kShop, @hauptShop) = @hauptShop), 0) = 0
 
 
@@ -412,20 +412,15 @@ delete t from tpreise t inner join tArtikel u on u.kArtikelURL = '{0}' where t.k
 insert into tpreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1)
 select u.kArtikel,1,0,fPreis,1,1,1,1,1,0,fPreis
 ,
-fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
-	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
+fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
-	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
 ,
-fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
-	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
+fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
-	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) * 
-	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
  from tartikel u
 left join (select sum(t.fWert) as Staffelung, t.kArtikel from tArtikelVKStaffel t left join tartikelVKStaffel tt on t.kArtikel = tt.kArtikel and t.kArtikelStaffel >= tt.kArtikelStaffel group by t.kArtikel)
  x on x.kArtikel = u.kArtikel

@@ -33,6 +33,7 @@ namespace Draderel.Wawi.JTL.Table
                 .Select("*")
                 .From(Tabelle.Reserviert)
                 .Where("kInetBestellung", tBestellpos.InetBestellung.ToString())
+                .Where("kArtikel", artikel.Id.ToString())
                 .ToList<TReserviert>(wawi);
 
             if (existing.Count > 0) return;

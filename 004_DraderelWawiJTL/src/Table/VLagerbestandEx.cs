@@ -51,7 +51,7 @@ namespace Draderel.Wawi.JTL.Table
 			string qry = @"
 select isnull(div.ids, 0) + isnull(normal.ids, 0) as ids
 from (
-select 	tPiw.fWarenlagerbestand - LElementausgang.fSumme
+select 	tPiw.fWarenlagerbestand - isnull(LElementausgang.fSumme, 0)
 		- case when (pv.kArtikel > 0) then tPiw.fWarenlagerbestand - tPiw.fVerfuegbar else 0 end
 		- tPiw.fProductionLimit as ids
 from tArtikel tA left OUTER JOIN
@@ -73,7 +73,7 @@ from tArtikel tA left OUTER JOIN
                  ,la.cLagerBereich
     ) a on a.pk_WarenLagerPlatz = tPiw.pk_WarenLagerPlatz  and LEFT(tPiw.cLagerBereich,1) = LEFT(a.cLagerBereich,1) left outer join
      (
-     select tArtikel.kArtikel, SUM(tLagerplatz.fMenge) as fSumme  from tArtikel, dKommissionierlagerTEILPIWk_WarenLagerPlatzh tUmlagerung left outer join dWarenLagerPlatzWETT tLagerplatz on tUmlagerung.pk_WarenLagerPlatz_Von = tLagerplatz.kArtikel
+     select tArtikel.kArtikel, SUM(tLagerplatz.fMenge) as fSumme  from tArtikel, dKommissionierlagerTEILPIWk_WarenLagerPlatzh tUmlagerung left outer join dWarenLagerPlatzWETT tLagerplatz on tUmlagerung.pk_WarenLagerPlatz_Von = tLagerplatz.pk_WarenLagerPlatz
      where tUmlagerung.nAnzahlTmp = 0
            and tArtikel.kArtikel = tUmlagerung.kArtikel
            and tArtikel.kArtikel = '{0}'
@@ -105,8 +105,8 @@ where tA.kArtikel = '{0}') normal,
 
 		/// <summary>
 		/// Same joins as GetLagerbestand, but the main-shop part is the raw fWarenlagerbestand
-		/// without any deductions; both parts are still added. For example, 10 on the main-shop row
-		/// and a total of 10 give 20.
+		/// without any deductions, and the other part sums only the other warehouse rows. For
+		/// example, 10 on the main-shop row and 5 on another give 15.
 		/// </summary>
 		public static decimal GetLokalerBestand(DatabaseConnector wawi, Artikel artikel)
 		{
@@ -133,7 +133,7 @@ from tArtikel tA left OUTER JOIN
                  ,la.cLagerBereich
     ) a on a.pk_WarenLagerPlatz = tPiw.pk_WarenLagerPlatz  and LEFT(tPiw.cLagerBereich,1) = LEFT(a.cLagerBereich,1) left outer join
      (
-     select tArtikel.kArtikel, SUM(tLagerplatz.fMenge) as fSumme  from tArtikel, dKommissionierlagerTEILPIWk_WarenLagerPlatzh tUmlagerung left outer join dWarenLagerPlatzWETT tLagerplatz on tUmlagerung.pk_WarenLagerPlatz_Von = tLagerplatz.kArtikel
+     select tArtikel.kArtikel, SUM(tLagerplatz.fMenge) as fSumme  from tArtikel, dKommissionierlagerTEILPIWk_WarenLagerPlatzh tUmlagerung left outer join dWarenLagerPlatzWETT tLagerplatz on tUmlagerung.pk_WarenLagerPlatz_Von = tLagerplatz.pk_WarenLagerPlatz
      where tUmlagerung.nAnzahlTmp = 0
            and tArtikel.kArtikel = tUmlagerung.kArtikel
            and tArtikel.kArtikel = '{0}'
@@ -142,7 +142,7 @@ from tArtikel tA left OUTER JOIN
 where tA.kArtikel = '{0}') normal,
 
 --div. Bestände
-(select SUM(fWarenLagerbestand) as ids from dWarenlagerInfoWETT where kArtikel = '{0}' group by kArtikel) as div
+(select SUM(case when kShop = 0 then 0 else fWarenLagerbestand end) as ids from dWarenlagerInfoWETT where kArtikel = '{0}' group by kArtikel) as div
 
 ";
 
