@@ -22,7 +22,7 @@ namespace Draderel.Tests
         private static readonly string[] ArticleTables =
         {
             "tPreise", "tPreis", "tartikelkundengruppe", "tArtikel", "tartikelext", "dWarenlagerInfoWETT", "tArtikelLokaleVariAuspraegungWETT",
-            "dKommissionierlagerTEILPIWk_WarenLagerPlatzh", "dWarenLagerPlatzWETT", "vLagerbestandEx", "dmhArticle", "tReserviert"
+            "dKommissionierlagerTEILPIWk_WarenLagerPlatzh", "dWarenLagerPlatzWETT", "vLagerbestandEx", "dmhArticle", "tReserviert", "VArtikelNamen"
         };
 
         private DatabaseConnector wawi;
@@ -112,8 +112,9 @@ namespace Draderel.Tests
                 new { KundenGruppe = 1, Shop = 0, NettoPreis = 15m }
             }));
 
-            // The tiers of group 1 are the price less the article's discount.
+            // The tiers of group 1 are the price less the article's discount (no package surcharge).
             Sql("UPDATE tArtikel SET fRabatt = 20 WHERE kArtikel = @p0", id);
+            Sql("INSERT INTO VArtikelNamen (kArtikel, VKKundengruppeId, fMwSt) VALUES (@p0, 1, 19)", id);
             Table.TPreise.SetPreis(wawi, unicorn, shop, artikel);
             var tiers = TableObject.ReadRows<Table.TPreise>(wawi, "kArtikel = @p0 AND kKundengruppe = 1", Parameters(id)).Single();
             Assert.That(new[] { tiers.Preis2, tiers.Preis3, tiers.Preis4, tiers.Preis5 }, Is.All.EqualTo(12m));

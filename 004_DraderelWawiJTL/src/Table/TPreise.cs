@@ -374,7 +374,7 @@ insert into tPreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnz
 
 	(
 		select t.fPreis from @dbnameWETT.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1 
-	)  * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0)) / 100) * 
+	)  * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = tArtikel.kArtikel), 0)) / 100) + 
 	(
 		select t.fPreis from @dbnameWETT.dbo.tpreise t  inner join tArtikel u on u.kArtikelURL = '{0}' where t.kArtikel = u.kArtikel and kKundengruppe = 1
 	) * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = tArtikel.kArtikel and VArtikelNamen.VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = tArtikel.kArtikel)) / 100), 0), 0, 4, 0, 0,  0, 0, 0 from
@@ -412,15 +412,20 @@ delete t from tpreise t inner join tArtikel u on u.kArtikelURL = '{0}' where t.k
 insert into tpreise (kArtikel, kKundengruppe, kShop, fNettoPreis, nAnzahl1, nAnzahl2, nAnzahl3, nAnzahl4, nAnzahl5, fProzent, fVKNetto1, fVKNetto2, fVKNetto3, fVKNetto4, fVKNetto5, fProzent1)
 select u.kArtikel,1,0,fPreis,1,1,1,1,1,0,fPreis
 ,
-fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
+fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) + 
+	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) + 
+	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
 ,
-fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
+fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) + 
+	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) + 
+	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
 ,
-	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100)
+	fPreis * ((100 - isnull(( select top 1 x.fRabatt from tArtikel x where x.kArtikel = u.kArtikel), 0)) / 100) + 
+	fPreis * ((100-(select top 1 fMwSt from VArtikelNamen where kArtikel = u.kArtikel and VKKundengruppeId = 1)) / 100) * isnull((((select top 1 (fFaktor - 1) from tpaketeinzel where kArtikel = u.kArtikel)) / 100), 0)
  from tartikel u
 left join (select sum(t.fWert) as Staffelung, t.kArtikel from tArtikelVKStaffel t left join tartikelVKStaffel tt on t.kArtikel = tt.kArtikel and t.kArtikelStaffel >= tt.kArtikelStaffel group by t.kArtikel)
  x on x.kArtikel = u.kArtikel
