@@ -174,17 +174,17 @@ namespace Draderel.Tests
             Sql("INSERT INTO dWarenlagerInfoWETT (kArtikel, kShop, pk_WarenLagerPlatz, fWarenlagerbestand, fVerfuegbar, fProductionLimit) VALUES (@p0, 0, 1, 10, 8, 1), (@p0, 2, 2, 5, 5, 0)", id);
             Sql("INSERT INTO tArtikelLokaleVariAuspraegungWETT (kArtikel) VALUES (@p0)", id);
             // No pending transfer takes nothing off.
-            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 2 - 1 + 15));
+            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 2 - 1 + 5));
             // A transfer of 1 out of a storage place of the main warehouse.
             var platz = Insert("INSERT INTO dWarenLagerPlatzWETT (kArtikel, fMenge) VALUES (@p0, 1)", id);
             Sql("INSERT INTO dKommissionierlagerTEILPIWk_WarenLagerPlatzh (kArtikel, pk_WarenLagerPlatz_Von, nAnzahlTmp) VALUES (@p0, @p1, 0)", id, platz);
 
-            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 2 - 1 + 15));
-            // The local stock counts the main warehouse once.
+            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 2 - 1 + 5));
+            // Both count the main warehouse once.
             Assert.That(Table.VLagerbestandEx.GetLokalerBestand(wawi, artikel), Is.EqualTo(10m + 5));
             // Without a local variation, the reserved share stays in.
             Sql("DELETE FROM tArtikelLokaleVariAuspraegungWETT WHERE kArtikel = @p0", id);
-            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 1 + 15));
+            Assert.That(Table.VLagerbestandEx.GetLagerbestand(wawi, artikel), Is.EqualTo(10m - 1 - 1 + 5));
         }
 
         [Test]

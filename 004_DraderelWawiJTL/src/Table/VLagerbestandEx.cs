@@ -42,9 +42,9 @@ namespace Draderel.Wawi.JTL.Table
 		/// Returns the available stock as the sum of two parts: the computed stock of the main-shop
 		/// row (kShop = 0) minus the quantity in transfers with nAnzahlTmp = 0, minus the reserved
 		/// share for articles with a local variation, minus fProductionLimit; plus the summed
-		/// fWarenLagerbestand of all warehouse rows. For example, a main-shop stock of 10,
-		/// transfers of 2, no variation, a limit of 1 and a total of 10 give 7 + 10 = 17. If no row
-		/// is found the result is 0.
+		/// fWarenLagerbestand of the other warehouse rows. For example, a main-shop stock of 10,
+		/// transfers of 2, no variation, a limit of 1 and 10 in other warehouses give 7 + 10 = 17. If
+		/// no row is found the result is 0.
 		/// </summary>
 		public static decimal GetLagerbestand(DatabaseConnector wawi, Artikel artikel)
 		{
@@ -82,7 +82,7 @@ from tArtikel tA left OUTER JOIN
 where tA.kArtikel = '{0}') normal,
 
 --div. Bestände
-(select SUM(fWarenLagerbestand) as ids from dWarenlagerInfoWETT where kArtikel = '{0}' group by kArtikel) as div
+(select SUM(case when kShop = 0 then 0 else fWarenLagerbestand end) as ids from dWarenlagerInfoWETT where kArtikel = '{0}' group by kArtikel) as div
 
 ";
 
