@@ -60,10 +60,8 @@ namespace Draderel.Wawi.JTL.NewTable
         public static TKundenGruppe Get(DatabaseConnector wawi, DatabaseConnector unicorn, UShop shop, Artikel artikel)
         {
             var mapping = shop.GroupMapping;
-            // SQL has no empty IN list: no values are an empty subquery, which takes no group (IN) and leaves none out (NOT IN).
-            var gruppen = mapping.Values.Count > 0 ? string.Join(",", mapping.Values) : "SELECT kKundenGruppe FROM tKundenGruppe WHERE 1 = 0";
             QueryResults wawiResults = wawi.Query("tKundenGruppe",
-                $"kKundenGruppe {(mapping.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN")} ({gruppen}) " +
+                $"kKundenGruppe {(mapping.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN")} ({mapping.ValuesSql}) " +
                 $"AND kKundenGruppe IN (SELECT kKundenGruppe FROM tartikelkundengruppe WHERE kArtikel = {artikel.Id}) ORDER BY {mapping.OrderBy}");
             return wawiResults.Count > 0 ? CreateUsing(wawiResults[0]) : GetStandard(wawi, unicorn);
         }

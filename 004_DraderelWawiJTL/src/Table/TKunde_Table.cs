@@ -396,11 +396,9 @@ namespace Draderel.Wawi.JTL.Table
         public static TKundenGruppe Get(DatabaseConnector wawi, DatabaseConnector unicorn, Common.Database.Unicorn.UShop shop, Interface.Artikel artikel)
         {
             var mappp = shop.GroupMapping;
-            // SQL has no empty IN list: no values are an empty subquery, which takes no group (IN) and leaves none out (NOT IN).
-            var gruppen = mappp.Values.Count > 0 ? String.Join(",", mappp.Values.Select(x => x.ToString()).ToArray()) : "SELECT kKundengruppe FROM tkundengruppe WHERE 1 = 0";
             string query;
             query = "SELECT tkundengruppe.* FROM tkundengruppe " +
-                    $"WHERE ( kKundengruppe {(mappp.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN") } ({ gruppen }) )" +
+                    $"WHERE ( kKundengruppe {(mappp.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN") } ({ mappp.ValuesSql }) )" +
                     $"AND tkundengruppe.kKundengruppe IN (SELECT DISTINCT kKundengruppe FROM tartikelkundengruppe WHERE kArtikel = '{artikel.Id}')" +
                     $"ORDER BY {mappp.OrderBy}";
             var result = wawi.Query(query, con => con.Count > 0 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).First() : null);

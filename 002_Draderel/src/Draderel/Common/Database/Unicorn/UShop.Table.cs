@@ -61,5 +61,11 @@ namespace Draderel.Common.Database.Unicorn
         public global::Utils.Tribool Exclude { get; set; }
         public List<int> Values { get; set; } = new List<int>();
         public string OrderBy { get; set; } = "kKundengruppe";
+
+        /// <summary>
+        /// Values as the inside of an SQL IN list. SQL has no empty IN list: no values give an empty subquery, which
+        /// takes no group (IN) and leaves none out (NOT IN).
+        /// </summary>
+        public string ValuesSql => Values.Count > 0 ? string.Join(",", Values) : "SELECT kKundengruppe FROM tkundengruppe WHERE 1 = 0";
     }
 }
