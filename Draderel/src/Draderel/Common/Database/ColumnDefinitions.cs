@@ -6,7 +6,7 @@ using Draderel.Utils.Database;
 
 namespace Draderel.Common.Database
 {
-    /// <summary>Style F: the type a field is read and written as (ReadField(TField.NInt, "kPreis")).</summary>
+    /// <summary>The type a field is read and written as (ReadField(TField.NInt, "kPreis")).</summary>
     public partial class TField<T>
     {
     }
@@ -46,7 +46,7 @@ namespace Draderel.Common.Database
         Foreign
     }
 
-    /// <summary>R2: a property of a table class as a column; the further arguments describe the column (type, key, default).</summary>
+    /// <summary>A property of a table class as a column; the further arguments describe the column (type, key, default).</summary>
     public partial class TableColumn
     {
         public TableColumn(TableObject owner, string property, params object[] attributes)
@@ -61,7 +61,7 @@ namespace Draderel.Common.Database
         public object[] Attributes { get; }
     }
 
-    /// <summary>R3: a column described by hand (name, type, size, key or foreign key, MySQL definition).</summary>
+    /// <summary>A column described by hand (name, type, size, key or foreign key, MySQL definition).</summary>
     public partial class ColumnInfo
     {
         public string Name { get; set; }
@@ -132,7 +132,7 @@ namespace Draderel.Utils.Database
 
 namespace Draderel.Common.Database.Extentions
 {
-    /// <summary>Style C: typed reads of a row's columns.</summary>
+    /// <summary>Typed reads of a row's columns.</summary>
     public static partial class ColumnExtentions
     {
         public static int gi(this ColumnCollection columns, string column) => (int)TableObject.ChangeType(columns[column], typeof(int));

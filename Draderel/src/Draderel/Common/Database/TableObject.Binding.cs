@@ -74,7 +74,7 @@ namespace Draderel.Common.Database
 
         private T Stored<T>(string column) => (T)ChangeType(this[column], typeof(T));
 
-        #region property styles B, C, E, F
+        #region column-keyed properties
         protected string GetValueString(string column) => Stored<string>(column);
         protected int GetValueInt(string column) => Stored<int>(column);
         protected bool GetValueBool(string column) => Stored<bool>(column);
@@ -155,7 +155,7 @@ namespace Draderel.Common.Database
             return property != null ? MapProperty(name, property, isKey) : MapStored(name, type ?? typeof(object), isKey);
         }
 
-        /// <summary>R1: the table's id column (k + table name), mapped to Id.</summary>
+        /// <summary>The table's id column (k + table name), mapped to Id.</summary>
         protected ColumnInfo RegisterId => GetIdColumn(IdColumnType.Integer, OwnKeyName);
 
         protected void AddColumn(string propertyName) => MapByName(propertyName);
@@ -176,13 +176,13 @@ namespace Draderel.Common.Database
 
         protected ColumnInfo GetIdColumn(IdColumnType type, string column) => new ColumnInfo { Name = column, IsId = true, ColumnType = ColumnType.Key };
 
-        /// <summary>R4: a column with a getter (TDerived → T) and a setter (TDerived, T).</summary>
+        /// <summary>A column with a getter (TDerived → T) and a setter (TDerived, T).</summary>
         protected void RegisterColumn<TValue>(string column, Delegate getter, Delegate setter)
         {
             MapColumn(column, typeof(TValue), () => getter.DynamicInvoke(this), v => setter.DynamicInvoke(this, ChangeType(v, typeof(TValue))));
         }
 
-        /// <summary>R5: a column read through the named property and written by a setter that takes the column's text.</summary>
+        /// <summary>A column read through the named property and written by a setter that takes the column's text.</summary>
         protected void RegisterColumn(string column, string property, CKFlags flags, Action<dynamic, string> setter)
         {
             var info = GetType().GetProperty(property);
@@ -193,10 +193,10 @@ namespace Draderel.Common.Database
         protected void RegisterColumn(string column, string property, string type, CKFlags flags, Action<dynamic, string> setter) =>
             RegisterColumn(column, property, flags, setter);
 
-        /// <summary>R6: a column named by its property's name or by its own.</summary>
+        /// <summary>A column named by its property's name or by its own.</summary>
         protected void RegisterColumn(string name) => MapByName(name);
 
-        /// <summary>R9: a column kept in the value store.</summary>
+        /// <summary>A column kept in the value store.</summary>
         protected TableColumnMap NewColumn(Type type, string column) => MapStored(column, type);
 
         protected void PrimaryKeyColumn(TableColumnMap column) => column.IsKey = true;
@@ -607,7 +607,7 @@ namespace Draderel.Common.Database
         }
     }
 
-    /// <summary>Style C: the registered columns of a row and their values (Columns["x"], Columns.gi("x"), ...).</summary>
+    /// <summary>The registered columns of a row and their values (Columns["x"], Columns.gi("x"), ...).</summary>
     public partial class ColumnCollection
     {
         private readonly TableObject owner;
