@@ -9,8 +9,6 @@ using Draderel.Interface;
 
 namespace Draderel.Common.Exchange
 {
-    /// <summary>A Wawi row that converts into the domain object T.</summary>
-
     public partial interface ILogistiker
     {
     }
