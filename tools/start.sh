@@ -5,9 +5,9 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
 bash tools/database.sh
-dotnet build 003_DraderelCoreService/DraderelCoreService.csproj -v q -nologo
+dotnet build DraderelCoreService/DraderelCoreService.csproj -v q -nologo
 export MONO_IOMAP=all
-cd 003_DraderelCoreService/bin/Debug/net48
+cd DraderelCoreService/bin/Debug/net48
 # a service that ended by an unhandled exception leaves mono-service's lock behind; none runs, so it goes
 pgrep -f "mono-service.*DraderelCoreService" >/dev/null || rm -f /tmp/DraderelCoreService.exe.lock
 exec mono-service --no-daemon DraderelCoreService.exe
