@@ -4,10 +4,7 @@ namespace Draderel.Core.Service
 {
     public partial class CoreService
     {
-        /// <summary>Listens to the Unicorn database (StartTimers starts it).</summary>
+        /// <summary>Listens to the Unicorn database (StartTimers starts it, OnStop closes it).</summary>
         private UnicornEventReceiver unicornEventReceiver;
-
-        /// <summary>The event receiver that OnStop closes: the one StartTimers started.</summary>
-        private UnicornEventReceiver shellyEventReceiver => unicornEventReceiver;
     }
 }

@@ -882,7 +882,7 @@ namespace Draderel.Core.Service
     {
       RequestAdditionalTime(5000);
 
-      shellyEventReceiver?.Close();
+      unicornEventReceiver?.Close();
 
       Log.Info("* stopping workers...");
 
