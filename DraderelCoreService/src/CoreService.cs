@@ -99,9 +99,9 @@ namespace Draderel.Core.Service
         if (File.Exists(file))
         {
           var fileinfos = File.ReadAllText(file).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => {
-            var test = l.Split(new[] { '|' }, 2);
-            if (test.Length != 2) return null;
-            return new Tuple<string,string[]>(test[0], test[1].Split('|'));
+            var parts = l.Split(new[] { '|' }, 2);
+            if (parts.Length != 2) return null;
+            return new Tuple<string,string[]>(parts[0], parts[1].Split('|'));
           }).Where(l => l != null && l.Item2.Length == 2).Select(l =>{
             var fi = new FileInfo(Path.Combine(UnicornEnvironment.UnicornApplicationDataPath, l.Item1, l.Item2[1]));
             return new Tuple<FileInfo, string>(fi, l.Item2[0]);
