@@ -621,7 +621,7 @@ namespace Draderel.Core.Service
 
     private void ReSchedule()
     {
-      Scheduler.Scheduler.Reschedule(settings => !(settings is ClearWorkerQueueTask));
+      Scheduler.Scheduler.Reschedule(task => !(task is ClearWorkerQueueTask));
 
       var newTaskExecutors = new List<TaskExecutor>();
       while (threadCount > 0)
