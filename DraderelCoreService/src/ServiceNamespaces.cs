@@ -1,4 +1,4 @@
-// Namespaces that CoreService imports and that hold nothing it uses (yet); declared here, in its own compilation.
+// Namespaces that CoreService imports and that hold nothing it uses; no library it references declares them, so they are declared here.
 namespace Draderel.Addon.Module { }
 namespace Draderel.Common.Database.Dto { }
 namespace Draderel.Common.Database.Logistics { }
