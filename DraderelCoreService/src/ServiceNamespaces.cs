@@ -20,7 +20,6 @@ namespace Draderel.Marketplace.Versand.JTL { }
 namespace Draderel.Updater { }
 namespace Draderel.Updater.Action { }
 namespace Draderel.Updater.Action.Common { }
-namespace Draderel.Utils { }
 namespace Draderel.Wawi { }
 namespace Draderel.Wawi.Artikel { }
 namespace Draderel.Wawi.Artikel.Bestandsliste { }
