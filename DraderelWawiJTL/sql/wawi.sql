@@ -1,5 +1,5 @@
 -- JTL-Wawi database (draderel_wawi): the tables and columns that the table classes of
--- 004_DraderelWawiJTL/src/Table map, and the further tables their given SQL reads. Plain form: every table has
+-- DraderelWawiJTL/src/Table map, and the further tables their given SQL reads. Plain form: every table has
 -- its own key, the column that its class names as key, else k + the table name without its leading t.
 -- Re-runnable and composable with the other schema files of this database (wawi_newtable.sql): each table is
 -- created with its key if it is missing and gets the columns it lacks (ADD COLUMN IF NOT EXISTS); nothing is

@@ -1,4 +1,4 @@
--- JTL-Wawi schema of the NewTable and CYLATRO table classes (004_DraderelWawiJTL/src/NewTable,
+-- JTL-Wawi schema of the NewTable and CYLATRO table classes (DraderelWawiJTL/src/NewTable,
 -- src/Draderel/Wawi/CYLATRO): the tables and columns the classes map, in their plainest form, plus the columns
 -- their given SQL reads. Loaded before wawi.sql into the same database (tools/database.sh): every table is
 -- created only when missing and every column added only when missing, so the file can run again at any time.
