@@ -79,12 +79,12 @@ namespace Draderel.Wawi.JTL.Table
             List<Kategorie> kategories = new List<Kategorie>();
             // Children are the unicorn categories under this parent that are also linked to the
             // given shop; each id is then resolved through the Wawi side.
-            foreach (int num in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => sh.IdShop == shop.Id && k.ParentId == uKategorie.Id))
+            foreach (int kategorieId in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => sh.IdShop == shop.Id && k.ParentId == uKategorie.Id))
             {
-                JTL.Table.TKategorieGet forKatID = TKategorieGet.GetForKatID(wawi, unicorn, num);
+                TKategorieGet kategorieGet = TKategorieGet.GetForKatID(wawi, unicorn, kategorieId);
                 // Ids that fail to fetch from Wawi are skipped silently rather than reported.
-                if (forKatID.Fetch(wawi))
-                    kategories.Add(forKatID.Kategorie);
+                if (kategorieGet.Fetch(wawi))
+                    kategories.Add(kategorieGet.Kategorie);
             }
             return kategories;
         }
@@ -93,11 +93,11 @@ namespace Draderel.Wawi.JTL.Table
         {
             List<Kategorie> kategories = new List<Kategorie>();
             // Root categories are those with ParentId -1 that are linked to the shop.
-            foreach (int num in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => k.ParentId == -1 && sh.IdShop == shop.Id))
+            foreach (int kategorieId in unicorn.JoinQuery<UKategorie, UShopKategorie>((k, sh) => k.Id == sh.IdKategorie, (k, sh) => k.ParentId == -1 && sh.IdShop == shop.Id))
             {
-                TKategorieGet forKatID = TKategorieGet.GetForKatID(wawi, unicorn, num);
-                if (forKatID.Fetch(wawi))
-                    kategories.Add(forKatID.Kategorie);
+                TKategorieGet kategorieGet = TKategorieGet.GetForKatID(wawi, unicorn, kategorieId);
+                if (kategorieGet.Fetch(wawi))
+                    kategories.Add(kategorieGet.Kategorie);
             }
             return kategories;
         }
@@ -118,8 +118,8 @@ namespace Draderel.Wawi.JTL.Table
                 UArtikel uArtikel = (UArtikel)unicorn.JoinQuery<UArtikel, UKategorieArtikel, UShopKategorie>((a, ka, sh) => a.Id == ka.IdArtikel && ka.IdKategorie == sh.IdKategorie, (a, ka, sh) => a.WawiId == tkategorieartikel.Artikel && !a.IsMainArticle && sh.IdShop == shop.Id).FirstOrDefault();
                 if (uArtikel != null)
                 {
-                    UArtikelWawiArticle Mapping1 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel.Id).FirstOrDefault();
-                    TArtikel tArtikel = Mapping1 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping1.WawiId).FirstOrDefault();
+                    UArtikelWawiArticle artikelMapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel.Id).FirstOrDefault();
+                    TArtikel tArtikel = artikelMapping == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == artikelMapping.WawiId).FirstOrDefault();
                     Artikel artikel = tArtikel?.Convert(unicorn, wawi, false);
                     // An unconvertible article skips the rest of this link, including the variant
                     // pass below.
@@ -134,8 +134,8 @@ namespace Draderel.Wawi.JTL.Table
                 if (uArtikelList.Count > 0)
                 {
                     UArtikel uVariante = uArtikelList[0];
-                    UArtikelWawiArticle Mapping2 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uVariante.Id).FirstOrDefault();
-                    TArtikel tVariante = Mapping2 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping2.WawiId).FirstOrDefault();
+                    UArtikelWawiArticle varianteMapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uVariante.Id).FirstOrDefault();
+                    TArtikel tVariante = varianteMapping == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == varianteMapping.WawiId).FirstOrDefault();
                     Artikel variante = tVariante?.Convert(unicorn, wawi, false);
                     if (variante != null)
                     {
@@ -146,8 +146,8 @@ namespace Draderel.Wawi.JTL.Table
                             UArtikel uMaster = (UArtikel)unicorn.JoinQuery<UArtikel, UKategorieArtikel, UShopKategorie>((a, ka, sh) => a.Id == ka.IdArtikel && ka.IdKategorie == sh.IdKategorie, (a, ka, sh) => a.Id == uVariante.ParentId && !a.IsMainArticle && sh.IdShop == shop.Id).FirstOrDefault();
                             if (uMaster != null)
                             {
-                                UArtikelWawiArticle Mapping3 = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uMaster.Id).FirstOrDefault();
-                                TArtikel tMaster = Mapping3 == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping3.WawiId).FirstOrDefault();
+                                UArtikelWawiArticle masterMapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uMaster.Id).FirstOrDefault();
+                                TArtikel tMaster = masterMapping == null ? null : wawi.Query<TArtikel>(nq => nq[nameof(Id)] == masterMapping.WawiId).FirstOrDefault();
                                 Artikel master = tMaster?.Convert(unicorn, wawi, false);
                                 if (master != null)
                                 {
@@ -188,13 +188,13 @@ namespace Draderel.Wawi.JTL.Table
             List<Node<Kategorie>> nodeList = new List<Node<Kategorie>>();
             foreach (UKategorieArtikel unicornCA in uKategorieArtikelList)
             {
-                Kategorie Unicorn = unicorn.Query<UKategorie>(q => q[nameof(UKategorie.Id)] == unicornCA.IdKategorie).FirstOrDefault();
-                if (Unicorn != null)
+                Kategorie uKategorie = unicorn.Query<UKategorie>(q => q[nameof(UKategorie.Id)] == unicornCA.IdKategorie).FirstOrDefault();
+                if (uKategorie != null)
                 {
-                    UArtikelWawiArticle Mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uParent.Id).FirstOrDefault();
-                    if (Mapping != null)
+                    UArtikelWawiArticle mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uParent.Id).FirstOrDefault();
+                    if (mapping != null)
                     {
-                        TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping.WawiId).FirstOrDefault();
+                        TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == mapping.WawiId).FirstOrDefault();
                         if (tArtikel != null)
                         {
                             foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
@@ -205,7 +205,7 @@ namespace Draderel.Wawi.JTL.Table
                     // Without a Wawi mapping, only the shop's special offer, topseller and
                     // new-product roots are kept.
                     if (unicornCA.IdKategorie == shop.SpecialOfferRootId || unicornCA.IdKategorie == shop.TopsellerRootId || unicornCA.IdKategorie == shop.NewProductRootId)
-                        nodeList.Add(new Node<Kategorie>(Unicorn));
+                        nodeList.Add(new Node<Kategorie>(uKategorie));
                 }
             }
             artikel.Categories = nodeList;
@@ -218,46 +218,46 @@ namespace Draderel.Wawi.JTL.Table
         public static void AddKategorien(DatabaseConnector wawi, DatabaseConnector unicorn, Artikel artikel, UShop shop)
         {
             TKategorieArtikel.AddCategories(wawi, unicorn, artikel);
-            UArtikel uArtikel1 = unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == artikel.WawiId).FirstOrDefault() ?? unicorn.Query<UArtikel>(q => q[nameof(UArtikel.Id)] == artikel.Id).FirstOrDefault();
-            if (uArtikel1 == null)
+            UArtikel uArtikel = unicorn.Query<UArtikel>(q => q[nameof(UArtikel.WawiId)] == artikel.WawiId).FirstOrDefault() ?? unicorn.Query<UArtikel>(q => q[nameof(UArtikel.Id)] == artikel.Id).FirstOrDefault();
+            if (uArtikel == null)
                 return;
-            List<UKategorieArtikel> unicornCAs = unicorn.Query<UKategorieArtikel>(q => q[nameof(UKategorieArtikel.IdArtikel)] == uArtikel1.Id);
-            List<UShopKategorie> us = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdShop)] == shop.Id);
-            List<Node<Kategorie>> node1 = new List<Node<Kategorie>>();
+            List<UKategorieArtikel> unicornCAs = unicorn.Query<UKategorieArtikel>(q => q[nameof(UKategorieArtikel.IdArtikel)] == uArtikel.Id);
+            List<UShopKategorie> uShopKategorien = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdShop)] == shop.Id);
+            List<Node<Kategorie>> nodeList = new List<Node<Kategorie>>();
             foreach (UKategorieArtikel unicornCA in unicornCAs)
             {
-                bool inShop = us.Any(q => q.IdKategorie == unicornCA.IdKategorie);
+                bool inShop = uShopKategorien.Any(q => q.IdKategorie == unicornCA.IdKategorie);
                 // The three special roots count as in the shop even without a shop link.
                 if (unicornCA.IdKategorie == shop.SpecialOfferRootId || unicornCA.IdKategorie == shop.TopsellerRootId || unicornCA.IdKategorie == shop.NewProductRootId)
                     inShop = true;
                 if (inShop)
                 {
-                    UShopKategorie Unicorn = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == unicornCA.IdKategorie).FirstOrDefault();
-                    if (Unicorn != null)
+                    UShopKategorie uShopKategorie = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == unicornCA.IdKategorie).FirstOrDefault();
+                    if (uShopKategorie != null)
                     {
-                        UArtikelWawiArticle Mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel1.Id).FirstOrDefault();
-                        if (Mapping != null)
+                        UArtikelWawiArticle mapping = unicorn.Query<UArtikelWawiArticle>(q => q[nameof(UArtikelWawiArticle.IdArticle)] == uArtikel.Id).FirstOrDefault();
+                        if (mapping != null)
                         {
-                            TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == Mapping.WawiId).FirstOrDefault();
+                            TArtikel tArtikel = wawi.Query<TArtikel>(nq => nq[nameof(Id)] == mapping.WawiId).FirstOrDefault();
                             if (tArtikel != null)
                             {
                                 foreach (TKategorieArtikel katArt in tArtikel.GetCategories(wawi))
-                                    node1.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
+                                    nodeList.Add(katArt.Kategorie.GetNodeTree(wawi, unicorn, null, null));
                                 break;
                             }
                         }
                         // Fallback when no Wawi article mapping exists: convert the single Wawi
                         // category directly.
-                        TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == Unicorn.IdKategorie).FirstOrDefault();
+                        TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == uShopKategorie.IdKategorie).FirstOrDefault();
                         if (tKategorie != null)
                         {
                             Kategorie convert = tKategorie.ConvertUnicorn(unicorn);
-                            node1.Add(new Node<Kategorie>(convert));
+                            nodeList.Add(new Node<Kategorie>(convert));
                         }
                     }
                 }
             }
-            artikel.Categories = node1;
+            artikel.Categories = nodeList;
         }
 
         /// <summary>
@@ -269,8 +269,8 @@ namespace Draderel.Wawi.JTL.Table
             UKategorie uKategorie = unicorn.Query<UKategorie>(q => q[nameof(UKategorie.WawiId)] == wawiId).FirstOrDefault();
             if (uKategorie == null)
                 return null;
-            List<UShopKategorie> uKategorieList2 = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == uKategorie.Id);
-            if (uKategorieList2.Any(q => q.IdShop == shop.Id && q.IdKategorie == uKategorie.Id))
+            List<UShopKategorie> uShopKategorien = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == uKategorie.Id);
+            if (uShopKategorien.Any(q => q.IdShop == shop.Id && q.IdKategorie == uKategorie.Id))
             {
                 TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == wawiId).FirstOrDefault();
                 if (tKategorie != null)
@@ -305,11 +305,11 @@ namespace Draderel.Wawi.JTL.Table
             }
             else
             {
-                foreach (var data in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
+                foreach (var tKategorie2 in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
                 {
-                    if (data is ArtikelKategorie && CountArtikelInKategorie(wawi, data.Id) > 20L)
+                    if (tKategorie2 is ArtikelKategorie && CountArtikelInKategorie(wawi, tKategorie2.Id) > 20L)
                     {
-                        Kategorie child = data.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
+                        Kategorie child = tKategorie2.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
                         if (child != null)
                         {
                             child.Level = 0;
@@ -320,14 +320,14 @@ namespace Draderel.Wawi.JTL.Table
                     }
                     else
                     {
-                        Kategorie child = data.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
+                        Kategorie child = tKategorie2.ConvertToKategorieWithoutImage(wawi, unicorn, kategorie);
                         if (child != null)
                         {
-                            UShopKategorie obj = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == child.Id && q[nameof(UShopKategorie.IdShop)] == shop.Id).FirstOrDefault();
+                            UShopKategorie uShopKategorie = unicorn.Query<UShopKategorie>(q => q[nameof(UShopKategorie.IdKategorie)] == child.Id && q[nameof(UShopKategorie.IdShop)] == shop.Id).FirstOrDefault();
                             // Children without a shop link stay in the tree but inactive at level
                             // 0.
-                            child.Level = obj != null ? obj.Level : 0;
-                            child.IsActive = obj != null;
+                            child.Level = uShopKategorie != null ? uShopKategorie.Level : 0;
+                            child.IsActive = uShopKategorie != null;
                             child.ShopIds = new List<int> {shop.Id};
                             kategorie.Childs.Add(new Node<Kategorie>(child));
                         }
@@ -354,19 +354,19 @@ namespace Draderel.Wawi.JTL.Table
         {
             if (kategorie == null)
                 return 0;
-            long num = 0;
+            long count = 0;
             foreach (TKategorie2 tKategorie2 in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
             {
                 if (tKategorie2 is ArtikelKategorie)
                 {
                     long artikelInKategorie = TKategorie2.CountArtikelInKategorie(wawi, tKategorie2.Id);
-                    ++num;
-                    num += artikelInKategorie;
+                    ++count;
+                    count += artikelInKategorie;
                 }
                 else
-                    num += CountSubcategories(wawi, new Kategorie((int)tKategorie2.Id));
+                    count += CountSubcategories(wawi, new Kategorie((int)tKategorie2.Id));
             }
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -377,16 +377,16 @@ namespace Draderel.Wawi.JTL.Table
         {
             if (kategorie == null)
                 return 0;
-            long num1 = 0;
+            long count = 0;
             foreach (TKategorie2 tKategorie2 in wawi.Query<TKategorie2>(q => q[nameof(OberKategorie)] == kategorie.WawiId))
             {
                 if (tKategorie2 is ArtikelKategorie)
                     continue;
-                ++num1;
+                ++count;
                 long onlySubcategories = TKategorie2.CountOnlySubcategories(wawi, new Kategorie((int)tKategorie2.Id));
-                num1 += onlySubcategories;
+                count += onlySubcategories;
             }
-            return num1;
+            return count;
         }
     }
 }
