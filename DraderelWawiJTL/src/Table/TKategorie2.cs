@@ -251,8 +251,7 @@ namespace Draderel.Wawi.JTL.Table
                         TKategorie tKategorie = wawi.Query<TKategorie>(q => q[nameof(Id)] == uShopKategorie.IdKategorie).FirstOrDefault();
                         if (tKategorie != null)
                         {
-                            Kategorie convert = tKategorie.ConvertUnicorn(unicorn);
-                            nodeList.Add(new Node<Kategorie>(convert));
+                            nodeList.Add(new Node<Kategorie>(tKategorie.ConvertUnicorn(unicorn)));
                         }
                     }
                 }
@@ -364,7 +363,7 @@ namespace Draderel.Wawi.JTL.Table
                     count += artikelInKategorie;
                 }
                 else
-                    count += CountSubcategories(wawi, new Kategorie((int)tKategorie2.Id));
+                    count += CountSubcategories(wawi, new Kategorie(tKategorie2.Id));
             }
             return count;
         }
@@ -383,8 +382,7 @@ namespace Draderel.Wawi.JTL.Table
                 if (tKategorie2 is ArtikelKategorie)
                     continue;
                 ++count;
-                long onlySubcategories = TKategorie2.CountOnlySubcategories(wawi, new Kategorie((int)tKategorie2.Id));
-                count += onlySubcategories;
+                count += TKategorie2.CountOnlySubcategories(wawi, new Kategorie(tKategorie2.Id));
             }
             return count;
         }
