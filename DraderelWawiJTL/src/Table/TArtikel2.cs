@@ -714,9 +714,9 @@ namespace Draderel.Wawi.JTL.Table {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddVariationsEigenschaften(DatabaseConnector unicorn, DatabaseConnector wawi, UShop shop, Draderel.Interface.Artikel artikel, List<Features> supportedFeatures) {
             artikel.Eigenschaften = new List<EigenschaftBase>();
-            foreach (var eigenschaft in wawi.Query<TEigenschaft>(q => q[nameof(TEigenschaft.Artikel)] == (long)Id).OrderBy(eigenschaft => eigenschaft.Sort)) {
+            foreach (var eigenschaft in wawi.Query<TEigenschaft>(q => q[nameof(TEigenschaft.Artikel)] == Id).OrderBy(eigenschaft => eigenschaft.Sort)) {
                 var eigenschaftBase = eigenschaft.Convert();
-                foreach (var wert in wawi.Query<TEigenschaftwert>(q => q[nameof(TEigenschaftwert.Eigenschaft)] == (long)eigenschaft.Id).OrderBy(wert => wert.Sort))
+                foreach (var wert in wawi.Query<TEigenschaftwert>(q => q[nameof(TEigenschaftwert.Eigenschaft)] == eigenschaft.Id).OrderBy(wert => wert.Sort))
                     eigenschaftBase.Values.Add(wert.ConvertWithImage(unicorn, wawi, eigenschaftBase));
                 artikel.Eigenschaften.Add(eigenschaftBase);
             }

@@ -119,7 +119,7 @@ namespace Draderel.Wawi.JTL.Table
 			// Each later query gets its own copy of where, so AddWhere changes only the fallback
 			// query. If no TMerkmal row matches, the fallback builds the attribute from UAttribut
 			// with kAttribut equal to Int. Position is set to Pos on both paths.
-			return wawi.GetData<TMerkmal>(where).Select(x => new ArtikelAttribut(x, unicorn.GetData<UMerkmal>(where.Copy()).FirstOrDefault(), (long) Int)
+			return wawi.GetData<TMerkmal>(where).Select(x => new ArtikelAttribut(x, unicorn.GetData<UMerkmal>(where.Copy()).FirstOrDefault(), Int)
 			{
 				Position = Pos
 			}).FirstOrDefault() ?? new ArtikelAttribut(null, unicorn.GetData<UAttribut>(new QObject(where.Copy().AddWhere(QCondition.Equal, new {kAttribut = Int}).Copy())).FirstOrDefault(), Int) {Position = Pos};

@@ -55,7 +55,7 @@ namespace Draderel.Wawi.JTL.Table
                         EigenschaftWert = eigenschaftswert.Id,
                         Path = image.VarFont[sprache].URL,
                         Type = image.VarFont[sprache].Type,
-                        Size = image.VarFont[sprache].Binary.LongLength.CompareTo(int.MaxValue) >= 0 ? int.MaxValue : (int) image.VarFont[sprache].Binary.Length,
+                        Size = image.VarFont[sprache].Binary.LongLength.CompareTo(int.MaxValue) >= 0 ? int.MaxValue : image.VarFont[sprache].Binary.Length,
                         Inet = "Y",
                         Mod = "Y"
                     }.Save(wawi);

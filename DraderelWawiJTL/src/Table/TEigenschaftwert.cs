@@ -68,9 +68,9 @@ namespace Draderel.Wawi.JTL.Table
         public Eigenschaftswert Convert()
         {
             Eigenschaftswert eigenschaftswert = new Eigenschaftswert();
-            // Id and Eigenschaft are long columns narrowed to int here; keys above int.MaxValue
+            // Eigenschaft is a long column narrowed to int here; a key above int.MaxValue
             // would wrap.
-            eigenschaftswert.AddAttribute<int>("KEigenschaftWert", c => (int)Id);
+            eigenschaftswert.AddAttribute<int>("KEigenschaftWert", c => Id);
             eigenschaftswert.AddAttribute("CName", c => Name);
             eigenschaftswert.AddAttribute("FAufpreis", c => Aufpreis);
             eigenschaftswert.AddAttribute("CArtNr", c => ArtNr);

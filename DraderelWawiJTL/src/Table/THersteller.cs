@@ -58,7 +58,7 @@ namespace Draderel.Wawi.JTL.Table
         public Hersteller Convert()
         {
             Hersteller hersteller = new Hersteller();
-            hersteller.AddAttribute<int>("KHersteller", c => (int)Id);
+            hersteller.AddAttribute<int>("KHersteller", c => Id);
             hersteller.AddAttribute("CName", c => Name);
             hersteller.AddAttribute("CHomepage", c => Homepage);
             // The helpers below fill SEO, meta, file and description attributes from the loaded

@@ -71,15 +71,14 @@ namespace Draderel.Wawi.JTL.Table
 		}
 
 			/// <summary>
-			/// Maps only the key and the name. Sort, Global and Typ are not carried over. The id is
-			/// cast to int, so a key above int.MaxValue would not fit.
+			/// Maps only the key and the name. Sort, Global and Typ are not carried over.
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
 		public ArtikelAttribut Convert()
 		{
 			ArtikelAttribut attribut = new ArtikelAttribut();
 
-			attribut.id = new Identity((int)Id);
+			attribut.id = new Identity(Id);
 			attribut.name = Name;
 
 			return attribut;
