@@ -38,10 +38,9 @@ namespace Draderel.Wawi.JTL.Table
             if (mapping == null)
                 return result;
 
-            var attribute = wawi.Query<TKategorieAttribute>(q => q[nameof(Kategorie)] == tKategorie.Id);
-            foreach (TKategorieAttribute tv in attribute)
-                if (tv.Name.StartsWith(mapping.Prefix))
-                    result.Add(tv.Name.Substring(mapping.Prefix.Length), tv.Value);
+            foreach (TKategorieAttribute attribute in wawi.Query<TKategorieAttribute>(q => q[nameof(Kategorie)] == tKategorie.Id))
+                if (attribute.Name.StartsWith(mapping.Prefix))
+                    result.Add(attribute.Name.Substring(mapping.Prefix.Length), attribute.Value);
             return result;
         }
     }

@@ -416,8 +416,7 @@ namespace Draderel.Wawi.JTL.Table
             query = "SELECT tkundengruppe.* FROM tkundengruppe " +
                     "WHERE bStandard = '1' " +
                     "LIMIT 1;";
-            var result =  wawi.Query(query, con => con.Count == 1 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).FirstOrDefault() : null);
-            return result;
+            return wawi.Query(query, con => con.Count == 1 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).FirstOrDefault() : null);
         }
 
         public Interface.Kundengruppe Convert()

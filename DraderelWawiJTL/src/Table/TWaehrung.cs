@@ -35,14 +35,12 @@ namespace Draderel.Wawi.JTL.Table
 
         public static TWaehrung GetDefault(DatabaseConnector wawi)
         {
-            var waehrung = new MySQLSelect()
+            return new MySQLSelect()
                 .Select("*")
                 .From(Tabelle.Waehrung)
                 .Where("nStandard", "1")
                 .ToList<TWaehrung>(wawi)
                 .FirstOrDefault();
-
-            return waehrung;
         }
 
         public static double GetKurs(DatabaseConnector wawi, Waehrung waehrung)
