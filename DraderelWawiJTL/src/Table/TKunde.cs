@@ -395,12 +395,12 @@ namespace Draderel.Wawi.JTL.Table
         /// <returns></returns>
         public static TKundenGruppe Get(DatabaseConnector wawi, DatabaseConnector unicorn, Common.Database.Unicorn.UShop shop, Interface.Artikel artikel)
         {
-            var mappp = shop.GroupMapping;
+            var mapping = shop.GroupMapping;
             string query;
             query = "SELECT tkundengruppe.* FROM tkundengruppe " +
-                    $"WHERE ( kKundengruppe {(mappp.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN") } ({ mappp.ValuesSql }) )" +
+                    $"WHERE ( kKundengruppe {(mapping.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN") } ({ mapping.ValuesSql }) )" +
                     $"AND tkundengruppe.kKundengruppe IN (SELECT DISTINCT kKundengruppe FROM tartikelkundengruppe WHERE kArtikel = '{artikel.Id}')" +
-                    $"ORDER BY {mappp.OrderBy}";
+                    $"ORDER BY {mapping.OrderBy}";
             var result = wawi.Query(query, con => con.Count > 0 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).First() : null);
             return result ?? GetStandard(wawi, unicorn);
         }
