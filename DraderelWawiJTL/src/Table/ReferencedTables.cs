@@ -8,7 +8,7 @@ using Draderel.Interface;
 
 namespace Draderel.Wawi.JTL.Table
 {
-    // Table classes and helpers that the classes of this folder use by name and that no file declares.
+    // Table classes and helpers that the classes of this folder use by name.
 
     /// <summary>An article of tArtikel as the other tables refer to it.</summary>
     public class TArtikel : TArtikel2

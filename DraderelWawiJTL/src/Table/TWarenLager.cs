@@ -226,7 +226,7 @@ namespace Draderel.Wawi.JTL.Table
         public short? Dimension5Typ { get; set; }
 
         /// <summary>
-        /// Unlike the other properties it has no summary; it maps to cEmpfaengerFirma.
+        /// cEmpfaengerFirma
         /// </summary>
         public string EmpfängerFirma { get; set; }
 

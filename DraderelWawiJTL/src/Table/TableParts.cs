@@ -5,7 +5,7 @@ using Draderel.Interface;
 
 namespace Draderel.Wawi.JTL.Table
 {
-    // The parts of table classes that other classes of this folder use and the classes' own files lack.
+    // Members of table classes that other classes of this folder use.
 
     public sealed partial class TLog
     {
