@@ -8,7 +8,7 @@ using Draderel.Interface;
 
 namespace Draderel.Wawi.JTL.NewColumn
 {
-    /// <summary>R8: a column of a table (its name, the property it shows as, key flag, type, length, expected value).</summary>
+    /// <summary>A column of a table (its name, the property it shows as, key flag, type, length, expected value).</summary>
     public class WawiColumn
     {
         public WawiColumn(string column, string display, bool isKey, Type type) : this(column, display, isKey, type, 0, default(CheckerStruct))
@@ -61,7 +61,7 @@ namespace Draderel.Wawi.JTL.NewColumn
 
 namespace Draderel.Wawi.JTL.NewTable
 {
-    /// <summary>The column of a table in this folder (R8), written without its namespace.</summary>
+    /// <summary>The column of a table in this folder, written without its namespace.</summary>
     public class WawiColumn : NewColumn.WawiColumn
     {
         public WawiColumn(string column, string display, bool isKey, Type type) : base(column, display, isKey, type)

@@ -2,11 +2,11 @@ namespace Draderel.Wawi.JTL.NewTable
 {
     public abstract partial class WawiTable
     {
-        /// <summary>R8: a column kept in the row's value store, read and written as its type.</summary>
+        /// <summary>A column kept in the row's value store, read and written as its type.</summary>
         protected void Add(NewColumn.WawiColumn column) => MapStored(column.Column, column.Type);
 
         /// <summary>
-        /// What a TableColumn (R2) says of its column, in MySQL terms; combined with +. Nested here so that it
+        /// What a TableColumn says of its column, in MySQL terms; combined with +. Nested here so that it
         /// wins over members of the base class with the same name.
         /// </summary>
         protected static class Column

@@ -6,7 +6,7 @@ using Draderel.Common.Database;
 namespace Draderel.Wawi.CYLATRO.Table
 {
     /// <summary>
-    /// Base of the CYLATRO tables (R10): RegisterColumns lists the column names in ColumnsList in the order of the
+    /// Base of the CYLATRO tables: RegisterColumns lists the column names in ColumnsList in the order of the
     /// class's properties, so the n-th column maps to the n-th property.
     /// </summary>
     public abstract class WawiTable : TableObject
