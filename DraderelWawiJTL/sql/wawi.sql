@@ -1,5 +1,5 @@
 -- JTL-Wawi database (draderel_wawi): the tables and columns that the table classes of
--- DraderelWawiJTL/src/Table map, and the further tables their given SQL reads. Plain form: every table has
+-- DraderelWawiJTL/src/Table map, and the further tables their SQL reads. Plain form: every table has
 -- its own key, the column that its class names as key, else k + the table name without its leading t.
 -- Re-runnable and composable with the other schema files of this database (wawi_newtable.sql): each table is
 -- created with its key if it is missing and gets the columns it lacks (ADD COLUMN IF NOT EXISTS); nothing is
@@ -1061,7 +1061,7 @@ ALTER TABLE VLagerbestandEx
   ADD COLUMN IF NOT EXISTS fReserviert DECIMAL(18,4) AS (Reserviert) VIRTUAL,
   ADD COLUMN IF NOT EXISTS fEigenerBestand DECIMAL(18,4) AS (`Eigener bestand`) VIRTUAL;
 
--- Tables that the given SQL of the table classes reads besides their own.
+-- Tables that the SQL of the table classes reads besides their own.
 
 -- TArtikelShop.GetShops (the class's own table name is hidden): an article's markers per shop. One table for both
 -- generations: NewTable's SQL writes Artikel, Shop, Inet, DelInet (and Aktion, InBearbeitung: wawi_newtable.sql);

@@ -1,6 +1,6 @@
 -- JTL-Wawi schema of the NewTable and CYLATRO table classes (DraderelWawiJTL/src/NewTable,
 -- src/Draderel/Wawi/CYLATRO): the tables and columns the classes map, in their plainest form, plus the columns
--- their given SQL reads. Loaded before wawi.sql into the same database (tools/database.sh): every table is
+-- their SQL reads. Loaded before wawi.sql into the same database (tools/database.sh): every table is
 -- created only when missing and every column added only when missing, so the file can run again at any time.
 -- A class whose TableName is hidden (TBenutzer, TBenutzerrechte, TBestelleigenschaft, TAttributSprache,
 -- TBestellpos) has no table here.
@@ -1076,7 +1076,7 @@ ALTER TABLE `dmhArticle`
   ADD COLUMN IF NOT EXISTS `useInventoryBackend` TINYINT,
   ADD COLUMN IF NOT EXISTS `bOverSelling` TINYINT;
 
--- Columns and tables the given SQL of the classes reads besides the mapped ones.
+-- Columns and tables the SQL of the classes reads besides the mapped ones.
 -- TArtikelShop's statements name the marker columns both as Artikel/Shop and as kArtikel/kShop.
 ALTER TABLE `tArtikelShop`
   ADD COLUMN IF NOT EXISTS `kArtikel` INT AS (`Artikel`) VIRTUAL,
