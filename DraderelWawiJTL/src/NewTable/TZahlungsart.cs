@@ -22,9 +22,7 @@ namespace Draderel.Wawi.JTL.NewTable
 		/// </summary>
 		public string Name
 		{
-			// The cast here is redundant with the other string getters, which return ReadField
-			// directly.
-			get { return (string)ReadField(TField.NString, "cName"); }
+			get { return ReadField(TField.NString, "cName"); }
 			set { WriteField(TField.NString, "cName", value); }
 		}
 
