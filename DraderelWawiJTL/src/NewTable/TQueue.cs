@@ -46,7 +46,7 @@ namespace Draderel.Wawi.JTL.NewTable
             wawi.Execute("DELETE FROM tQueue WHERE nAktion = @action AND kPlattform = @plattform AND kShop = @shop",
                 new Dictionary<string, object>(){
                     {"action", (int)ActionValue.DeleteArticle},
-                    {"plattform",tShop.Plattform.GetHashCode()},
+                    {"plattform",tShop.Plattform},
                     {"shop",tShop.Id}
                 });
         }
@@ -59,7 +59,7 @@ namespace Draderel.Wawi.JTL.NewTable
             wawi.Execute("DELETE FROM tQueue WHERE nAktion = @action AND kPlattform = @plattform AND kShop = @shop AND nWert = @item",
                 new Dictionary<string, object>(){
                     {"action", (int)ActionValue.DeleteArticle},
-                    {"plattform",tShop.Plattform.GetHashCode()},
+                    {"plattform",tShop.Plattform},
                     {"shop",tShop.Id},
                     {"item",artikel.Id}
                 });
@@ -74,7 +74,7 @@ namespace Draderel.Wawi.JTL.NewTable
             wawi.Execute("DELETE FROM tQueue WHERE nAktion = @action AND kPlattform = @plattform AND kShop = @shop",
                 new Dictionary<string, object>(){
                     {"action", (int)ActionValue.DeleteCategory},
-                    {"plattform",tShop.Plattform.GetHashCode()},
+                    {"plattform",tShop.Plattform},
                     {"shop",tShop.Id}
                 });
         }
@@ -84,7 +84,7 @@ namespace Draderel.Wawi.JTL.NewTable
             wawi.Execute("DELETE FROM tQueue WHERE nAktion = @action AND kPlattform = @plattform AND kShop = @shop AND nWert = @item",
                 new Dictionary<string, object>(){
                     {"action", (int)ActionValue.DeleteCategory},
-                    {"plattform",tShop.Plattform.GetHashCode()},
+                    {"plattform",tShop.Plattform},
                     {"shop",tShop.Id},
                     {"item",kategorie.Id}
                 });
