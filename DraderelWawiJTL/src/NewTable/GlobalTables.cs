@@ -47,13 +47,11 @@ namespace Draderel.Wawi.JTL.NewTable {
                     name = (String)vals[i][0];
                 sprachen[i] = (String)vals[i][0];
             }
-            var base1 = new Draderel.Interface.EigenschaftBase
+            return new Draderel.Interface.EigenschaftBase
             {
                 Bezeichnung = name,
                 Bezeichnung_A2E = string.Join(",",sprachen)
             };
-
-            return base1;
         }
 
     }
@@ -162,7 +160,7 @@ namespace Draderel.Wawi.JTL.NewTable {
                 werte[i] = (String)vals[i][0];
             }
 
-            var ew = new Draderel.Interface.Eigenschaftswert
+            return new Draderel.Interface.Eigenschaftswert
             {
                 Wert = name,
                 Wert_A2E = string.Join(",",werte),
@@ -171,8 +169,6 @@ namespace Draderel.Wawi.JTL.NewTable {
                 Gewicht = this.GewichtDiff,
                 Sortierung = this.Sort
             };
-
-            return ew;
 
         }
 

@@ -66,8 +66,7 @@ namespace Draderel.Wawi.JTL.NewTable
                 lastShopId = shopId;
             } while (artShopWawi.GetNextResult());
 
-            ret = TShop.GetShopData(wawi, shopIds);
-            return ret;
+            return TShop.GetShopData(wawi, shopIds);
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
             // Builds the object from the row through CreateUsing, so this depends on the
             // registered columns matching the columns the query returns.
-            TKundenGruppe tKundenGruppe = CreateUsing(wawiResults[0]);
-            return tKundenGruppe;
+            return CreateUsing(wawiResults[0]);
         }
 
         public Kundengruppe Convert()

@@ -51,7 +51,7 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public LieferscheinVersandInfo ToLieferscheinVersandInfo()
         {
-            LieferscheinVersandInfo sendInfo = new LieferscheinVersandInfo
+            return new LieferscheinVersandInfo
             {
                 LieferscheinNr = LieferscheinNr,
                 Date = Erstellt ?? DateTime.Now,
@@ -59,8 +59,6 @@ namespace Draderel.Wawi.JTL.NewTable
                 Info = Hinweis ?? "",
                 InfoVersand = "-"
             };
-
-            return sendInfo;
         }
     }
 }

@@ -482,14 +482,12 @@ namespace Draderel.Wawi.JTL.NewTable
     {
       // Opens its own new DatabaseConnector instead of taking one as a parameter. No postcode is
       // passed, so a {PLZ} placeholder stays in the resulting URL unchanged.
-      var info = new Draderel.Interface.VersandInfo()
+      return new Draderel.Interface.VersandInfo()
       {
         Url = CreateUrl(new DatabaseConnector().ExecuteScalar(@"SELECT cTrackingURL FROM tversandart WHERE kVersandart  = @id;", new System.Data.SqlClient.SqlParameter("id", VersandArt)) as string, this.IdentCode, null, this.Erstellt),
         TrackingID = this.IdentCode,
         Info = this.Hinweis,
       };
-
-      return info;
     }
 
     /// <summary>
@@ -520,7 +518,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
       // Tracking and TrackingID both carry IdentCode. Url may still be null if neither lookup
       // produced a template.
-      var info = new Draderel.Interface.VersandInfo()
+      return new Draderel.Interface.VersandInfo()
       {
         BestellungId = bestellId,
         Tracking = this.IdentCode,
@@ -528,8 +526,6 @@ namespace Draderel.Wawi.JTL.NewTable
         TrackingID = this.IdentCode,
         Info = this.Hinweis,
       };
-
-      return info;
     }
 
     /// <summary>
@@ -806,7 +802,7 @@ namespace Draderel.Wawi.JTL.NewTable
     public Draderel.Interface.Versandart Convert()
     {
       // Builds the shared model from a few columns only. PackFormular is always null here.
-      var v = new Draderel.Interface.Versandart()
+      return new Draderel.Interface.Versandart()
       {
         Schnittstelle = (Common.Exchange.Wawi.EVersandSchnittstelle)VersandSchnittstelle,
         Express = Express,
@@ -822,8 +818,6 @@ namespace Draderel.Wawi.JTL.NewTable
           EtikettenDrucken == 2 ? Common.Exchange.Wawi.EEtikettenDruckenBeimVersand.Immer :
           Common.Exchange.Wawi.EEtikettenDruckenBeimVersand.Automatisch
       };
-
-      return v;
     }
 
 
