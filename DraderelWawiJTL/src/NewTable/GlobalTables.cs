@@ -204,10 +204,10 @@ namespace Draderel.Wawi.JTL.NewTable {
 
             Draderel.Common.Database.Unicorn.UMediaFile imgNew;
             
-            Common.Database.DataStore<TEigenschaftWertPict> store2 = TestConnect.GetStore<TEigenschaftWertPict>(wawi);
+            Common.Database.DataStore<TEigenschaftWertPict> pictStore = TestConnect.GetStore<TEigenschaftWertPict>(wawi);
             // The value's Id is concatenated into the filter, so the value must already carry the
             // id of its database row.
-            var ew_bilder = store2.Find("WHERE kEigenschaftWert="+eigenschaftswert.Id);
+            var ew_bilder = pictStore.Find("WHERE kEigenschaftWert="+eigenschaftswert.Id);
 
             // Maps a picture number (nNr) to its position among the matching pictures, in the
             // order the rows were returned. For example, matching rows with nNr 4, 7 and 9 give
@@ -215,10 +215,10 @@ namespace Draderel.Wawi.JTL.NewTable {
             var _sortOrder = new Dictionary<int, int>();
             foreach (var ew_pict in ew_bilder) {
                 
-                DataStore<TPlattform> store3 = TestConnect.GetStore<TPlattform>(wawi);
-                var plattform = store3.Find("WHERE kPlattform=" + ew_pict.Plattform);
-                DataStore<TShop> store4 = TestConnect.GetStore<TShop>(wawi);
-                var wawiShop = store4.Find("WHERE kShop="+ew_pict.Shop);
+                DataStore<TPlattform> plattformStore = TestConnect.GetStore<TPlattform>(wawi);
+                var plattform = plattformStore.Find("WHERE kPlattform=" + ew_pict.Plattform);
+                DataStore<TShop> shopStore = TestConnect.GetStore<TShop>(wawi);
+                var wawiShop = shopStore.Find("WHERE kShop="+ew_pict.Shop);
                 // Indexing [0] assumes that both the platform and the shop lookup return at least
                 // one row. An empty result throws here. Only the platform named "Shop" whose shop
                 // name equals this shop's name counts.

@@ -290,8 +290,8 @@ namespace Draderel.Wawi.JTL.NewTable
             LEFT JOIN tartikelattribut ON tArtikel.kArtikel=tartikelattribut.kArtikel 
             WHERE tartikelattribut.kArtikelAttribut IS NULL AND " +
             Table.ArtikelShop + @".kArtikel IS NULL AND tArtikel.cAktiv!='N';";
-            if (!TryTransaction(wawi, cmd, out var trash))
-                log?.Invoke(trash);
+            if (!TryTransaction(wawi, cmd, out var failure))
+                log?.Invoke(failure);
         }
         /// <summary>
         /// Copies into the target shop the source shop articles whose Inet is -2. A null shop, or
@@ -341,8 +341,8 @@ namespace Draderel.Wawi.JTL.NewTable
             AND shTarget." + nameof(Artikel) + "=" + Table.ArtikelShop + "." + nameof(Artikel) + @" 
             WHERE tartikelattribut.kArtikelAttribut IS NULL AND shTarget.kArtikel IS NULL AND " + Table.ArtikelShop + "." +
             nameof(Shop) + "=" + wawiShopSource.WawiShopId + " AND " + Table.ArtikelShop + "." + nameof(Inet) + "=-2;";
-            if (!TryTransaction(wawi, cmd, out var trash))
-                log?.Invoke(trash);
+            if (!TryTransaction(wawi, cmd, out var failure))
+                log?.Invoke(failure);
         }
         #endregion
 

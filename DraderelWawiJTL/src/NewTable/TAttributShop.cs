@@ -37,11 +37,9 @@ namespace Draderel.Wawi.JTL.NewTable
 
         protected override void RegisterColumns()
         {
-            // The parameter name artikelShop is only a local label; the value is the attribute
-            // key.
-            base.RegisterColumn<int>("kAttribut", (TAttributShop n) => n.Attribut, delegate (TAttributShop n, int artikelShop)
+            base.RegisterColumn<int>("kAttribut", (TAttributShop n) => n.Attribut, delegate (TAttributShop n, int attribut)
             {
-                n.Attribut = artikelShop;
+                n.Attribut = attribut;
             });
             base.RegisterColumn<int>("kShop", (TAttributShop n) => n.Shop, delegate (TAttributShop n, int shop)
             {

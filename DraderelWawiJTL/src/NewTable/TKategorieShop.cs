@@ -161,7 +161,7 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 return;
             }
-            List<TKategorieShop> products = (from k in wawi.GetList<TKategorieShop>(delegate (TKategorieShop k)
+            List<TKategorieShop> kategorieShops = (from k in wawi.GetList<TKategorieShop>(delegate (TKategorieShop k)
                                                                                     {
                                                                                         var isShop = k.Shop == wawiShop.WawiShopId;
 
@@ -175,7 +175,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
             // Each row is updated independently in parallel, so a failing Update leaves others
             // already written.
-            products.AsParallel().ForAll(delegate (TKategorieShop k)
+            kategorieShops.AsParallel().ForAll(delegate (TKategorieShop k)
             {
                 k.Inet = "OK";
                 k.Timestamp = DateTime.Now;

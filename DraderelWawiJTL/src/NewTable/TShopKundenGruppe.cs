@@ -71,12 +71,12 @@ namespace Draderel.Wawi.JTL.NewTable
             DatabaseConnector databaseConnector = (!tShop.IsDemo ? KaFanStart.eComm : KaFanStart.ggf);
             // Inserts run in parallel and independently; a failure can leave only some groups
             // linked, and rerunning without deleting first creates duplicates.
-            Parallel.ForEach(allGroups, delegate (TKundenGruppe allGroup)
+            Parallel.ForEach(allGroups, delegate (TKundenGruppe group)
             {
                 using (DataTable dataTable = databaseConnector.GetData("INSERT INTO tshopKundengruppe (kShop, kKundengruppe) VALUES (@kShop, @kKundengruppe)", delegate (CommandWithParameters c, DataParameter p)
                 {
                     c.AddParameter("@kShop", tShop.Id);
-                    c.AddParameter("@kKundengruppe", allGroup.Id);
+                    c.AddParameter("@kKundengruppe", group.Id);
                 })) { }
             });
         }

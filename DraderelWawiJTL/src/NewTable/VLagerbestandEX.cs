@@ -33,18 +33,18 @@ namespace Draderel.Wawi.JTL.NewTable
                 return 0;
             // A missing article or a missing stock row both give 0, so a zero result cannot tell
             // no stock from no data.
-            var get = wawi.SelectRow(typeof(VLagerbestandEx), ComparisonType.INT_VALUE, "kArtikel", artikel.Id) as VLagerbestandEx;
+            var bestand = wawi.SelectRow(typeof(VLagerbestandEx), ComparisonType.INT_VALUE, "kArtikel", artikel.Id) as VLagerbestandEx;
             // Stock is Verfuegbar minus Reserviert, e.g. 10 available and 3 reserved gives 7; the
             // result can be negative when more is reserved than available.
-            return get == null ? 0 : get.Verfuegbar - get.Reserviert;
+            return bestand == null ? 0 : bestand.Verfuegbar - bestand.Reserviert;
         }
 
         public static decimal GetLokalerBestand(DatabaseConnector wawi, Interface.Artikel artikel)
         {
             if (artikel == null)
                 return 0;
-            var get = wawi.SelectRow(typeof(VLagerbestandEx), ComparisonType.INT_VALUE, "kArtikel", artikel.Id) as VLagerbestandEx;
-            return get == null ? 0 : get.EigenerBestand;
+            var bestand = wawi.SelectRow(typeof(VLagerbestandEx), ComparisonType.INT_VALUE, "kArtikel", artikel.Id) as VLagerbestandEx;
+            return bestand == null ? 0 : bestand.EigenerBestand;
         }
 
         #endregion
