@@ -38,28 +38,28 @@ namespace Draderel.Wawi.JTL.NewTable
             var attributeList = GetWawiAttribute(wawi);
 
             var unicornAttri = artikel.Attributes.Where(attribut => attribut.IsUnicornAttribute(shop));
-            foreach (var kvpAttri in unicornAttri)
+            foreach (var attribut in unicornAttri)
             {
                 // An attribute with an empty value for this shop counts as absent, so it stays in
                 // the list and can still be written.
-                if (string.IsNullOrEmpty(kvpAttri.GetWert(shop))) continue;
-                if (attributeList.ContainsKey(kvpAttri.WawiId))
-                    attributeList.Remove(kvpAttri.WawiId);
+                if (string.IsNullOrEmpty(attribut.GetWert(shop))) continue;
+                if (attributeList.ContainsKey(attribut.WawiId))
+                    attributeList.Remove(attribut.WawiId);
             }
 
-            foreach (var tempKvpMerkmal in attributeList)
+            foreach (var merkmal in attributeList)
             {
                 // AttributSprache is set to -1 before the lookup, so a failed lookup never leaves
                 // a real id in this object.
                 var wert = new TAttributSprache { AttributSprache = -1 };
-                foreach (string value in tempKvpMerkmal.Value)
+                foreach (string value in merkmal.Value)
                 {
                     // The language lookup uses the shop language in upper case. A new row is inserted
                     // for each value in the list for as long as both calls succeed.
-                    if (wert.ExistsCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
-                        wert.GetCustom(wawi, "Attribut", tempKvpMerkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
+                    if (wert.ExistsCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
+                        wert.GetCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
                     {
-                        var merk = new TArtikelMerkmal { Merkmal = tempKvpMerkmal.Key, MerkmalWert = int.Parse(value) };
+                        var merk = new TArtikelMerkmal { Merkmal = merkmal.Key, MerkmalWert = int.Parse(value) };
                         merk.Artikel = artikel.ArtikelId;
                         merk.Insert(wawi);
                     }

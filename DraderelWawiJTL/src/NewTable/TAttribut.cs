@@ -77,21 +77,21 @@ namespace Draderel.Wawi.JTL.NewTable
             };
             for (var i = 0; i < werte.Count; i++)
             {
-                var merkmWert = new TAttributWert
+                var attributWert = new TAttributWert
                 {
                     Attribut = tAttribut.GetNewlyInsertedId(wawi),
                     WertVarChar = werte[i],
                     Sort = i + 1
                 };
-                merkmWert.Insert(wawi);
-                var merkmwertsprache = new TAttributWertSprache
+                attributWert.Insert(wawi);
+                var attributWertSprache = new TAttributWertSprache
                 {
-                    Attribut = merkmWert.GetNewlyInsertedId(wawi),
+                    Attribut = attributWert.GetNewlyInsertedId(wawi),
                     Wert = werte[i],
                     SeoDescription = beschreibung,
                     Sort = i + 1
                 };
-                merkmwertsprache.Insert(wawi);
+                attributWertSprache.Insert(wawi);
             }
 
             tAttributLang.AttributBeschreibung = string.Empty;

@@ -111,13 +111,13 @@ namespace Draderel.Wawi.JTL.NewTable
 			// Placeholders are replaced in sequence on one working copy, so a value inserted by an
 			// earlier entry can itself be matched by a later entry's placeholder.
 			var output = input;
-			var dic = new Dictionary<string, string>();
+			var replacements = new Dictionary<string, string>();
 			var csvAdapter = new JTLCSVAdapter();
 			foreach (var t in csvAdapter.Lauf)
 			{
 				// The dictionary is cleared for each entry, so only the prefix and suffix
 				// placeholders of the current entry are replaced in this pass.
-				dic.Clear();
+				replacements.Clear();
 				long newNumberValue = 0;
 				// A placeholder such as "<X>" is replaced with the nNummer stored under Name = X
 				// for nMandant 0; if the query gives null or an empty string, the placeholder
@@ -128,7 +128,7 @@ namespace Draderel.Wawi.JTL.NewTable
 						JTLWEBDB.tLaufendeNummern 
 						WHERE Name = @cName AND nMandant = 0", "@cName", t.Prefix);
 					if (!string.IsNullOrEmpty(number))
-						dic.Add($@"<{t.Prefix}>", number);
+						replacements.Add($@"<{t.Prefix}>", number);
 				}
 				if (output.Contains($@"<{t.Suffix}>"))
 				{
@@ -136,7 +136,7 @@ namespace Draderel.Wawi.JTL.NewTable
 						JTLWEBDB.tLaufendeNummern 
 						WHERE Name = @cName AND nMandant = 0", "@cName", t.Suffix);
 					if (!string.IsNullOrEmpty(number))
-						dic[$@"<{t.Suffix}>"] = number;
+						replacements[$@"<{t.Suffix}>"] = number;
 				}
 				// The running number is advanced only when its number placeholder appears in the
 				// input, so a call without it leaves the number as it is.
@@ -150,9 +150,9 @@ namespace Draderel.Wawi.JTL.NewTable
 						newNumberValue = GlobalVariablen.Plugin.LaufendeLieferantenNummerErhoehen();
 				}
 
-				if (dic.Count > 0)
+				if (replacements.Count > 0)
 				{
-					foreach (var d in dic)
+					foreach (var d in replacements)
 						output = output.Replace(d.Key, d.Value);
 				}
 				// Without a JTLSQLStorage, this branch does nothing and the number placeholder
@@ -163,8 +163,8 @@ namespace Draderel.Wawi.JTL.NewTable
 						$@"SELECT nNummer FROM JTLWEBDB.tLaufendeNummern WHERE cTabelle  = @cTabelle AND cSpalte = @cSpalte AND nMandant = 0",
 						"@cTabelle", t.Table,
 						"@cSpalte", t.Column);
-					var seared = WawiNumberset.SearchInWawi(new List<short>(), t.Table, t.Column, t.StartValue, GlobalVariablen.WawiDatabase.Value);
-					var atLast = newNumberValue;
+					var foundInWawi = WawiNumberset.SearchInWawi(new List<short>(), t.Table, t.Column, t.StartValue, GlobalVariablen.WawiDatabase.Value);
+					var nextNumber = newNumberValue;
 
 					if (GlobalVariablen.Einstellungen.Gui.Lager.Storage is JTLSQLStorage)
 					{
@@ -173,24 +173,24 @@ namespace Draderel.Wawi.JTL.NewTable
 							// With Assign set, the larger of the stored number and StartValue is
 							// used. For example, StartValue 1000 and stored 500 give 1000, which
 							// becomes 1001 after the increment below.
-							atLast = current >= t.StartValue ? current : t.StartValue;
+							nextNumber = current >= t.StartValue ? current : t.StartValue;
 						}
                                                 else
                                                 {
-                                                    atLast = GlobalVariablen.WawiDatabase.Value.ExecuteScalarInt(
+                                                    nextNumber = GlobalVariablen.WawiDatabase.Value.ExecuteScalarInt(
                                                         $@"SELECT nNummer FROM JTLWEBDB.tLaufendeNummern WHERE cTabelle  = @cTabelle AND cSpalte = @cSpalte AND nMandant = 0",
                                                         "@cTabelle", t.Table,
                                                         "@cSpalte", t.Column);
                                                 }
-					    atLast += 1;
+					    nextNumber += 1;
                                                 // The new value is written back only when
                                                 // SearchInWawi returns true, or when Assign is set
                                                 // and the stored number is below StartValue.
-                                                if (seared || (t.Assign && (current < t.StartValue)))
+                                                if (foundInWawi || (t.Assign && (current < t.StartValue)))
 						    GlobalVariablen.WawiDatabase.Value.ExecuteNonQuery($@"UPDATE JTLWEBDB.tLaufendeNummern SET nNummer = @nNewValue  WHERE cTabelle  = @cTabelle AND cSpalte = @cSpalte AND nMandant = 0", "@cTabelle", t.Table,
-								"@cSpalte", t.Column, "@nNewValue", atLast);
+								"@cSpalte", t.Column, "@nNewValue", nextNumber);
 					    output =
-						    output.Replace($@"<{t.Nummer}>", atLast.ToString());
+						    output.Replace($@"<{t.Nummer}>", nextNumber.ToString());
 					}
 				}
 			}

@@ -155,12 +155,12 @@ namespace Draderel.Wawi.JTL.NewTable
     {
       // Looks up the zone by ISO code alone. If the country is not in tsteuerzoneland, or the
       // query returns nothing, the result falls back to 0 through the null-coalescing operator.
-      var st = wawi.ExecuteScalar("SELECT kSteuerzone FROM tsteuerzoneland WHERE cISO = @iso"
+      var steuerzone = wawi.ExecuteScalar("SELECT kSteuerzone FROM tsteuerzoneland WHERE cISO = @iso"
                                   , new System.Data.SqlClient.SqlParameter("iso", land.ISO)).ToInt64() ?? 0;
 
       // A result of 0 counts as "no zone for this country". Only then is the named fallback zone
       // looked up.
-      if (st == 0)
+      if (steuerzone == 0)
       {
         #region Standard Steuerzone
 
@@ -169,16 +169,16 @@ namespace Draderel.Wawi.JTL.NewTable
         var nonSteuerzone = wawi.ExecuteScalar(@"SELECT kSteuerzone FROM tsteuerzone WHERE cName = @standardSteuerzone;", new System.Data.SqlClient.SqlParameter("standardSteuerzone", "Non USt")).ToInt64() ?? 0;
         // The fallback is taken only when it exists and is not 0. If neither lookup finds a zone,
         // the method returns 0, and callers have to handle that as "no zone".
-        if (nonSteuerzone != st && nonSteuerzone != 0)
+        if (nonSteuerzone != steuerzone && nonSteuerzone != 0)
         {
-          st = nonSteuerzone;
+          steuerzone = nonSteuerzone;
         }
         #endregion
       }
 
       // Returns either the country's zone, the "Non USt" zone, or 0. The value is always a long,
       // even though Steuerzone on this class is an int.
-      return st;
+      return steuerzone;
     }
     #endregion
 
