@@ -123,8 +123,8 @@ namespace Draderel.Wawi.JTL.NewTable
                         var errors = new List<string>();
                         var acceptableFiles = new List<string>();
                         var acceptableUrls = new List<string>();
-                        var getImage = IsImageAcceptable(shop, fileName, errors, acceptableFiles, acceptableUrls, pictureURL, module);
-                        if (!getImage)
+                        var acceptable = IsImageAcceptable(shop, fileName, errors, acceptableFiles, acceptableUrls, pictureURL, module);
+                        if (!acceptable)
                         {
                             // When a picture is not accepted, both lists are flipped to descending
                             // master order so that another image comes first.
@@ -138,7 +138,7 @@ namespace Draderel.Wawi.JTL.NewTable
                         if (firstBild == null || firstBild.masterImage.id.ToString() == TGlobaleEinstellung.Get(wawi, "LetzterUnicornABGleich_GalerieErstesBild_Archiv_ArtikelID", "1")?[0]?.Wert)
                             break;
 
-                        if (!getImage)
+                        if (!acceptable)
                             continue;
 
                         foreach (var bildShop in shop.bilder)
@@ -447,45 +447,45 @@ namespace Draderel.Wawi.JTL.NewTable
 
                 // Only a backslash is taken as the separator, so for a URL or a forward-slash path
                 // the whole string counts as the file name.
-                var x = imgURL?.LastIndexOf('\\') ?? -1;
-                var pictureName = imgURL?.Substring(x + 1) ?? "";
-                var countx = 0;
+                var lastBackslash = imgURL?.LastIndexOf('\\') ?? -1;
+                var pictureName = imgURL?.Substring(lastBackslash + 1) ?? "";
+                var dotCount = 0;
                 for (var i = 0; i < pictureName.Length; i++)
                 {
                     if (pictureName[i] == '.')
-                        countx++;
+                        dotCount++;
                 }
 
                 // A name with more than one dot gets "_torem" before the last dot, for example
                 // "a.b.jpg" becomes "a.b_torem.jpg".
-                if (countx > 1)
+                if (dotCount > 1)
                 {
                     var filename = pictureName.Substring(0, pictureName.LastIndexOf('.'));
-                    var extensionss = pictureName.Substring(pictureName.LastIndexOf('.'));
-                    var newx = filename + "_torem" + extensionss;
-                    imgURL = imgURL.Replace(pictureName, newx);
+                    var extension = pictureName.Substring(pictureName.LastIndexOf('.'));
+                    var newName = filename + "_torem" + extension;
+                    imgURL = imgURL.Replace(pictureName, newName);
                 }
 
                 var ext = Path.GetExtension(imgURL);
-                var mime = GetMimeTytpe(ext);
+                var mime = GetMimeType(ext);
                 if (!string.IsNullOrWhiteSpace(imgURL) && Available.IndexOf(ext) != -1)
                 {
                     if (mime == ET_IMAGE_EASY_JPEG)
                     {
-                        object[] col;
-                        var aWawi = wawi.QueryDataRow<TGlobaleEinstellung>(new Condition {{nameof(TGlobaleEinstellung.cKey), "Export_ImageCropFormat"}}, number: 1)?.Result;
+                        object[] cropParts;
+                        var cropFormat = wawi.QueryDataRow<TGlobaleEinstellung>(new Condition {{nameof(TGlobaleEinstellung.cKey), "Export_ImageCropFormat"}}, number: 1)?.Result;
                         // With no crop setting stored, "75" is used; only the first ';'-separated
                         // part is read.
-                        if (aWawi == null)
-                            col = new object[] { "75" };
-                        else col = aWawi.Split(';');
+                        if (cropFormat == null)
+                            cropParts = new object[] { "75" };
+                        else cropParts = cropFormat.Split(';');
                         var margin = new int[0];
-                        for (var k = 0; k < col.Length; k++)
+                        for (var k = 0; k < cropParts.Length; k++)
                         {
                             switch (k)
                             {
                                 case 0:
-                                    margin = GetArray(col[k]);
+                                    margin = GetArray(cropParts[k]);
                                     break;
                             }
                         }

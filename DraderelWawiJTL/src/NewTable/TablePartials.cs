@@ -95,7 +95,7 @@ namespace Draderel.Wawi.JTL.NewTable
         /// <summary>The file's bytes, none when it is missing (the margins are the crop setting, kept as they are).</summary>
         private static byte[] loadFile(string path, int[] margin) => path != null && File.Exists(path) ? File.ReadAllBytes(path) : new byte[0];
 
-        private static string GetMimeTytpe(string extension)
+        private static string GetMimeType(string extension)
         {
             switch ((extension ?? "").ToLowerInvariant())
             {
