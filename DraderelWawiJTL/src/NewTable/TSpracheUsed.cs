@@ -121,7 +121,7 @@ namespace Draderel.Wawi.JTL.NewTable
 			// The match uses LIKE, so '%' or '_' in sprache.ISO act as wildcards. Only the row at
 			// the current index is read, even if several rows match.
 			var spracheQuery = wawi.ExecuteQuery("tSpracheUsed",
-				$@"WHERE tSpracheUsed.{"cISO2".EvQm()} Like @cISO2", "@cISO2", sprache.ISO);
+				$@"WHERE tSpracheUsed.{"cISO2".Quoted()} Like @cISO2", "@cISO2", sprache.ISO);
 			var row = spracheQuery.DataContainer.GetRow(spracheQuery.Index);
 			// If no row is found, the passed-in Sprache is returned unchanged; otherwise it is
 			// filled and returned as the same instance.
@@ -142,7 +142,7 @@ namespace Draderel.Wawi.JTL.NewTable
 				// WithQuery reads the result of this query, so the query must run first. Any
 				// exception leads to a null return instead of propagating.
 				wawi.ExecuteQuery("tSpracheUsed",
-					$@"WHERE tSpracheUsed.{"nStandard".EvQm()} = 1");
+					$@"WHERE tSpracheUsed.{"nStandard".Quoted()} = 1");
 				sprache = new TSpracheUsed().WithQuery(wawi).Convert();
 			}
 			catch (Exception ex)
@@ -163,7 +163,7 @@ namespace Draderel.Wawi.JTL.NewTable
 		{
 			// Unlike GetStandard, nothing is caught here, so database errors reach the caller.
 			wawi.ExecuteQuery("tSpracheUsed",
-				$@"WHERE tSpracheUsed.{"nStandard".EvQm()} = 1");
+				$@"WHERE tSpracheUsed.{"nStandard".Quoted()} = 1");
 			return new TSpracheUsed().WithQuery(wawi);
 		}
 	}

@@ -92,14 +92,14 @@ namespace Draderel.Wawi.JTL.NewTable
 
         /// <summary>
         /// Looks the currency up by its cISO code and returns its Faktor as a double, converted
-        /// through D().
+        /// through ToDouble().
         /// </summary>
         public static double GetKurs(DatabaseConnector wawi, Waehrung waehrung)
         {
             var Row = wawi.Row();
             Row["cISO"].EQ(waehrung.ISO);
             var eintrag = Row.ReadSingle<TWaehrung>();
-            return eintrag.Faktor.D();
+            return eintrag.Faktor.ToDouble();
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Draderel.Common.Helper
     public static partial class NewTableHelper
     {
         /// <summary>A column name quoted for the database.</summary>
-        public static string EvQm(this string column) => TableObject.Quote(column);
+        public static string Quoted(this string column) => TableObject.Quote(column);
 
         /// <summary>Writes the exception to the debug output.</summary>
         public static void DebugOutput(this System.Exception exception) => Debug.WriteLine(exception);
@@ -167,7 +167,7 @@ namespace Draderel.Common.Database
 
         public static int ToInt(this decimal value) => (int)value;
 
-        public static double D(this decimal value) => (double)value;
+        public static double ToDouble(this decimal value) => (double)value;
 
         public static long? ToInt64(this object value) => value == null || value == DBNull.Value ? (long?)null : System.Convert.ToInt64(value, CultureInfo.InvariantCulture);
 
