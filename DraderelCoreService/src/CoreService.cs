@@ -509,7 +509,7 @@ namespace Draderel.Core.Service
                 {
                   DatabaseConnector.DoWith(unicorn =>
                   {
-                    unicorn.ApplicationSettingsController.UpdateChrProblemCounter(applicationSettings);
+                    unicorn.ApplicationSettingsController.UpdateClrProblemCounter(applicationSettings);
                   }, new UnicornLogin());
                 }
                 catch

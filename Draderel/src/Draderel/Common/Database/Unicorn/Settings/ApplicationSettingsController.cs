@@ -23,7 +23,7 @@ namespace Draderel.Common.Database.Unicorn.Settings
 
         public void UpdateFirewallProblem(ApplicationSettings settings) => Update("FirewallProblemCounter", settings.FirewallProblemCounter);
 
-        public void UpdateChrProblemCounter(ApplicationSettings settings) => Update("ClrProblemCounter", settings.ClrProblemCounter);
+        public void UpdateClrProblemCounter(ApplicationSettings settings) => Update("ClrProblemCounter", settings.ClrProblemCounter);
 
         public void UpdateRunnerActive(ApplicationSettings settings, int runnerActive) => Update("RunnerActive", runnerActive);
 
