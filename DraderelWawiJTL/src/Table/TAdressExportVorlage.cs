@@ -11,9 +11,7 @@ namespace Draderel.Wawi.JTL.Table
     public sealed partial class TAdressExportVorlage : WawiTable
     {
         /// <summary>
-        /// The class is partial and uses helpers such as CreateTAddressExportTemplate,
-        /// CreateRelations and _Log whose bodies are not in this file; TableName names the external
-        /// table the columns below map to.
+        /// TableName names the external table the columns below map to.
         /// </summary>
         public override string TableName => "tAddressExportTemplate";
         

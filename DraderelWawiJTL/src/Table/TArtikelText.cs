@@ -113,7 +113,7 @@ namespace Draderel.Wawi.JTL.Table {
 				wawi.Update(artikelText, columnName + "='" + SchutzSql.SqlEscapeInurious(description) + "'");
 			else
 				// Beschreibung existiert nicht und muss angelegt werden
-				wawi.Insert(artikelText, several => several["cBeschreibung"] = description);
+				wawi.Insert(artikelText, values => values["cBeschreibung"] = description);
 		}
 
 		public static void SaveKurzBeschreibung(DatabaseConnector wawi, Artikel artikel, Sprache sprache) {

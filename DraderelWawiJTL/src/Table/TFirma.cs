@@ -56,7 +56,7 @@ namespace Draderel.Wawi.JTL.Table
 			Column("cKopfGrafik" ,50).As(() => KopfGrafik);
 			Column("cFusszeile" ,1023).As(() => Fusszeile);
 			// These two columns take a string instead of a length as the second argument. The
-			// meaning of "" and "U" is decided by Column, so keep them as they are.
+			// meaning of "" and "U" is decided by Column.
 			Column("cKontoInhaber","").As(() => KontoInhaber);
 			Column("cAktiv","U").As(() => Aktiv);
 		}

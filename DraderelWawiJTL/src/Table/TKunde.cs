@@ -1,6 +1,5 @@
 using Draderel.Interface;
 using System;
-using System.Data;
 using System.Linq;
 using Draderel.Common.Database;
 using Utils;
@@ -401,8 +400,7 @@ namespace Draderel.Wawi.JTL.Table
                     $"WHERE ( kKundengruppe {(mapping.Exclude == TriboolConverter.FromBool(false) ? "IN" : "NOT IN") } ({ mapping.ValuesSql }) )" +
                     $"AND tkundengruppe.kKundengruppe IN (SELECT DISTINCT kKundengruppe FROM tartikelkundengruppe WHERE kArtikel = '{artikel.Id}')" +
                     $"ORDER BY {mapping.OrderBy}";
-            var result = wawi.Query(query, con => con.Count > 0 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).First() : null);
-            return result ?? GetStandard(wawi, unicorn);
+            return wawi.Query(query, records => records.Count > 0 ? records.Read(() => Utils.Convert.GetRecord<TKundenGruppe>(records)).First() : null) ?? GetStandard(wawi, unicorn);
         }
         /// <summary>
         /// Holt die Standard Kundegruppe raus
@@ -416,7 +414,7 @@ namespace Draderel.Wawi.JTL.Table
             query = "SELECT tkundengruppe.* FROM tkundengruppe " +
                     "WHERE bStandard = '1' " +
                     "LIMIT 1;";
-            return wawi.Query(query, con => con.Count == 1 ? con.Read(() => Utils.Convert.GetRecord<TKundenGruppe>((IDataRecord)con)).FirstOrDefault() : null);
+            return wawi.Query(query, records => records.Count == 1 ? records.Read(() => Utils.Convert.GetRecord<TKundenGruppe>(records)).FirstOrDefault() : null);
         }
 
         public Interface.Kundengruppe Convert()
@@ -586,12 +584,12 @@ namespace Draderel.Wawi.JTL.Table
                 return new Interface.Anschrift();
             var query = "SELECT tlieferadresse.* FROM tlieferadresse " +
                         $"WHERE kKunde = '{bestellung.Kundennr}';";
-            var result =  wawi.Query(query, con => con.Count > 0 ? con.Read(() => Utils.Convert.GetRecord<TLieferadresse>((IDataRecord)con)).Select(x => x.Convert()).First() : null);
+            var result =  wawi.Query(query, records => records.Count > 0 ? records.Read(() => Utils.Convert.GetRecord<TLieferadresse>(records)).Select(x => x.Convert()).First() : null);
             if (result == null)
             {
                 query = "SELECT tlieferadresse.* FROM tlieferadresse " +
                         $"WHERE kKunde = '{new TKunde{ Load = bestellung.Kundennr }.KundenNr}';";
-                result = wawi.Query(query, con => con.Count > 0 ? con.Read(() => Utils.Convert.GetRecord<TLieferadresse>((IDataRecord)con)).Select(x => x.Convert()).First() : new Interface.Anschrift());
+                result = wawi.Query(query, records => records.Count > 0 ? records.Read(() => Utils.Convert.GetRecord<TLieferadresse>(records)).Select(x => x.Convert()).First() : new Interface.Anschrift());
             }
             return result;
         }

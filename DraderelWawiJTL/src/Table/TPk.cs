@@ -15,7 +15,7 @@ namespace Draderel.Wawi.JTL.Table
 
         public override void PreInsert(DatabaseConnector databaseConnector)
         {
-            Nummer = long.Parse((databaseConnector.Type == DatabaseType.JTL ?
+            Nummer = databaseConnector.Type == DatabaseType.JTL ?
                 Function.GetJTLNextID(databaseConnector.ConnectionString, Id, new MySQLSelect()
                     .Select(Cpk.Nr)
                     .From(Tabelle.Pk)
@@ -23,7 +23,7 @@ namespace Draderel.Wawi.JTL.Table
                 Function.GetNextID(databaseConnector, Id, new MySQLSelect()
                     .Select(Cpk.Nr)
                     .From(Tabelle.Pk)
-                    .Where("kPk", Id.ToString()))).ToString());
+                    .Where("kPk", Id.ToString()));
         }
 
         protected override void RegisterColumns()
