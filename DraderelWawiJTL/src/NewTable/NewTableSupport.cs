@@ -98,7 +98,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
     public class LanguageSetting
     {
-        public Sprache languageIso { get; set; } = new Sprache { ID = 1, ISO = "de", ISO639 = "ger", Deutsch = "Deutsch", Eng = "German", CultureInfo = new CultureInfo("de-DE") };
+        public Sprache languageIso { get; set; } = new Sprache { ID = (int)OBTATEC_WAWI_LANGUAGE.GERMAN, ISO = "de", ISO639 = "ger", Deutsch = "Deutsch", Eng = "German", CultureInfo = new CultureInfo("de-DE") };
     }
 
     /// <summary>The Wawi connections of live shops (eComm) and of demo shops (ggf).</summary>
@@ -121,8 +121,7 @@ namespace Draderel.Wawi.JTL.NewTable
     }
 
     /// <summary>
-    /// States of a pick list position. No file gives their numbers (nothing else reads or writes picklisteStatus), so
-    /// these two are assumed: any other state counts as open.
+    /// States of a pick list position (picklisteStatus): any other state counts as open.
     /// </summary>
     public static class TPickliste
     {

@@ -49,7 +49,7 @@ namespace Draderel.Wawi.JTL.NewTable
             var sprache = supportedLanguages.Select(s => new Tuple<Sprache, TArtikelAttributSprache> (s, wawiAttributes.ContainsKey(s.ISO639) ? Get<TArtikelAttributSprache>(wawi, new Condition {{nameof(ArtikelAttribut), wawiAttributes[s.ISO639]}}).FirstOrDefault() : null)).ToList();
             // Copies of the rows as they were before this run, so the comparison and the clean-up
             // pass below see the original values and not ones just written.
-            var unsortedSprache = sprache.Select(s => new Tuple<Sprache, TArtikelAttributSprache>(s.Item1, s.Item2?.Copy())).ToList();
+            var originalSprache = sprache.Select(s => new Tuple<Sprache, TArtikelAttributSprache>(s.Item1, s.Item2?.Copy())).ToList();
 
             foreach (var attribut in uniAttributes)
             {
@@ -65,7 +65,7 @@ namespace Draderel.Wawi.JTL.NewTable
                     wawiAttribut.Save();
                 }
 
-                var wawiSprache = unsortedSprache.Find(s => s.Item1.ISO639 == attribut.isoCode);
+                var wawiSprache = originalSprache.Find(s => s.Item1.ISO639 == attribut.isoCode);
                 // A language with no stored row counts as changed and is written.
                 var equal = wawiSprache?.Item2?.Compare(attribut) ?? false;
                 if (!equal)
@@ -106,7 +106,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
             // Runs over the pre-run copies: a language with a stored row but no matching shop
             // attribute has its row deleted.
-            foreach (var wawiSprache in unsortedSprache)
+            foreach (var wawiSprache in originalSprache)
             {
                 var attribut = uniAttributes.FirstOrDefault(a => a.isoCode == wawiSprache.Item1.ISO639);
                 if (attribut == null)

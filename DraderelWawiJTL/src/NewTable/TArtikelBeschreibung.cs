@@ -91,7 +91,7 @@ namespace Draderel.Wawi.JTL.NewTable
             // A fresh unsaved record that only collects values; it is never written back here.
             var desc = new TArtikelBeschreibung();
 
-            var attributes = new List<TArtikelBeschreibung>{
+            var translations = new List<TArtikelBeschreibung>{
                 GetArtikelName(wawi, artikel, shopId, sprache),
                 GetArtikelKurzBeschreibung(wawi, artikel, shopId, sprache),
                 GetArtikelLangBeschreibung(wawi, artikel, shopId, sprache),
@@ -99,7 +99,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
             // Lookups that found nothing are null and are skipped, so a field can stay null when
             // no source has it.
-            foreach (var translation in attributes)
+            foreach (var translation in translations)
             {
                 if (translation != null)
                 {

@@ -51,17 +51,17 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 // AttributSprache is set to -1 before the lookup, so a failed lookup never leaves
                 // a real id in this object.
-                var wert = new TAttributSprache { AttributSprache = -1 };
+                var attributSprache = new TAttributSprache { AttributSprache = -1 };
                 foreach (string value in merkmal.Value)
                 {
                     // The language lookup uses the shop language in upper case. A new row is inserted
                     // for each value in the list for as long as both calls succeed.
-                    if (wert.ExistsCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
-                        wert.GetCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
+                    if (attributSprache.ExistsCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()) &&
+                        attributSprache.GetCustom(wawi, "Attribut", merkmal.Key, "Sprache", shop.Language.LanguageIso.ToUpper()))
                     {
-                        var merk = new TArtikelMerkmal { Merkmal = merkmal.Key, MerkmalWert = int.Parse(value) };
-                        merk.Artikel = artikel.ArtikelId;
-                        merk.Insert(wawi);
+                        var artikelMerkmal = new TArtikelMerkmal { Merkmal = merkmal.Key, MerkmalWert = int.Parse(value) };
+                        artikelMerkmal.Artikel = artikel.ArtikelId;
+                        artikelMerkmal.Insert(wawi);
                     }
                 }
             }

@@ -91,14 +91,14 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 var art = new Artikel();
                 art.GetWawiArtikel(wawi, artShopWawi.GetInt(nameof(Artikel)));
-                var wawiArt = new ActionValue
+                var actionValue = new ActionValue
                 {
                     Action = (Action)artShopWawi.GetInt(nameof(Aktion)),
                     Shop = wawiShop,
                     Status = ActionStatus.Waiting
                 };
                 // Dictionary.Add throws if the same key is added twice.
-                ret.Add(art, wawiArt);
+                ret.Add(art, actionValue);
             }
             while (artShopWawi.GetNextResult());
             return ret;
@@ -138,13 +138,13 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 var art = new Artikel();
                 art.GetWawiArtikel(wawi, artShopWawi.GetInt(nameof(Artikel)));
-                var wawiArt = new ActionValue
+                var actionValue = new ActionValue
                 {
                     Action = (Action)artShopWawi.GetInt(nameof(Aktion)),
                     Shop = wawiShop,
                     Status = ActionStatus.Waiting
                 };
-                ret.Add(art, wawiArt);
+                ret.Add(art, actionValue);
             }
             while (artShopWawi.GetNextResult());
             return ret;

@@ -103,26 +103,26 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public static Dictionary<Kategorie, ActionValue> GetFull(DatabaseConnector wawi, WawiShop wawiShop)
         {
-            List<long> category = new List<long>();
+            List<long> kategorieIds = new List<long>();
             // Parallel.ForEach may add from several threads, so every Add goes through the lock on
             // the list.
             Parallel.ForEach(GetAsList(wawi, "kShop = " + wawiShop.WawiShopId), delegate (TKategorieShop tKategorieShop)
             {
-                lock (category)
+                lock (kategorieIds)
                 {
-                    category.Add(tKategorieShop.Kategorie);
+                    kategorieIds.Add(tKategorieShop.Kategorie);
                 }
             });
             Dictionary<Kategorie, ActionValue> dictionary = new Dictionary<Kategorie, ActionValue>();
             // Skips the second query, since an empty list would produce "ID IN ()" and invalid
             // SQL.
-            if (category.Count == 0)
+            if (kategorieIds.Count == 0)
             {
                 return dictionary;
             }
             // Categories can come back more than once when children overlap, so duplicates are
             // merged by Id.
-            Parallel.ForEach(TKategorie.GetByAndRespectChildren(wawi, "ID IN (" + string.Join(", ", category) + ")"), delegate (TKategorie tKategorie)
+            Parallel.ForEach(TKategorie.GetByAndRespectChildren(wawi, "ID IN (" + string.Join(", ", kategorieIds) + ")"), delegate (TKategorie tKategorie)
             {
                 DateTime dateTimeKategorie = tKategorie.Timestamp;
                 lock (dictionary)
@@ -155,9 +155,9 @@ namespace Draderel.Wawi.JTL.NewTable
         {
             // Ids whose link in this shop is missing give a null Inet and are kept, so they are
             // still processed; ids whose link in this shop is already "OK" are dropped.
-            List<long> list = idList.Where((long id) => !"OK".Equals(ReadObjects<TKategorieShop>(wawi, "kKategorie = @id AND kShop = @shop", new Dictionary<string, object> { { "id", id }, { "shop", wawiShop.WawiShopId } }).FirstOrDefault()?.Inet)).ToList();
+            List<long> unsyncedIds = idList.Where((long id) => !"OK".Equals(ReadObjects<TKategorieShop>(wawi, "kKategorie = @id AND kShop = @shop", new Dictionary<string, object> { { "id", id }, { "shop", wawiShop.WawiShopId } }).FirstOrDefault()?.Inet)).ToList();
             // Nothing to do when every id is already synced or the input list is empty.
-            if (list.Count <= 0)
+            if (unsyncedIds.Count <= 0)
             {
                 return;
             }
@@ -167,7 +167,7 @@ namespace Draderel.Wawi.JTL.NewTable
 
                                                                                         // List.Contains is linear, so this filter costs rows
                                                                                         // times ids.
-                                                                                        var isKategory = list.Contains(k.Kategorie);
+                                                                                        var isKategory = unsyncedIds.Contains(k.Kategorie);
 
                                                                                         return isShop && isKategory;
                                                                                     })

@@ -160,9 +160,9 @@ namespace Draderel.Wawi.JTL.NewTable
             {
                 n.LieferscheinPos = lieferscheinPos;
             });
-            base.RegisterColumn<int>("kBestellung", (TPicklistePos n) => n.Bestellung, delegate (TPicklistePos n, int Bestellung)
+            base.RegisterColumn<int>("kBestellung", (TPicklistePos n) => n.Bestellung, delegate (TPicklistePos n, int bestellung)
             {
-                n.Bestellung = Bestellung;
+                n.Bestellung = bestellung;
             });
             // These column names do not follow the k/f/c prefix scheme and must match the table
             // exactly.

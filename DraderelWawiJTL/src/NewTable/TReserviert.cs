@@ -44,7 +44,7 @@ namespace Draderel.Wawi.JTL.NewTable
         }
 
         /// <summary>
-        /// Reserves the quantity of the order line for the article (platform 2, as src/Table's does), unless the order
+        /// Reserves the quantity of the order line for the article (platform 2), unless the order
         /// has a reservation for the article already.
         /// </summary>
         public static void AddReserviert(DatabaseConnector wawi, Artikel artikel, TBestellpos tBestellpos)

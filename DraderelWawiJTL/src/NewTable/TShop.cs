@@ -86,10 +86,10 @@ namespace Draderel.Wawi.JTL.NewTable
         {
             // "as long?" only matches a boxed 64-bit value; if the driver returns kShop as an int,
             // the cast also gives null and the method returns 0.
-            return wawi.Command("SELECT kShop FROM tShop WHERE APIKey != @apiKey AND kFirma = @kFirma LIMIT 1", tx =>
+            return wawi.Command("SELECT kShop FROM tShop WHERE APIKey != @apiKey AND kFirma = @kFirma LIMIT 1", parameters =>
             {
-                tx.AddWithValue("apiKey", draderelShopApiKey);
-                tx.AddWithValue("kFirma", wawi.GetCompanyId());
+                parameters.AddWithValue("apiKey", draderelShopApiKey);
+                parameters.AddWithValue("kFirma", wawi.GetCompanyId());
             }).ExecuteScalar() as long? ?? 0;
         }
 

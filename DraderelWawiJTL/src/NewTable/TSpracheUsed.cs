@@ -125,8 +125,7 @@ namespace Draderel.Wawi.JTL.NewTable
 			var row = spracheQuery.DataContainer.GetRow(spracheQuery.Index);
 			// If no row is found, the passed-in Sprache is returned unchanged; otherwise it is
 			// filled and returned as the same instance.
-			sprache = row == null ? sprache : new TSpracheUsed {Row = row}.Convert(sprache);
-			return sprache;
+			return row == null ? sprache : new TSpracheUsed {Row = row}.Convert(sprache);
 		}
 
 		/// <summary>

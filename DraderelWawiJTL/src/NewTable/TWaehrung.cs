@@ -80,9 +80,9 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public static TWaehrung GetDefault(DatabaseConnector wawi)
         {
-            var Row = wawi.Row();
-            Row["cStandard"].EQ(1);
-            var waehrungen = Row.ReadAll<TWaehrung>();
+            var query = wawi.Row();
+            query["cStandard"].EQ(1);
+            var waehrungen = query.ReadAll<TWaehrung>();
             if (waehrungen.Count <= 0)
                 throw new System.InvalidOperationException("Es wurde keine Standardwährung gefunden!");
             if (waehrungen.Count > 1)
@@ -96,9 +96,9 @@ namespace Draderel.Wawi.JTL.NewTable
         /// </summary>
         public static double GetKurs(DatabaseConnector wawi, Waehrung waehrung)
         {
-            var Row = wawi.Row();
-            Row["cISO"].EQ(waehrung.ISO);
-            var eintrag = Row.ReadSingle<TWaehrung>();
+            var query = wawi.Row();
+            query["cISO"].EQ(waehrung.ISO);
+            var eintrag = query.ReadSingle<TWaehrung>();
             return eintrag.Faktor.ToDouble();
         }
     }

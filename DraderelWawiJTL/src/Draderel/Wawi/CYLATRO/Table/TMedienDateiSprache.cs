@@ -69,13 +69,13 @@ namespace Draderel.Wawi.CYLATRO.Table
             dictCriteria.Add("kMedienDatei", fKMedienDatei.ToString());
 
             // A negative result means no matching row, which triggers the insert below.
-            var fKSprache = wawi.GetIntByCriteria(
+            var kMedienDateiSprache = wawi.GetIntByCriteria(
                 "kMedienDateiSprache",
                 "tMedienDateiSprache",
                 StringUtil.BuildCriteria(dictCriteria));
 
             // New language, store it
-            if (fKSprache < 0)
+            if (kMedienDateiSprache < 0)
             {
                 var tMedienDateiSprache = new TMedienDateiSprache();
                 tMedienDateiSprache.MedienDatei = fKMedienDatei;
@@ -88,12 +88,12 @@ namespace Draderel.Wawi.CYLATRO.Table
                         foreignLanguage.Title;
                 // The insert's returned id replaces the negative lookup result, so the final read
                 // always uses a real row id.
-                fKSprache = wawi.InsertAndGetId(tMedienDateiSprache);
+                kMedienDateiSprache = wawi.InsertAndGetId(tMedienDateiSprache);
             }
             
             // The row is always read back from the database, whether it was found or just
             // inserted, so callers get its stored values.
-            return new TMedienDateiSprache().GetById(wawi, fKSprache);
+            return new TMedienDateiSprache().GetById(wawi, kMedienDateiSprache);
         }
     }
 }
