@@ -81,7 +81,7 @@ namespace Draderel.Common
 
     /// <summary>
     /// The running numbers a CSV import fills in: those that RunningNumbers advances, each by its table and column, with
-    /// its placeholder &lt;Nummer&gt; named like the number (no file names a prefix or suffix number for them).
+    /// its placeholder &lt;Nummer&gt; named like the number.
     /// </summary>
     public partial class JTLCSVAdapter
     {

@@ -65,7 +65,7 @@ namespace Draderel.Common.Database
 
         private Dictionary<string, object> Values => values ?? (values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase));
 
-        /// <summary>The value of a column, or of a property keyed by its name (style D).</summary>
+        /// <summary>The value of a column, or of a property keyed by its name.</summary>
         public object this[string column]
         {
             get => Values.TryGetValue(column, out var value) ? value : null;
