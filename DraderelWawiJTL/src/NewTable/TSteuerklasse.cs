@@ -43,8 +43,8 @@ namespace Draderel.Wawi.JTL.NewTable
 		protected override void RegisterColumns()
 		{
 			Add(new WawiColumn("cName", "Name", false, typeof(string), LimitString));
-			// Both integer flag columns are mapped to bool; the typeof argument decides how values
-			// are read and written.
+			// nKomplettAusgeliefert is mapped to bool, nTyp to int; the typeof argument decides how
+			// values are read and written.
 			Add(new WawiColumn("nKomplettAusgeliefert", "KomplettAusgeliefert", false, typeof(bool)));
 			Add(new WawiColumn("nTyp", "Typ", false, typeof(int)));
 		}
