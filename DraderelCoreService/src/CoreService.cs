@@ -174,7 +174,7 @@ namespace Draderel.Core.Service
               }
               if (tos.Count > 0)
               {
-                var mailoc = new Mailer
+                var mailer = new Mailer
                 {
                   from = "core@mail.example",
                   to = tos,
@@ -185,8 +185,8 @@ namespace Draderel.Core.Service
                   login = "core+mail.example",
                   pass = "<SMTP_PASSWORD>",
                 };
-                mailoc.GenerateHtmlFromTemplate("Unicorn", html);
-                mailoc.Send();
+                mailer.GenerateHtmlFromTemplate("Unicorn", html);
+                mailer.Send();
               }
             }
             catch(System.Exception e)
@@ -313,7 +313,7 @@ namespace Draderel.Core.Service
               }
               if (tos.Count > 0)
               {
-                var mailoc = new Mailer
+                var mailer = new Mailer
                 {
                   from = "core@mail.example",
                   to = tos,
@@ -324,8 +324,8 @@ namespace Draderel.Core.Service
                   login = "core+mail.example",
                   pass = "<SMTP_PASSWORD>",
                 };
-                mailoc.GenerateHtmlFromTemplate("Unicorn", html);
-                mailoc.Send();
+                mailer.GenerateHtmlFromTemplate("Unicorn", html);
+                mailer.Send();
               }
             }
             if (applicationSettings.FirewallProblemCounter == 3 ||
@@ -384,7 +384,7 @@ namespace Draderel.Core.Service
               }
               if (tos.Count > 0)
               {
-                var mailoc = new Mailer
+                var mailer = new Mailer
                 {
                   from = "core@mail.example",
                   to = tos,
@@ -395,8 +395,8 @@ namespace Draderel.Core.Service
                   login = "core+mail.example",
                   pass = "<SMTP_PASSWORD>",
                 };
-                mailoc.GenerateHtmlFromTemplate("Unicorn", html);
-                mailoc.Send();
+                mailer.GenerateHtmlFromTemplate("Unicorn", html);
+                mailer.Send();
               }
             }
           }
@@ -490,7 +490,7 @@ namespace Draderel.Core.Service
             }
             if (tos.Count > 0)
             {
-              var mailoc = new Mailer
+              var mailer = new Mailer
               {
                 from = "core@mail.example",
                 to = tos,
@@ -501,8 +501,8 @@ namespace Draderel.Core.Service
                 login = "core+mail.example",
                 pass = "<SMTP_PASSWORD>",
               };
-              mailoc.GenerateHtmlFromTemplate("Unicorn", htmlsub);
-              if (mailoc.Send())
+              mailer.GenerateHtmlFromTemplate("Unicorn", htmlsub);
+              if (mailer.Send())
               {
                 applicationSettings.ClrProblemCounter = 0;
                 try
